@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+using Com.Solvaza.Purchase.Method;
+using Com.Solvaza.Purchase.Bet;
+using Com.Solvaza.Common.ClassConst;
+
+namespace Com.Solvaza.Purchase.Method.Formation
+{
+    /// <summary>
+    /// フォーメーション（３連単）のメソッド
+    /// </summary>
+    public class MethodSantanFormation : MethodFormation, IBetMethod
+    {
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public MethodSantanFormation()
+        {
+        }
+
+        /// <summary>
+        /// 購入データを取得する
+        /// </summary>
+        /// <param name="kensu">件数</param>
+        /// <param name="umaban">馬番の選択状態のリスト</param>
+        /// <param name="kingaku">金額</param>
+        /// <param name="umakumi">馬番の組み合わせのリスト</param>
+        /// <param name="kumisu">組数</param>
+        /// <param name="isMulti">マルチのチェック</param>
+        /// <returns>購入データのリスト</returns>
+        public List<BetData> GetBetData(int kensu, List<string>[] umaban, int kingaku, List<string> umakumi, int kumisu, bool isMulti)
+        {
+			// Formation trifecta ignores isMulti; the parent always carries the Formation code.
+			BetDataSantan parent = new BetDataSantan(kensu, umaban, kingaku, kumisu, this._housikiCode);
+			foreach (string kumi in umakumi)
+			{
+				// Order inside each combination string is passed through unchanged to the
+				// single-combination constructor.
+				BetDataSantan child = new BetDataSantan(kensu, kumi, kingaku);
+				parent.AddChild(new BetData(child));
+			}
+			return new List<BetData>() { new BetData(parent) };
+        }
+    }
+}

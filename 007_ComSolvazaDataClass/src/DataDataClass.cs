@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Com.Solvaza.TorrelinInterface;
+using Com.Solvaza.Common.CMN;
+
+namespace Com.Solvaza.DataClass
+{
+    /// <summary>
+    /// Holds page HTML only; SetDataClass does nothing, so HtmlList is set only by callers.
+    /// </summary>
+    public class DataDataClass : IBaseDataClass
+    {
+        private List<StHtml> _htmlList;
+        /// <summary>htmlリスト</summary>
+        public List<StHtml> HtmlList
+        {
+            get
+            {
+                return _htmlList;
+            }
+            set
+            {
+                _htmlList = value;
+            }
+        }
+ 
+        /// <summary>クラスセット</summary>
+        /// <param name="Databuff">str</param>
+        public void SetDataClass(string Databuff)
+        {
+        }
+ 
+    }
+}

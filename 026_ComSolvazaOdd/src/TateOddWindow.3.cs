@@ -1,0 +1,1033 @@
+#region " Imports "
+using System;
+using Com.Solvaza.Common;
+using Com.Solvaza.TorrelinInterface;
+using Com.Solvaza.DataClass;
+using Com.Solvaza.CreateWindow;
+using Com.Solvaza.SearchCondition;
+using System.Windows.Forms;
+using System.Security.Permissions;
+using Com.Solvaza.DAO;
+using System.Linq;
+#endregion
+
+namespace Com.Solvaza.Odd
+{
+    /// <summary>
+    /// オッズウィンドウ（縦型）
+    /// </summary>
+    public partial class TateOddWindow : UserControl, BaseInterface
+    {
+        #region 軸、数字の表示設定
+        public virtual void AxisRankSetVisible(bool isAxis, bool isRank)
+        {
+            this.bu.Visible = false;
+            this.bb.Visible = false;
+            this.bv.Visible = false;
+            this.bw.Visible = false;
+
+            // For Sanhuku and Santan in popularity mode, the combo uses the second area and bu
+            // stays hidden. Every other case uses the first area and shows both bu and bb.
+            if ((this.al == ClassConst.SikibetuType.Santan && this.an == OddConst.OddHousikiType.popularity) ||
+                (this.al == ClassConst.SikibetuType.Sanhuku && this.an == OddConst.OddHousikiType.popularity))
+            {
+                bb.SetBounds(OddConst.TateAxisHorseComboArea2.X, OddConst.TateAxisHorseComboArea2.Y,
+                             OddConst.TateAxisHorseComboArea2.Width, OddConst.TateAxisHorseComboArea2.Height);
+                this.bb.Visible = isAxis;
+            }
+            else
+            {
+                bb.SetBounds(OddConst.TateAxisHorseComboArea1.X, OddConst.TateAxisHorseComboArea1.Y,
+                             OddConst.TateAxisHorseComboArea1.Width, OddConst.TateAxisHorseComboArea1.Height);
+                this.bu.Visible = isAxis;
+                this.bb.Visible = isAxis;
+            }
+            // bv and bw follow isRank no matter which branch set the combo.
+            this.bv.Visible = isRank;
+            this.bw.Visible = isRank;
+        }
+        #endregion
+        protected void ch()
+        {
+            int syussoTosu = 0;
+            // If the runner count does not parse, it stays 0. The list mode then adds no items.
+            int.TryParse(this.ag.AllOddData.SyussoTosu, out syussoTosu);
+
+            //軸馬コンボボックスに格納
+            var vItems = this.bb.Items;
+            vItems.Clear();
+
+            if (this.an == OddConst.OddHousikiType.list)
+            {
+                for (int i = 0; i < syussoTosu; i++)
+                {
+                    vItems.Insert(i, ((i + 1).ToString("00") + " " + ag.HorseName[i]));
+                }
+            }
+            else if (this.an == OddConst.OddHousikiType.popularity)
+            {
+                int maxComb = 0;
+                if (this.al == ClassConst.SikibetuType.Sanhuku)
+                {
+                    // Trifecta-box (Sanhuku) combinations are unordered triples, n(n-1)(n-2)/6.
+                    // With 18 runners that gives 18*17*16/6 = 816. Santan is ordered, so it uses
+                    // n(n-1)(n-2), which for 18 runners is 4896.
+                    maxComb = syussoTosu * (syussoTosu - 1) * (syussoTosu - 2) / 6;
+                }
+                else
+                {
+                    maxComb = syussoTosu * (syussoTosu - 1) * (syussoTosu - 2);
+                }
+                int j = 0;
+                int k = 0;
+
+                // The combinations are split into pages of 120, one combo item per page. With 816
+                // combinations, j runs from 0 to 6. That gives "1 ～ 120" up to "601 ～ 720", and
+                // the last page is "721 ～ 816".
+                for (; j <= maxComb / 120; j++)
+                {
+                    if (j != maxComb / 120)
+                    {
+                        vItems.Insert(j, ((k + 1).ToString() + " ～ " + (k + 120).ToString()));
+                    }
+                    else if (k + 1 <= maxComb)
+                    {
+                        vItems.Insert(j, ((k + 1).ToString() + " ～ " + maxComb));
+                    }
+                    k += 120;
+                }
+                // One page holds everything, so there is nothing to choose and the combo stays
+                // hidden.
+                if (maxComb <= 120)
+                {
+                    this.bb.Visible = false;
+                }
+            }
+            // The first entry is selected as the default.
+            this.bb.Text = vItems[0].ToString();
+            this.bw.Text = this.bw.Items[0].ToString();
+        }
+
+        public virtual void SetAxisHorseComboBox(int combNum)
+        {
+            // List and popularity modes fill bb in ch, so this method only handles the modes based
+            // on a combination count.
+            if (this.an == OddConst.OddHousikiType.list || this.an == OddConst.OddHousikiType.popularity)
+            {
+                return;
+            }
+
+            bb.SetBounds(OddConst.TateAxisHorseComboArea3.X, OddConst.TateAxisHorseComboArea3.Y,
+                            OddConst.TateAxisHorseComboArea3.Width, OddConst.TateAxisHorseComboArea3.Height);
+            this.bb.Visible = true;
+
+            //軸馬コンボボックスに格納
+            var vItems = bb.Items;
+            vItems.Clear();
+
+            int j = 0;
+            int k = 0;
+
+            // This uses the same 120-per-page split as the popularity list. For example, combNum
+            // 250 gives "1 ～ 120", "121 ～ 240" and "241 ～ 250".
+            for (; j <= combNum / 120; j++)
+            {
+                if (j != combNum / 120)
+                {
+                    vItems.Insert(j, ((k + 1).ToString() + " ～ " + (k + 120).ToString()));
+                }
+                else if (k + 1 <= combNum)
+                {
+                    vItems.Insert(j, ((k + 1).ToString() + " ～ " + combNum));
+                }
+                k += 120;
+            }
+            bb.Text = vItems[0].ToString();
+        }
+
+        #region 組合せ数が変更されたときの表示更新
+        private void ci(int combCount)
+        {
+            this.ca.Text = combCount.ToString();
+            if (combCount > 0)
+            {
+                // av is rebuilt from the current selection before ce runs.
+                this.av.Clear();
+                this.av = this.bq.GetCombNumber();
+                this.ce();
+                if (this.al == ClassConst.SikibetuType.Sanhuku || this.al == ClassConst.SikibetuType.Santan)
+                {
+                    this.SetAxisHorseComboBox(combCount);
+                    // A single page needs no page selector.
+                    if (combCount <= 120)
+                    {
+                        this.bb.Visible = false;
+                    }
+                }
+                else
+                {
+                    this.cj();
+                }
+            }
+            else
+            {
+                // With no combinations, there are no pages to choose from.
+                this.bb.Visible = false;
+            }
+            // The table rows and columns are resized to match the new count whichever branch ran
+            // above.
+            this.cg(combCount);
+        }
+        #endregion
+
+        private void cf(object sender, EventArgs e)
+        {
+            this.bq.SetMulti(this.bc.Checked);
+        }
+
+        #region ページをめくるとき以下のスクリプトを呼び出し
+        private void cg(int count)
+        {
+            int raceonecomb = (int)bz.webBrowser.Document.InvokeScript("GetKumiNum");
+
+            // Wide tables always have 3 rows. The other types use ar.
+            int rowCount = ((this.al == ClassConst.SikibetuType.Wide) ? 3 : ar);
+            if (this.al == ClassConst.SikibetuType.Sanhuku || this.al == ClassConst.SikibetuType.Santan)
+            {
+                // Sanhuku and Santan show at most one page of 120 at a time. The other rows are
+                // hidden here, and the page contents are written by cc.
+                count = (count > 120 ? 120 : count);
+            }
+            HtmlElementCollection tdList = bz.webBrowser.Document.GetElementsByTagName("td");
+            HtmlElementCollection thList = bz.webBrowser.Document.GetElementsByTagName("th");
+            HtmlElementCollection trList = bz.webBrowser.Document.GetElementsByTagName("tr");
+            HtmlElementCollection tableList = bz.webBrowser.Document.GetElementsByTagName("table");
+
+            int colCount = ((this.an == OddConst.OddHousikiType.popularity) ? this.at : this.au);
+            // The table count is rounded up. For example, with colCount 3, rowCount 20 and count
+            // 120, that is 120/60 = 2 tables. With count 121 it becomes 3.
+            int tableCount = count / (colCount * rowCount);
+            if ((count % (colCount * rowCount)) != 0)
+            {
+                tableCount++;
+            }
+            // Header rows are rounded up in the same way. Each header row covers colCount entries,
+            // so count 7 with colCount 3 gives 3 headers.
+            int headerCount = count / colCount;
+            if ((count % colCount) != 0)
+            {
+                headerCount++;
+            }
+
+            for (int l = 0; l < tableList.Count; l++)
+            {
+                if (l >= tableCount)
+                {
+                    if (this.al == ClassConst.SikibetuType.Wide)
+                    {
+                        tableList[l].Style = "DISPLAY:none;";
+                    }
+                    else
+                    {
+                        tableList[l].Style = "DISPLAY:none; table-layout: fixed;";
+                    }
+                }
+                else
+                {
+                    if (this.al == ClassConst.SikibetuType.Wide)
+                    {
+                        tableList[l].Style = "DISPLAY:inline;";
+                    }
+                    else
+                    {
+                        tableList[l].Style = "DISPLAY:inline; table-layout: fixed;";
+                    }
+                }
+                // Each table owns 3*rowCount th cells, three per header row. m/3 is that header
+                // row's index across all tables.
+                for (int m = l * (3 * rowCount); m < thList.Count && m < ((l + 1) * (3 * rowCount)); m++)
+                {
+                    if (m / 3 >= headerCount)
+                    {
+                        thList[m].Style = "DISPLAY:none;";
+                    }
+                    else
+                    {
+                        thList[m].Style = "DISPLAY:inline;";
+                    }
+                }
+            }
+            for (int m = 0, n = 0; m < trList.Count; m++)
+            {
+                if (trList[m].Id != null && trList[m].Id.Contains("TR"))
+                {
+                    // Row ids are "TR" followed by a number. n counts the completed groups of
+                    // colCount rows, so the comparison measures each row's position against the
+                    // entries that are still left.
+                    int p = int.Parse(trList[m].Id.Substring(2));
+                    if ((p - n * colCount) <= (count - colCount * rowCount * n))
+                    {
+                        trList[m].Style = "DISPLAY:inline;";
+                    }
+                    else
+                    {
+                        trList[m].Style = "DISPLAY:none;";
+                    }
+                    if (p % colCount == 0)
+                    {
+                        n++;
+                    }
+                }
+            }
+            // Wide entries take 5 td cells because they show low odds, a separator and high odds.
+            // The other types take 3.
+            int cellCount = (this.al == ClassConst.SikibetuType.Wide ? 5 : 3);
+
+            int m1 = 0, cntIndex = 1;
+            int cntRow = 1;
+            for (int l = 0; l < tdList.Count; l++)
+            {
+                // Every cellCount*rowCount td cells start a new column. That column's first entry
+                // number is cntIndex, and it then moves down by colCount after each entry.
+                if (l % (cellCount * rowCount) == 0)
+                {
+                    m1 = cntIndex;
+                    cntIndex++;
+                }
+
+                //次のページの先頭
+                if (l != 0 && l % (cellCount * rowCount * colCount) == 0)
+                {
+                    m1 = rowCount * colCount * cntRow + 1;
+                    cntIndex = rowCount * colCount * cntRow + 2;
+                    cntRow++;
+                }
+
+                HtmlElement td = tdList[l];
+                string no = m1.ToString("0000");
+                // Cells whose id does not match the current entry number are left unchanged. This
+                // includes cells belonging to other entries and cells that are not odds cells.
+                if (!(td.Id.Equals("ninki" + no) || td.Id.Equals("comb" + no) || td.Id.Equals("lowodds" + no)
+                    || td.Id.Equals("-odds" + no) || td.Id.Equals("highodds" + no) || td.Id.Equals("odds" + no)))
+                {
+                    continue;
+                }
+
+                if (td.Id.Equals("ninki" + no))
+                {
+                    td.SetAttribute("classname", "th2");
+                }
+                if (td.Id.Equals("lowodds" + no))
+                {
+                    td.SetAttribute("classname", "b_none_r txt-r");
+                }
+                if (td.Id.Equals("-odds" + no))
+                {
+                    td.SetAttribute("classname", "b_none_r");
+                }
+                if (td.Id.Equals("highodds" + no))
+                {
+                    td.SetAttribute("classname", "txt-r");
+                }
+                if (td.Id.Equals("odds" + no))
+                {
+                    td.SetAttribute("classname", "txt-r");
+                }
+                // Only entries numbered up to count are shown. The red colour marks odds below 10,
+                // or below 50 for Santan.
+                if (m1 <= count)
+                {
+                    string text = " DISPLAY:inline;";
+                    if (td.Id.Equals("odds" + no) || td.Id.Equals("lowodds" + no) || td.Id.Equals("highodds" + no))
+                    {
+                        float num2 = 0f;
+                        if (float.TryParse(td.InnerText, out num2))
+                        {
+                            if (this.al != ClassConst.SikibetuType.Santan)
+                            {
+                                if (num2 < 10f)
+                                {
+                                    text += " color : #FF3333;";
+                                }
+                            }
+                            else if (num2 < 50f)
+                            {
+                                text += " color : #FF3333;";
+                            }
+                        }
+                    }
+                    td.Style += text;
+                }
+                else
+                {
+                    td.Style = "DISPLAY:none";
+                }
+                // The odds or highodds cell is the last cell of an entry, so the entry number
+                // moves on only after it.
+                if (td.Id.Equals("odds" + no) || td.Id.Equals("highodds" + no))
+                {
+                    m1 += colCount;
+                }
+            }
+        }
+        #endregion
+
+        #region ブラウザーのロード完了イベント
+        private void cb(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            // The document is loaded, so cj may now write into it. Before this point cj returns
+            // without doing anything.
+            this.az = true;
+            int num = 0;
+            int.TryParse(this.ag.AllOddData.SyussoTosu, out num);
+            // Each bet type and mode pair sets up its layout first and then writes the data.
+            // Popularity modes finish by hiding the cells beyond the total number of combinations.
+            if (this.al == ClassConst.SikibetuType.Tansyo && this.an == OddConst.OddHousikiType.popularity)
+            {
+                this.cv();
+                this.cj();
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Tansyo && this.an == OddConst.OddHousikiType.list)
+            {
+                this.cw();
+                this.cj();
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Wakuren && this.an == OddConst.OddHousikiType.list)
+            {
+                this.MakeLayoutWakurenList();
+                this.cj();
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Wakuren && this.an == OddConst.OddHousikiType.popularity)
+            {
+                cb(true);
+                cj();
+                cg(aw.Count);
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Umaren && this.an == OddConst.OddHousikiType.list)
+            {
+                this.MakeLayoutUmarenList();
+                this.cj();
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Umaren && this.an == OddConst.OddHousikiType.popularity)
+            {
+                cb(true);
+                cj();
+                // Umaren and Wide pairs are unordered, n(n-1)/2. With 18 runners that is 153.
+                cg(num * (num - 1) / 2);
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Wide && this.an == OddConst.OddHousikiType.list)
+            {
+                this.MakeLayoutWideList();
+                this.cj();
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Wide && this.an == OddConst.OddHousikiType.popularity)
+            {
+                cb(true);
+                cj();
+                cg(num * (num - 1) / 2);
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Umatan && this.an == OddConst.OddHousikiType.list)
+            {
+                this.MakeLayoutUmatanList();
+                this.cj();
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Umatan && this.an == OddConst.OddHousikiType.popularity)
+            {
+                cb(true);
+                cj();
+                // Umatan pairs are ordered, n(n-1). With 18 runners that is 306.
+                cg(num * (num - 1));
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Sanhuku && this.an == OddConst.OddHousikiType.list)
+            {
+                this.MakeLayoutSanhukuList();
+                this.cj();
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Sanhuku && this.an == OddConst.OddHousikiType.popularity)
+            {
+                cb(true);
+                // The selected page item looks like "1 ～ 120". int.Parse accepts the spaces around
+                // each half.
+                string[] array = ((string)this.bb.SelectedItem).Split(new char[]
+                {
+					'～'
+                });
+                int num2 = int.Parse(array[0]);
+                int num3 = int.Parse(array[1]);
+                this.cc(num2, num3);
+                cg(num * (num - 1) * (num - 2) / 6);
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Sanhuku && (this.an == OddConst.OddHousikiType.form || this.an == OddConst.OddHousikiType.box || this.an == OddConst.OddHousikiType.nagasi))
+            {
+                cb(false);
+                int num4 = 0;
+                string[] array2 = ((string)this.bb.SelectedItem).Split(new char[]
+                {
+					'～'
+                });
+                // A selected item without "～" does not parse as a range. In that case the entry
+                // numbering is reset through ce and only the first entry is written.
+                if (int.TryParse(array2[0], out num4))
+                {
+                    int num5 = int.Parse(array2[1]);
+                    this.cc(num4, num5);
+                }
+                else
+                {
+                    ((string)this.bb.SelectedItem).Substring(0, 2);
+                    this.ce();
+                    this.cc(1, 1);
+                }
+                // A count of 0 hides every numbered entry cell at first.
+                cg(0);
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Santan && this.an == OddConst.OddHousikiType.list)
+            {
+                this.MakeLayoutSantanList();
+                this.cj();
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Santan && this.an == OddConst.OddHousikiType.popularity)
+            {
+                this.cb(true);
+                this.cj();
+                this.cg(num * (num - 1) * (num - 2));
+                return;
+            }
+            if (this.al == ClassConst.SikibetuType.Santan && (this.an == OddConst.OddHousikiType.form || this.an == OddConst.OddHousikiType.box || this.an == OddConst.OddHousikiType.nagasi))
+            {
+                this.cb(false);
+                this.cj();
+                this.cg(0);
+                return;
+            }
+            this.cb(false);
+            this.cj();
+            this.cg(0);
+        }
+        #endregion
+
+        #region データセットイベント
+        private void cj()
+        {
+            // The browser document has not finished loading, so the element lookups below would
+            // find nothing. cb calls this again once loading completes.
+            if (!az)
+            {//タイミング保留
+                return;
+            }
+
+            switch (al)
+            {
+                case ClassConst.SikibetuType.Tansyo:
+                    ck();
+                    break;
+
+                case ClassConst.SikibetuType.Wakuren:
+                    if (an == OddConst.OddHousikiType.list)
+                    {
+                        cl();
+                    }
+                    else
+                    {
+                        cm();
+                    }
+                    break;
+
+                case ClassConst.SikibetuType.Umaren:
+                    if (an == OddConst.OddHousikiType.list)
+                    {
+                        cn();
+                    }
+                    else
+                    {
+                        co();
+                    }
+                    break;
+
+                case ClassConst.SikibetuType.Wide:
+                    if (an == OddConst.OddHousikiType.list)
+                    {
+                        cp();
+                    }
+                    else
+                    {
+                        cq();
+                    }
+                    break;
+
+                case ClassConst.SikibetuType.Umatan:
+                    if (an == OddConst.OddHousikiType.list)
+                    {
+                        cr();
+                    }
+                    else
+                    {
+                        cs();
+                    }
+                    break;
+
+                case ClassConst.SikibetuType.Sanhuku:
+                    if (an == OddConst.OddHousikiType.list)
+                    {
+                        SetDataSanhukuList();
+                    }
+                    else if (an == OddConst.OddHousikiType.popularity || an == OddConst.OddHousikiType.nagasi
+                            || an == OddConst.OddHousikiType.box || an == OddConst.OddHousikiType.form)
+                    {
+                        int num;
+                        string[] array = ((string)this.bb.SelectedItem).Split(new char[]
+                        {
+                            '～'
+                        });
+                        if (int.TryParse(array[0], out num))
+                        {
+                            int num2 = int.Parse(array[1]);
+                            this.cc(num, num2);
+                        }
+                        else
+                        {
+                            this.cc(1, 1);
+                        }
+                    }
+                    break;
+
+                case ClassConst.SikibetuType.Santan:
+                    if (an == OddConst.OddHousikiType.list)
+                    {
+                        SetDataSantanList();
+                    }
+                    else if (an == OddConst.OddHousikiType.popularity || an == OddConst.OddHousikiType.nagasi
+                        || an == OddConst.OddHousikiType.box || an == OddConst.OddHousikiType.form)
+                    {
+                        int num;
+                        string[] array = ((string)this.bb.SelectedItem).Split(new char[]
+                        {
+                            '～'
+                        });
+                        if (int.TryParse(array[0], out num))
+                        {
+                            int num2 = int.Parse(array[1]);
+                            this.cc(num, num2);
+                        }
+                        else
+                        {
+                            this.cc(1, 1);
+                        }
+                    }
+                    break;
+            }
+        }
+        #endregion
+
+        #region 軸馬コンボボックスが変更されたとき以下のスクリプトを呼び出し
+        private void cc(int from, int to)
+        {
+            if (this.al != ClassConst.SikibetuType.Sanhuku && this.al != ClassConst.SikibetuType.Santan)
+            {
+                return;
+            }
+
+            if (an == OddConst.OddHousikiType.list)
+            {
+                return;
+            }
+
+            // from and to are 1-based entry numbers from the selected page. j is the position on
+            // the page, so the element ids always start at 0001. For example, page "121 ～ 240"
+            // writes aw[120..239] into ids 0001..0120.
+            for (int i = from - 1, j = 0; i < this.aw.Count && i < to; i++, j++)
+            {
+                HtmlElement element;
+                element = bz.webBrowser.Document.GetElementById("ninki" + (j + 1).ToString("0000"));
+                element.InnerText = cx(this.aw[i].Ninki);
+                element = bz.webBrowser.Document.GetElementById("SPAN" + (j + 1).ToString("0000"));
+                if (this.al == ClassConst.SikibetuType.Santan)
+                {
+                    // Umakumi holds three 2-digit horse numbers, so "010203" is shown as
+                    // "01→02→03" for Santan. Sanhuku shows it as "01-02-03".
+                    element.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 2) + "→" + this.aw[i].Umakumi.Substring(2, 2) + "→" + this.aw[i].Umakumi.Substring(4, 2);
+                }
+                else if (this.al == ClassConst.SikibetuType.Sanhuku)
+                {
+                    element.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 2) + "-" + this.aw[i].Umakumi.Substring(2, 2) + "-" + this.aw[i].Umakumi.Substring(4, 2);
+                }
+                element.Children[1].InnerText = ci(this.aw[i].Odd);
+                element.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                // Appending to a null string produces just the appended text. This lets the
+                // background and colour rules combine in any order.
+                string text = null;
+                // ax holds the selected combinations, and these get the highlight background.
+                if (this.ax.Contains(this.aw[i].Umakumi))
+                {
+                    text += " background : #FFB299;";
+                }
+                element.Children[0].Style = text;
+                float num2 = 0f;
+                if (this.al == ClassConst.SikibetuType.Sanhuku)
+                {
+                    if (float.TryParse(element.Children[1].InnerText, out num2))
+                    {
+                        if (num2 < 10f)
+                        {
+                            text += " color : #FF3333;";
+                        }
+                    }
+                }
+                else if (this.al == ClassConst.SikibetuType.Santan && float.TryParse(element.Children[1].InnerText, out num2) && num2 < 50f)
+                {
+                    text += " color : #FF3333;";
+                }
+                // The odds cell keeps the combination cell's highlight background and may add red
+                // on top of it.
+                element.Children[1].Style = text;
+            }
+
+        }
+        #endregion
+
+        #region データセットする
+        /// <summary>
+        /// 単勝
+        /// </summary>
+        private void ck()
+        {
+            for (int i = 0; i < this.aw.Count; i++)
+            {
+                string text = null;
+                // Single-win rows use 2-digit id suffixes, such as ninki01. Combination lists use
+                // 4-digit suffixes.
+                bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("00")).InnerText = cx(this.aw[i].Ninki);
+                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.umaban) + (i + 1).ToString("00"));
+                htmlElement.SetAttribute("width", "19");
+                htmlElement.InnerText = this.aw[i].Umakumi;
+                htmlElement.SetAttribute("classname", cb(int.Parse(this.aw[i].Umakumi)));
+                // ax marks selected win bets, and ay marks selected place bets.
+                bool flag = this.ax.Contains(this.aw[i].Umakumi);
+                bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.name) + (i + 1).ToString("00")).InnerText = this.aw[i].HorseName;
+                HtmlElement htmlElement2 = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.tan) + (i + 1).ToString("00"));
+                htmlElement2.InnerText = ci(this.aw[i].Odd);
+                htmlElement2.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                htmlElement2.SetAttribute("classname", "txt-r");
+                float num2 = 0f;
+                if (float.TryParse(htmlElement2.InnerText, out num2) && num2 < 10f)
+                {
+                    text = " color : #FF3333;";
+                }
+                if (flag)
+                {
+                    text += " background : #FFB299;";
+                }
+                htmlElement2.Style = text;
+                HtmlElement htmlElement3 = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + (i + 1).ToString("00"));
+                htmlElement3.InnerText = ci(this.aw[i].LowOdd);
+                htmlElement3.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                htmlElement3.SetAttribute("classname", "odds_noline txt-r");
+                flag = this.ay.Contains(this.aw[i].Umakumi);
+                text = null;
+                num2 = 0f;
+                // Place odds are shown in red below 3, while win odds turn red below 10.
+                if (float.TryParse(htmlElement3.InnerText, out num2) && num2 < 3f)
+                {
+                    text = " color : #FF3333;";
+                }
+                if (flag)
+                {
+                    text += " background : #FFB299;";
+                }
+                htmlElement3.Style = text;
+                HtmlElement htmlElement4 = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + (i + 1).ToString("00"));
+                htmlElement4.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                text = null;
+
+                // The separator between low and high place odds shares the place highlight, so the
+                // band reads as one block.
+                if (flag)
+                {
+                    text = " background : #FFB299;";
+                }
+                htmlElement4.Style = text;
+                HtmlElement htmlElement5 = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + (i + 1).ToString("00"));
+                htmlElement5.InnerText = ci(this.aw[i].HighOdd);
+                htmlElement5.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                htmlElement5.SetAttribute("classname", "txt-r");
+                text = null;
+                num2 = 0f;
+                if (float.TryParse(htmlElement5.InnerText, out num2) && num2 < 3f)
+                {
+                    text = " color : #FF3333;";
+                }
+                if (flag)
+                {
+                    text += " background : #FFB299;";
+                }
+                htmlElement5.Style = text;
+            }
+        }
+
+        /// <summary>
+        /// 枠連一覧
+        /// </summary>
+        private void cl()
+        {
+            for (int i = 0; i < this.aw.Count; i++)
+            {
+                // List cells are looked up by the combination itself, not by rank.
+                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.odds) + this.aw[i].Umakumi);
+                htmlElement.InnerText = ci(this.aw[i].Odd);
+                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                string text = null;
+                float num2 = 0f;
+                // The style is written only when the text parses as a number. Otherwise the cell
+                // keeps its existing style.
+                if (float.TryParse(htmlElement.InnerText, out num2))
+                {
+                    if (num2 < 10f)
+                    {
+                        text = " color : #FF3333;";
+                    }
+                    if (this.ax.Contains(this.aw[i].Umakumi))
+                    {
+                        text += " background : #FFB299;";
+                    }
+                    htmlElement.Style = text;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 枠連方式
+        /// </summary>
+        private void cm()
+        {
+            for (int i = 0; i < this.aw.Count; i++)
+            {
+                bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000")).InnerText = cx(this.aw[i].Ninki);
+                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
+                // Bracket (Wakuren) numbers are single digits, so "12" is shown as "1-2".
+                htmlElement.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 1) + "-" + this.aw[i].Umakumi.Substring(1, 1);
+                htmlElement.Children[1].InnerText = ci(this.aw[i].Odd);
+                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                string text = null;
+                if (this.ax.Contains(this.aw[i].Umakumi))
+                {
+                    text += " background : #FFB299;";
+                }
+                htmlElement.Children[0].Style = text;
+                float num2 = 0f;
+                if (float.TryParse(htmlElement.Children[1].InnerText, out num2) && num2 < 10f)
+                {
+                    text += " color : #FF3333;";
+                }
+                htmlElement.Children[1].Style = text;
+            }
+        }
+
+        /// <summary>
+        /// 馬連一覧
+        /// </summary>
+        private void cn()
+        {
+            for (int i = 0; i < this.aw.Count; i++)
+            {
+                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.odds) + this.aw[i].Umakumi);
+                // Combinations without a matching cell in the list layout are skipped.
+                if (!(htmlElement == null))
+                {
+                    htmlElement.InnerText = ci(this.aw[i].Odd);
+                    htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                    string text = null;
+                    float num2 = 0f;
+                    if (float.TryParse(htmlElement.InnerText, out num2) && num2 < 10f)
+                    {
+                        text = " color : #FF3333;";
+                    }
+                    if (this.ax.Contains(this.aw[i].Umakumi))
+                    {
+                        text += " background : #FFB299;";
+                    }
+                    htmlElement.Style = text;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 馬連方式
+        /// </summary>
+        private void co()
+        {
+            for (int i = 0; i < this.aw.Count; i++)
+            {
+
+                bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000")).InnerText = cx(this.aw[i].Ninki);
+                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
+                // Horse numbers here are 2 digits, so "0102" is shown as "01-02".
+                htmlElement.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 2) + "-" + this.aw[i].Umakumi.Substring(2, 2);
+                htmlElement.Children[1].InnerText = ci(this.aw[i].Odd);
+                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                string text = null;
+                if (this.ax.Contains(this.aw[i].Umakumi))
+                {
+                    text += " background : #FFB299;";
+                }
+                htmlElement.Children[0].Style = text;
+                float num2 = 0f;
+                if (float.TryParse(htmlElement.Children[1].InnerText, out num2) && num2 < 10f)
+                {
+                    text += " color : #FF3333;";
+                }
+                htmlElement.Children[1].Style = text;
+            }
+        }
+
+        /// <summary>
+        /// ワイド一覧
+        /// </summary>
+        private void cp()
+        {
+            for (int i = 0; i < this.aw.Count; i++)
+            {
+
+                // Wide list spans have child 0 for low odds, child 1 for the separator and child 2
+                // for high odds.
+                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + this.aw[i].Umakumi);
+                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                htmlElement.Children[0].InnerText = ci(this.aw[i].LowOdd);
+                htmlElement.Children[2].InnerText = ci(this.aw[i].HighOdd);
+                string text = null;
+                if (this.ax.Contains(this.aw[i].Umakumi))
+                {
+                    text = " background : #FFB299;";
+                }
+                htmlElement.Children[0].Style = text;
+                htmlElement.Children[1].Style = text;
+                htmlElement.Children[2].Style = text;
+                float num2 = 0f;
+                if (float.TryParse(htmlElement.Children[0].InnerText, out num2) && num2 < 10f)
+                {
+                    text += " color : #FF3333;";
+                    htmlElement.Children[0].Style = text;
+                }
+                if (float.TryParse(htmlElement.Children[2].InnerText, out num2) && num2 < 10f)
+                {
+                    text += " color : #FF3333;";
+                    htmlElement.Children[2].Style = text;
+                }
+            }
+        }
+
+        /// <summary>
+        /// ワイド方式
+        /// </summary>
+        private void cq()
+        {
+            for (int i = 0; i < this.aw.Count; i++)
+            {
+                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000"));
+                htmlElement.InnerText = cx(this.aw[i].Ninki);
+                htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
+                // This span has child 0 for the combination, child 1 for low odds, child 2 for the
+                // separator and child 3 for high odds.
+                htmlElement.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 2) + "-" + this.aw[i].Umakumi.Substring(2, 2);
+                htmlElement.Children[1].InnerText = ci(this.aw[i].LowOdd);
+                htmlElement.Children[3].InnerText = ci(this.aw[i].HighOdd);
+                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                string text = null;
+                // Each odds cell gets its own style string, so red on the low odds does not carry
+                // over to the high odds.
+                string text2 = null;
+                string text3 = null;
+                if (this.ax.Contains(this.aw[i].Umakumi))
+                {
+                    text += " background : #FFB299;";
+                    text2 += " background : #FFB299;";
+                    text3 += " background : #FFB299;";
+                }
+                htmlElement.Children[0].Style = text;
+                htmlElement.Children[1].Style = text3;
+                htmlElement.Children[2].Style = text;
+                htmlElement.Children[3].Style = text2;
+                float num2 = 0f;
+                if (float.TryParse(htmlElement.Children[1].InnerText, out num2) && num2 < 10f)
+                {
+                    text3 += " color : #FF3333;";
+                    htmlElement.Children[1].Style = text3;
+                }
+                if (float.TryParse(htmlElement.Children[3].InnerText, out num2) && num2 < 10f)
+                {
+                    text2 += " color : #FF3333;";
+                    htmlElement.Children[3].Style = text2;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 馬単一覧
+        /// </summary>
+        private void cr()
+        {
+            for (int i = 0; i < this.aw.Count; i++)
+            {
+
+                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.odds) + this.aw[i].Umakumi);
+                htmlElement.InnerText = ci(this.aw[i].Odd);
+                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                string text = null;
+                float num2 = 0f;
+                if (float.TryParse(htmlElement.InnerText, out num2) && num2 < 10f)
+                {
+                    text = " color : #FF3333;";
+                }
+                if (this.ax.Contains(this.aw[i].Umakumi))
+                {
+                    text += " background : #FFB299;";
+                }
+                htmlElement.Style = text;
+            }
+        }
+
+        /// <summary>
+        /// 馬単方式
+        /// </summary>
+        private void cs()
+        {
+            for (int i = 0; i < this.aw.Count; i++)
+            {
+                bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000")).InnerText = cx(this.aw[i].Ninki);
+                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
+                // The arrow shows that the order matters, so "0201" becomes "02→01".
+                htmlElement.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 2) + "→" + this.aw[i].Umakumi.Substring(2, 2);
+                htmlElement.Children[1].InnerText = ci(this.aw[i].Odd);
+                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                string text = null;
+                if (this.ax.Contains(this.aw[i].Umakumi))
+                {
+                    // A selected combination gets the highlight on its combination cell. The odds
+                    // cell then takes the same string and may add red.
+                    text = " background : #FFB299;";
+                }
+                htmlElement.Children[0].Style = text;
+                float num2 = 0f;
+                if (float.TryParse(htmlElement.Children[1].InnerText, out num2) && num2 < 10f)
+                {
+                    text += " color : #FF3333;";
+                }
+                htmlElement.Children[1].Style = text;
+            }
+        }
+        #endregion
+    }
+}
