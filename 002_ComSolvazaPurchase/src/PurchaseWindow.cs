@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Com.Solvaza.DataDaoV31;
 using Com.Solvaza.DataClass;
 using Com.Solvaza.TorrelinInterface;
 using Com.Solvaza.Common;

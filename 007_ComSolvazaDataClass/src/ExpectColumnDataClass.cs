@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Com.Solvaza.TorrelinInterface;
-using Com.Solvaza.Common.CMN;
+using static Com.Solvaza.Common.CMN;
 
 namespace Com.Solvaza.DataClass
 {

@@ -1,6 +1,6 @@
 using System;
 using Com.Solvaza.TorrelinInterface;
-using Com.Solvaza.Common.CMN;
+using static Com.Solvaza.Common.CMN;
 
 namespace Com.Solvaza.DataClass
 {

@@ -7,14 +7,8 @@ namespace Com.Solvaza.HorsePillar
 	using System.Windows.Forms;
 	using System.Runtime.InteropServices;
 	using Com.Solvaza.Common;
-	using Com.Solvaza.RaceInfoDataClass;
-	using Com.Solvaza.PastRaceInfoDataClass;
 	using Com.Solvaza.TorrelinInterface;
-	using Com.Solvaza.CreateWindow.ComboBox;
-	using Com.Solvaza.CreateWindow.ControlHorsePillarChange;
-	using Com.Solvaza.CreateWindow.Text;
-	using Com.Solvaza.SearchCondition.SearchCondition;
-	using Com.Solvaza.SearchCondition.MakeCondition;
+	using static Com.Solvaza.SearchCondition.SearchCondition;
 
 	/// <summary>
     /// 馬柱のメインクラスです

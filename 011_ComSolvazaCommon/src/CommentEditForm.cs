@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Com.Solvaza.Common;
-using Com.Solvaza.Properties;
 
 namespace Com.Solvaza.Common
 {

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 
-using ClassConst = Com.Solvaza.GlobalParameters.Const;
-using Com.Solvaza.UtilitiesEnsei;
 using Com.Solvaza.Data;
 
 namespace Com.Solvaza.Common

@@ -6,7 +6,6 @@ namespace Com.Solvaza.Common
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
-    using TorrelinResource = Com.Solvaza.Resource.Properties.Resources;
     /// <summary>
 	/// 警告表示用の画面
 	/// </summary>

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Com.Solvaza.Common;
-using Com.Solvaza.Common.SetUp;
+using static Com.Solvaza.Common.SetUp;
 using Com.Solvaza.SetUp.Properties;
 
 namespace Com.Solvaza.SetUp

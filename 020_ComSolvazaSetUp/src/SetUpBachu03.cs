@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Com.Solvaza.Common;
 
-using Com.Solvaza.Common.SetUp;
+using static Com.Solvaza.Common.SetUp;
 
 namespace Com.Solvaza.SetUp
 {

@@ -4,10 +4,8 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using Com.Solvaza.TorrelinXSD;
 using Com.Solvaza.Common;
-using Com.Solvaza.Common.TorrelinXSD;
-using Com.Solvaza.Common.SetUp;
+using static Com.Solvaza.Common.SetUp;
 
 namespace Com.Solvaza.SetUp
 {

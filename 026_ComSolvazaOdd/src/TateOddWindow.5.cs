@@ -1,15 +1,10 @@
 using System.Windows.Forms;
 using System.Security.Permissions;
-using Com.Solvaza.GuiInterface;
 using Com.Solvaza.TorrelinInterface;
 using Com.Solvaza.Common;
 using Com.Solvaza.CreateWindow;
 using Com.Solvaza.SearchCondition;
 using Com.Solvaza.DataClass;
-using Com.Solvaza.OddDataBase;
-using Com.Solvaza.OddTimeDataBase;
-using Com.Solvaza.DAO.ClassDao;
-using Com.Solvaza.DAO.VirtualDao;
 
 //----------------------------------
 namespace Com.Solvaza.Odd

@@ -5,7 +5,7 @@ using System.Drawing;
 using Com.Solvaza.TorrelinInterface;
 using Com.Solvaza.Common;
 using Com.Solvaza.Common.ToolColor;
-using Com.Solvaza.Common.ClassConst;
+using static Com.Solvaza.Common.ClassConst;
 using Com.Solvaza.SearchCondition;
 using Com.Solvaza.CreateWindow;
 using Com.Solvaza.DataClass;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 
 using Com.Solvaza.Purchase;
-using Com.Solvaza.Common.ClassConst;
+using static Com.Solvaza.Common.ClassConst;
 
 namespace Com.Solvaza.Purchase.Bet
 {

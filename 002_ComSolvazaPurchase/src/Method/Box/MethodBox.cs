@@ -1,5 +1,5 @@
 using Com.Solvaza.Purchase.Method;
-using Com.Solvaza.Common.ClassConst;
+using static Com.Solvaza.Common.ClassConst;
 
 namespace Com.Solvaza.Purchase.Method.Box
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using Com.Solvaza.Purchase.Method;
 using Com.Solvaza.Purchase.Bet;
-using Com.Solvaza.Common.ClassConst;
+using static Com.Solvaza.Common.ClassConst;
 
 namespace Com.Solvaza.Purchase.Method.Nagasi
 {

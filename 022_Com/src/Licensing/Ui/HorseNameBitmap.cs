@@ -7,7 +7,7 @@ namespace Licensing.Ui
     ///<summary>
     ///馬名・調教師コントロールのクラスです。
     ///</summary>
-    class HorseNameBitmap : f
+    class HorseNameBitmap : RunStyleRenderer
     {
         #region Field
 

@@ -8,7 +8,7 @@ namespace Licensing.Ui
     ///<summary>
     ///インフォメーション・斤量・調教師・騎手コントロールのクラスです。
     ///</summary>
-    class RunHorseDataBitmap : f
+    class RunHorseDataBitmap : RunStyleRenderer
     {
         #region Field
 
