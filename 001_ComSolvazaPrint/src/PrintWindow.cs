@@ -222,7 +222,7 @@ namespace Com.Solvaza.Print
 
             if (this.treeView1.SelectedNode == null)
             {
-                CommonDialog.MSG_Default(message[0]);
+                Com.Solvaza.Common.CommonDialog.MSG_Default(message[0]);
                 return;
             }
 
@@ -337,7 +337,7 @@ namespace Com.Solvaza.Print
         {
             if (this.treeView2.SelectedNode == null)
             {
-                CommonDialog.MSG_Default(message[1]);
+                Com.Solvaza.Common.CommonDialog.MSG_Default(message[1]);
                 return;
             }
             // Deleting a meeting removes all its races. Deleting a race may leave its meeting
@@ -360,12 +360,12 @@ namespace Com.Solvaza.Print
         {
             if (this.treeView2.Nodes.Count == 0)
             {
-                CommonDialog.MSG_Default(message[0]);
+                Com.Solvaza.Common.CommonDialog.MSG_Default(message[0]);
                 return;
             }
             if (this.horsePillarCheckBox.Checked == false && this.dataCheckBox.Checked == false && this.trainingCheckBox.Checked == false && this.commentCheckBox.Checked == false)
             {
-                CommonDialog.MSG_Default(message[2]);
+                Com.Solvaza.Common.CommonDialog.MSG_Default(message[2]);
                 return;
             }
 
@@ -456,10 +456,10 @@ namespace Com.Solvaza.Print
             // captured; both are restored on every path out.
             bool sp = CMN.isVertical;
             DisplayType DisType = CMN.GmemCurrentMainDisplayType;
-            CMN.GmemCurrentMainDisplayType = DisplayType.AC1_1_2;
+            CMN.GmemCurrentMainDisplayType = DisplayType.Data;
             CMN.isVertical = true;
 
-            var EntirePageSearchCondition = new __n5feceb66ffc86f38d952786c.B(new DataSearchCondition(jList[jCount]));
+            var EntirePageSearchCondition = new DataFetch.RaceDataFetcher(new DataSearchCondition(jList[jCount]));
 
             RaceNameDataClass EntirePageRaceNameDataClass = new RaceNameDataClass();
             RunHorseDataClass EntirePageRunHorseDataClass = new RunHorseDataClass();
@@ -502,7 +502,7 @@ namespace Com.Solvaza.Print
             {
                 var HorsePillarPageCapture = new Bitmap(1016, 591);
  
-                var searchCondition = new __n5feceb66ffc86f38d952786c.D(new HorsePillarSearchCondition(mList[i]));
+                var searchCondition = new DataFetch.HorsePillarLoader(new HorsePillarSearchCondition(mList[i]));
 
                 RaceNameDataClass raceNameDataCl = new RaceNameDataClass();             
                 RunHorseDataClass runHorseDataCl = new RunHorseDataClass();         
@@ -523,7 +523,7 @@ namespace Com.Solvaza.Print
                 DisplayType DisType = CMN.GmemCurrentMainDisplayType;
                 int Spe = CMN.GmemSpecialFlg;
                 string state = CMN.GmemState;
-                CMN.GmemCurrentMainDisplayType = DisplayType.AC1_0_1;
+                CMN.GmemCurrentMainDisplayType = DisplayType.HorsePillar;
                 CMN.isVertical = true;
                 CMN.GmemSpecialFlg = runHorseDataCl.StSpecial.iSpecial;
                 CMN.GmemState = runHorseDataCl.StSpecial.sState;
@@ -542,12 +542,12 @@ namespace Com.Solvaza.Print
                 // race in mList.
                 RaceNameSpecialCount(raceNameDataCl, runHorseDataCl.StSpecial.iSpecial);
 
-                bool kisya = SetUp.data.isDisplayKisya;
+                bool kisya = Com.Solvaza.Common.SetUp.data.isDisplayKisya;
                 // For a light user on a race with iSpecial 0, isDisplayKisya is turned off only
                 // for the runner capture and put back right after.
-                if (CMN.LightUser && runHorseDataCl.StSpecial.iSpecial == 0) SetUp.data.isDisplayKisya = false;             //500円リライト対応
+                if (CMN.LightUser && runHorseDataCl.StSpecial.iSpecial == 0) Com.Solvaza.Common.SetUp.data.isDisplayKisya = false;             //500円リライト対応
                 RunHorseCount(runHorseDataCl);
-                SetUp.data.isDisplayKisya = kisya;
+                Com.Solvaza.Common.SetUp.data.isDisplayKisya = kisya;
 
                 CMN.isVertical = sp;
                 CMN.GmemCurrentMainDisplayType = DisType;
@@ -591,7 +591,7 @@ namespace Com.Solvaza.Print
             // skipping.
             do
             {
-            var TrainingSearchCondition = new __n5feceb66ffc86f38d952786c.L(new TrainingSearchCondition(nList[nCount]));
+            var TrainingSearchCondition = new DataFetch.RaceTrainingDataFetcher(new TrainingSearchCondition(nList[nCount]));
 
             TrainingRaceNameDataClass = new RaceNameDataClass();
             TrainingDataClass = new TrainingDataClass();
@@ -668,7 +668,7 @@ namespace Com.Solvaza.Print
             do
             {
 
-            var CommentSearchCondition = new __n5feceb66ffc86f38d952786c.A(new CommentSearchCondition(kList[kCount]));
+            var CommentSearchCondition = new DataFetch.CommentFetcher(new CommentSearchCondition(kList[kCount]));
 
             CommentRaceNameDataClass = new RaceNameDataClass();
             CommentDataClass = new CommentDataClass();
@@ -757,7 +757,7 @@ namespace Com.Solvaza.Print
             Bitmap runHorseCapture;
             // In horse-pillar mode (AC1_0_1) the whole window is captured. Otherwise only the top
             // 272 rows are kept, which is the height the data page in pd_PrintPage expects.
-            if (CMN.GmemCurrentMainDisplayType == DisplayType.AC1_0_1)
+            if (CMN.GmemCurrentMainDisplayType == DisplayType.HorsePillar)
                 runHorseCapture = new Bitmap(runHorseWindow.Width, runHorseWindow.Height);
             else
                 runHorseCapture = new Bitmap(runHorseWindow.Width, 272);
@@ -994,7 +994,7 @@ namespace Com.Solvaza.Print
                 {
                     if (hm.InnerText.Equals("一覧")) hm.InnerText = "";
                 }
-                CMN.SetCheckHorseImage(myBrowser.Document, CMN.SetCheckHorseType.Default);
+                CMN.SetCheckHorseImage(myBrowser.Document, CMN.SetCheckHorseType.All);
 
                 TrainingWindowShot();
 
@@ -1017,7 +1017,7 @@ namespace Com.Solvaza.Print
             else if (commentCheckBox.Checked && kCount < kList.Count)
             {
                 PrintExWebBrowser myBrowser = (PrintExWebBrowser)sender;
-                CMN.SetCheckHorseImage(myBrowser.Document, CMN.SetCheckHorseType.Default);
+                CMN.SetCheckHorseImage(myBrowser.Document, CMN.SetCheckHorseType.All);
 
                 CommentWindowShot();
 

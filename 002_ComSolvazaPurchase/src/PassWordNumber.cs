@@ -57,9 +57,9 @@ namespace Com.Solvaza.Purchase
             
             Graphics g = e.Graphics;
             //ネットセトラパスワード
-            g.DrawString(SetUp.data.ipMNum, ClassConst.FontMSP9, ClassConst.BlackBrush, new System.Drawing.PointF(139, 97));
+            g.DrawString(Com.Solvaza.Common.SetUp.data.ipMNum, ClassConst.FontMSP9, ClassConst.BlackBrush, new System.Drawing.PointF(139, 97));
             //加入者P－ＮＵＭ
-            g.DrawString(SetUp.data.ipPNUM, ClassConst.FontMSP9, ClassConst.BlackBrush, new System.Drawing.PointF(139, 126));
+            g.DrawString(Com.Solvaza.Common.SetUp.data.ipPNUM, ClassConst.FontMSP9, ClassConst.BlackBrush, new System.Drawing.PointF(139, 126));
         }
 
         private void passWordBox_KeyPress(object sender, KeyPressEventArgs e)
@@ -143,7 +143,7 @@ namespace Com.Solvaza.Purchase
             MessageBoxIcon img = MessageBoxIcon.Exclamation;
             // The message index is the enum value, so only values with an entry in dlgMsg can be
             // shown. INITIAL (-1) has no entry.
-            return CommonDialog.MSG_Custom(dlgMsg[(int)msg], this.TopLevelControl.Text, btn, img);
+            return Com.Solvaza.Common.CommonDialog.MSG_Custom(dlgMsg[(int)msg], this.TopLevelControl.Text, btn, img);
         }
 
         protected enum DialogMessage

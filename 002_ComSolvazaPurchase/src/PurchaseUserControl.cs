@@ -273,7 +273,7 @@ namespace Com.Solvaza.Purchase
             Bitmap image = bitmap.Clone(new Rectangle(this.umakumiControl.Location, this.umakumiControl.Size), PixelFormat.DontCare);
             this.umakumiControl.BackgroundImage = image;
             bitmap.Dispose();
-            this.umakumiControl.SetPattern(ClassConst.SikibetuType.None, ClassConst.HousikiType.None, ClassConst.NagasiType.Normal, false, this._maxHorse, this._cancel, this._mark);
+            this.umakumiControl.SetPattern(ClassConst.SikibetuType.none, ClassConst.HousikiType.none, ClassConst.NagasiType.none, false, this._maxHorse, this._cancel, this._mark);
             this.umakumiControl.ShowMessage += new NumberButtons.ShowMessageDelegate(this.SetKumiCount);
             base.Controls.Add(this.umakumiControl);
 
@@ -621,7 +621,7 @@ namespace Com.Solvaza.Purchase
             this.sikibetuComboBox.Items.Clear();
             this.sikibetuComboBox.Items.AddRange(this.sikibetuList.ToArray());
             this.sikibetuComboBox.SelectedIndex = 0;
-            this.umakumiControl.SetPattern(ClassConst.SikibetuType.None, ClassConst.HousikiType.None, ClassConst.NagasiType.Normal, false, this._tosu, this._cancel, this._mark);
+            this.umakumiControl.SetPattern(ClassConst.SikibetuType.none, ClassConst.HousikiType.none, ClassConst.NagasiType.none, false, this._tosu, this._cancel, this._mark);
             this.underPanel.Invalidate();
             base.Invalidate(this.NINKI_AREA);
             this.LoadKaime();
@@ -632,24 +632,24 @@ namespace Com.Solvaza.Purchase
                     IBetMethod betMethod = null;
                     List<string> kumiList = new List<string>();
                     bool flag = false;
-                    if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.Tansyo)
+                    if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.win)
                     {
                         betMethod = new Com.Solvaza.Purchase.Method.Normal.MethodTansyo();
                         kumiList = this._purchaseData.Kaime[i].Umakumi[0];
                     }
-                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.Fukusyo)
+                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.show)
                     {
                         betMethod = new Com.Solvaza.Purchase.Method.Normal.MethodFukusyo();
                         kumiList = this._purchaseData.Kaime[i].Umakumi[0];
                     }
-                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.Wakuren)
+                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.bracket)
                     {
-                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Normal)
+                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.normal)
                         {
                             betMethod = new Com.Solvaza.Purchase.Method.Normal.MethodWakuren();
                             kumiList.Add(this._purchaseData.Kaime[i].Umakumi[0][0] + this._purchaseData.Kaime[i].Umakumi[1][0]);
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Nagasi1)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.nagasi)
                         {
                             betMethod = new MethodWakurenNagasi();
                             for (int j = 0; j < this._purchaseData.Kaime[i].Umakumi[1].Count; j++)
@@ -669,7 +669,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Box)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.box)
                         {
                             betMethod = new MethodWakurenBox();
                             for (int k = 0; k < this._purchaseData.Kaime[i].Umakumi[0].Count; k++)
@@ -680,7 +680,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Formation)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.form)
                         {
                             betMethod = new MethodWakurenFormation();
                             for (int m = 0; m < this._purchaseData.Kaime[i].Umakumi[0].Count; m++)
@@ -704,14 +704,14 @@ namespace Com.Solvaza.Purchase
                             }
                         }
                     }
-                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.Umaren)
+                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.quinella)
                     {
-                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Normal)
+                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.normal)
                         {
                             betMethod = new Com.Solvaza.Purchase.Method.Normal.MethodUmaren();
                             kumiList.Add(this._purchaseData.Kaime[i].Umakumi[0][0] + this._purchaseData.Kaime[i].Umakumi[1][0]);
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Nagasi1)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.nagasi)
                         {
                             betMethod = new MethodUmarenNagasi();
                             for (int j = 0; j < this._purchaseData.Kaime[i].Umakumi[1].Count; j++)
@@ -731,7 +731,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Box)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.box)
                         {
                             betMethod = new MethodUmarenBox();
                             for (int k = 0; k < this._purchaseData.Kaime[i].Umakumi[0].Count; k++)
@@ -742,7 +742,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Formation)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.form)
                         {
                             betMethod = new MethodUmarenFormation();
                             for (int m = 0; m < this._purchaseData.Kaime[i].Umakumi[0].Count; m++)
@@ -766,14 +766,14 @@ namespace Com.Solvaza.Purchase
                             }
                         }
                     }
-                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.Wide)
+                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.quiPlace)
                     {
-                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Normal)
+                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.normal)
                         {
                             betMethod = new Com.Solvaza.Purchase.Method.Normal.MethodWide();
                             kumiList.Add(this._purchaseData.Kaime[i].Umakumi[0][0] + this._purchaseData.Kaime[i].Umakumi[1][0]);
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Nagasi1)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.nagasi)
                         {
                             betMethod = new MethodWideNagasi();
                             for (int j = 0; j < this._purchaseData.Kaime[i].Umakumi[1].Count; j++)
@@ -793,7 +793,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Box)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.box)
                         {
                             betMethod = new MethodWideBox();
                             for (int k = 0; k < this._purchaseData.Kaime[i].Umakumi[0].Count; k++)
@@ -804,7 +804,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Formation)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.form)
                         {
                             betMethod = new MethodWideFormation();
                             for (int m = 0; m < this._purchaseData.Kaime[i].Umakumi[0].Count; m++)
@@ -828,16 +828,16 @@ namespace Com.Solvaza.Purchase
                             }
                         }
                     }
-                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.Umatan)
+                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.exacta)
                     {
-                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Normal)
+                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.normal)
                         {
                             betMethod = new Com.Solvaza.Purchase.Method.Normal.MethodUmatan();
                             kumiList.Add(this._purchaseData.Kaime[i].Umakumi[0][0] + this._purchaseData.Kaime[i].Umakumi[1][0]);
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Nagasi1)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.nagasi)
                         {
-                            if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Nagasi1)
+                            if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.first)
                             {
                                 betMethod = new MethodUmatanNagasi1();
                                 for (int j = 0; j < this._purchaseData.Kaime[i].Umakumi[1].Count; j++)
@@ -845,7 +845,7 @@ namespace Com.Solvaza.Purchase
                                     kumiList.Add(this._purchaseData.Kaime[i].Umakumi[0][0] + this._purchaseData.Kaime[i].Umakumi[1][j]);
                                 }
                             }
-                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Nagasi2)
+                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.second)
                             {
                                 betMethod = new MethodUmatanNagasi2();
                                 for (int j = 0; j < this._purchaseData.Kaime[i].Umakumi[1].Count; j++)
@@ -853,7 +853,7 @@ namespace Com.Solvaza.Purchase
                                     kumiList.Add(this._purchaseData.Kaime[i].Umakumi[1][j] + this._purchaseData.Kaime[i].Umakumi[0][0]);
                                 }
                             }
-                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Multi1)
+                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.multi1)
                             {
                                 betMethod = new MethodUmatanNagasi1();
                                 flag = true;
@@ -864,7 +864,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Box)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.box)
                         {
                             betMethod = new MethodUmatanBox();
                             for (int k = 0; k < this._purchaseData.Kaime[i].Umakumi[0].Count; k++)
@@ -876,7 +876,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Formation)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.form)
                         {
                             betMethod = new MethodUmatanFormation();
                             for (int m = 0; m < this._purchaseData.Kaime[i].Umakumi[0].Count; m++)
@@ -896,16 +896,16 @@ namespace Com.Solvaza.Purchase
                             }
                         }
                     }
-                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.Sanren)
+                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.trio)
                     {
-                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Normal)
+                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.normal)
                         {
                             betMethod = new Com.Solvaza.Purchase.Method.Normal.MethodSanren();
                             kumiList.Add(string.Concat(this._purchaseData.Kaime[i].Umakumi[0][0], this._purchaseData.Kaime[i].Umakumi[1][0], this._purchaseData.Kaime[i].Umakumi[2][0]));
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Nagasi1)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.nagasi)
                         {
-                            if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Jiku1)
+                            if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.axisOne)
                             {
                                 betMethod = new MethodSanrenNagasi1();
                                 int jiku = int.Parse(this._purchaseData.Kaime[i].Umakumi[0][0]);
@@ -935,7 +935,7 @@ namespace Com.Solvaza.Purchase
                                     }
                                 }
                             }
-                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Jiku2)
+                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.axisTwo)
                             {
                                 betMethod = new MethodSanrenNagasi2();
                                 int jiku1 = int.Parse(this._purchaseData.Kaime[i].Umakumi[0][0]);
@@ -963,7 +963,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Box)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.box)
                         {
                             betMethod = new MethodSanrenBox();
                             for (int k = 0; k < this._purchaseData.Kaime[i].Umakumi[0].Count; k++)
@@ -977,7 +977,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Formation)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.form)
                         {
                             betMethod = new MethodSanrenFormation();
                             for (int n = 0; n < this._purchaseData.Kaime[i].Umakumi[0].Count; n++)
@@ -1029,16 +1029,16 @@ namespace Com.Solvaza.Purchase
                             }
                         }
                     }
-                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.Santan)
+                    else if (this._purchaseData.Kaime[i].Sikibetu == ClassConst.SikibetuType.trifecta)
                     {
-                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Normal)
+                        if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.normal)
                         {
                             betMethod = new Com.Solvaza.Purchase.Method.Normal.MethodSantan();
                             kumiList.Add(string.Concat(this._purchaseData.Kaime[i].Umakumi[0][0], this._purchaseData.Kaime[i].Umakumi[1][0], this._purchaseData.Kaime[i].Umakumi[2][0]));
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Nagasi1)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.nagasi)
                         {
-                            if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Nagasi1)
+                            if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.first)
                             {
                                 betMethod = new MethodSantanNagasi1();
                                 for (int l = 0; l < this._purchaseData.Kaime[i].Umakumi[1].Count; l++)
@@ -1050,7 +1050,7 @@ namespace Com.Solvaza.Purchase
                                     }
                                 }
                             }
-                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Nagasi2)
+                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.second)
                             {
                                 betMethod = new MethodSantanNagasi2();
                                 for (int l = 0; l < this._purchaseData.Kaime[i].Umakumi[1].Count; l++)
@@ -1062,7 +1062,7 @@ namespace Com.Solvaza.Purchase
                                     }
                                 }
                             }
-                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Nagasi3)
+                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.third)
                             {
                                 betMethod = new MethodSantanNagasi3();
                                 for (int l = 0; l < this._purchaseData.Kaime[i].Umakumi[1].Count; l++)
@@ -1074,7 +1074,7 @@ namespace Com.Solvaza.Purchase
                                     }
                                 }
                             }
-                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Nagasi12)
+                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.place1_2)
                             {
                                 betMethod = new MethodSantanNagasi12();
                                 for (int l = 0; l < this._purchaseData.Kaime[i].Umakumi[2].Count; l++)
@@ -1082,7 +1082,7 @@ namespace Com.Solvaza.Purchase
                                     kumiList.Add(string.Concat(this._purchaseData.Kaime[i].Umakumi[0][0], this._purchaseData.Kaime[i].Umakumi[1][0], this._purchaseData.Kaime[i].Umakumi[2][l]));
                                 }
                             }
-                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Nagasi13)
+                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.place1_3)
                             {
                                 betMethod = new MethodSantanNagasi13();
                                 for (int l = 0; l < this._purchaseData.Kaime[i].Umakumi[1].Count; l++)
@@ -1090,7 +1090,7 @@ namespace Com.Solvaza.Purchase
                                     kumiList.Add(string.Concat(this._purchaseData.Kaime[i].Umakumi[0][0], this._purchaseData.Kaime[i].Umakumi[1][l], this._purchaseData.Kaime[i].Umakumi[2][0]));
                                 }
                             }
-                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Nagasi23)
+                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.place2_3)
                             {
                                 betMethod = new MethodSantanNagasi23();
                                 for (int l = 0; l < this._purchaseData.Kaime[i].Umakumi[0].Count; l++)
@@ -1098,7 +1098,7 @@ namespace Com.Solvaza.Purchase
                                     kumiList.Add(string.Concat(this._purchaseData.Kaime[i].Umakumi[0][l], this._purchaseData.Kaime[i].Umakumi[1][0], this._purchaseData.Kaime[i].Umakumi[2][0]));
                                 }
                             }
-                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Multi1)
+                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.multi1)
                             {
                                 betMethod = new MethodSantanNagasi1();
                                 flag = true;
@@ -1115,7 +1115,7 @@ namespace Com.Solvaza.Purchase
                                     }
                                 }
                             }
-                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.Multi12)
+                            else if (this._purchaseData.Kaime[i].Nagasi == ClassConst.NagasiType.multi2)
                             {
                                 betMethod = new MethodSantanNagasi12();
                                 flag = true;
@@ -1130,7 +1130,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Box)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.box)
                         {
                             betMethod = new MethodSantanBox();
                             for (int l = 0; l < this._purchaseData.Kaime[i].Umakumi[0].Count; l++)
@@ -1149,7 +1149,7 @@ namespace Com.Solvaza.Purchase
                                 }
                             }
                         }
-                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.Formation)
+                        else if (this._purchaseData.Kaime[i].Housiki == ClassConst.HousikiType.form)
                         {
                             betMethod = new MethodSantanFormation();
                             for (int n = 0; n < this._purchaseData.Kaime[i].Umakumi[0].Count; n++)
@@ -1234,7 +1234,7 @@ namespace Com.Solvaza.Purchase
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Center;
             stringFormat.LineAlignment = StringAlignment.Center;
-            if ((this.sikibetuComboBox.SelectedItem as Com.Solvaza.Purchase.Sikibetu.Sikibetu).SikibetuType == ClassConst.SikibetuType.Wakuren)
+            if ((this.sikibetuComboBox.SelectedItem as Com.Solvaza.Purchase.Sikibetu.Sikibetu).SikibetuType == ClassConst.SikibetuType.bracket)
             {
                 if (this.lblUserMarkLink != null)
                 {
@@ -1870,7 +1870,7 @@ namespace Com.Solvaza.Purchase
 
         protected PurchaseDataClass getOddsData()
         {
-            PurchaseDapper purchaseDapper = new PurchaseDapper(new PurchaseSearchCondition(this._raceID));
+            DataFetch.PurchaseLoader purchaseDapper = new DataFetch.PurchaseLoader(new PurchaseSearchCondition(this._raceID));
             RaceNameDataClass name = new RaceNameDataClass();
             PurchaseDataClass purchaseDataClass = new PurchaseDataClass();
             if (purchaseDapper.GetData(purchaseDataClass, name) != 0)
@@ -1903,7 +1903,7 @@ namespace Com.Solvaza.Purchase
             BinaryFormatter binaryFormatter = new BinaryFormatter();
             if (!this.isMyPageAdd)
             {
-                string path = CMN.MSavePath + "\\bet\\" + this._raceID + ".b";
+                string path = DataFetch.RaceDataGateway.MSavePath + "\\bet\\" + this._raceID + ".b";
                 if (!File.Exists(path))
                 {
                     flag = true;
@@ -1930,7 +1930,7 @@ namespace Com.Solvaza.Purchase
                     }
                 }
             }
-            string userPath = CMN.MSavePath + "\\bet\\" + this._raceID + ".s";
+            string userPath = DataFetch.RaceDataGateway.MSavePath + "\\bet\\" + this._raceID + ".s";
             if (!File.Exists(userPath))
             {
                 if (flag)
@@ -1988,14 +1988,14 @@ namespace Com.Solvaza.Purchase
             }
             BinaryFormatter binaryFormatter = new BinaryFormatter();
             List<BetData> list = new List<BetData>();
-            string text = CMN.MSavePath + "\\bet";
+            string text = DataFetch.RaceDataGateway.MSavePath + "\\bet";
             if (!Directory.Exists(text))
             {
                 Directory.CreateDirectory(text);
             }
             if (!this.isMyPageAdd)
             {
-                string path = CMN.MSavePath + "\\bet\\" + this._raceID + ".b";
+                string path = DataFetch.RaceDataGateway.MSavePath + "\\bet\\" + this._raceID + ".b";
                 foreach (BetData item in this.bs)
                 {
                     if (!item.IsUserAdded)
@@ -2037,7 +2037,7 @@ namespace Com.Solvaza.Purchase
                     }
                 }
             }
-            string userPath = CMN.MSavePath + "\\bet\\" + this._raceID + ".s";
+            string userPath = DataFetch.RaceDataGateway.MSavePath + "\\bet\\" + this._raceID + ".s";
             foreach (BetData item in this.bs)
             {
                 if (item.IsUserAdded)
@@ -2823,7 +2823,7 @@ namespace Com.Solvaza.Purchase
             this.sendIPATList.Clear();
             if (this._parentWindow.totalControl.License.CanIPATSendServer())
             {
-                int num = new ServerDataEditor().NKEditData(ServerDataEditor.DataKind.IPAT, ServerDataEditor.EditKind.New, string.Concat(new string[]
+                int num = new DataFetch.EditDataFetcher().NKEditData(DataFetch.EditDataFetcher.EditKind.PurchaseHistory, DataFetch.EditDataFetcher.EditType.Regist, string.Concat(new string[]
                 {
                     "RaceId=",
                     this._raceID,
@@ -2944,7 +2944,7 @@ namespace Com.Solvaza.Purchase
             }
             if (this._parentWindow.totalControl.License.CanIPATSendServer())
             {
-                int num = new ServerDataEditor().NKEditData(ServerDataEditor.DataKind.IPAT, ServerDataEditor.EditKind.New, string.Concat(new string[]
+                int num = new DataFetch.EditDataFetcher().NKEditData(DataFetch.EditDataFetcher.EditKind.PurchaseHistory, DataFetch.EditDataFetcher.EditType.Regist, string.Concat(new string[]
                 {
                     "RaceId=",
                     this._raceID,

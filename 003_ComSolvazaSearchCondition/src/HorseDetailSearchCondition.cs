@@ -117,7 +117,7 @@ namespace Com.Solvaza.SearchCondition {
                 }else {
                     // The default Mask depends on the global middle-time setting at the moment the
                     // query is built.
-                    if (SetUp.data.isMiddleTime) {
+                    if (Common.SetUp.data.isMiddleTime) {
                         jyoken += "&Mask=01100";
                     } else {
                         jyoken += "&Mask=10100";

@@ -49,11 +49,11 @@ namespace Com.Solvaza.SearchCondition {
 
             // The two global display options each add their own flag. They are checked
             // independently and added in this order, giving for example "&Local=1&Rest=1".
-            if (SetUp.data.isDisplayCoutryResult) {
+            if (Common.SetUp.data.isDisplayCoutryResult) {
                 str += "&Local=1"; 
             }
 
-            if (SetUp.data.isDisplayAfterRest) {
+            if (Common.SetUp.data.isDisplayAfterRest) {
                 str += "&Rest=1";
             }
 

@@ -88,7 +88,7 @@ namespace Com.Solvaza.SearchCondition {
             // Only horse searches add the result count, which is read from the global setup each
             // time the query is built.
             if (_type == PageInfoType.SearchHorse) {
-                string cnt = string.Format("&DispCount={0}", SetUp.data.searchResultCount);
+                string cnt = string.Format("&DispCount={0}", Common.SetUp.data.searchResultCount);
                 jyoken += cnt;
             }
             return jyoken;

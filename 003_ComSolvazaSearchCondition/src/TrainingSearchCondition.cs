@@ -31,7 +31,7 @@ namespace Com.Solvaza.SearchCondition {
             string str = string.Format("RaceId={0}", RaceID);
             // The global middle-time setting is read when the query is built, and adds "&Chukan=1"
             // when it is on.
-            if(SetUp.data.isMiddleTime){
+            if(Common.SetUp.data.isMiddleTime){
                  str += "&Chukan=1";
             }
 

@@ -71,7 +71,7 @@ namespace Com.Solvaza.TrainingSokuho
             // The browser is fitted to the resized tab area first, and the defaults are captured
             // afterwards. This way ReSetWindowSize returns to this layout and not to the designer
             // values.
-            this.torrelin36TabWindow.WindowReSize(Torrelin36TabWindow.SizeType.DATAPAGE);
+            this.torrelin36TabWindow.WindowReSize(Torrelin36TabWindow.SizeType.bg_1002_notab);
 
             this.webBrowser.Bounds = this.torrelin36TabWindow.insideArea;
             this.defaultBound = this.torrelin36TabWindow.Bounds;
@@ -337,7 +337,7 @@ namespace Com.Solvaza.TrainingSokuho
                 // Stops links in the report from navigating the control away. Page actions go
                 // through the script methods instead.
                 this.webBrowser.AllowNavigation = false;
-                CMN.SetCheckHorseImage(this.webBrowser.Document, CMN.SetCheckHorseType.OTHER_PAGES);
+                CMN.SetCheckHorseImage(this.webBrowser.Document, CMN.SetCheckHorseType.LinkOnly);
                 CMN.SetHalonTimeColor(this.webBrowser.Document);
             }
         }

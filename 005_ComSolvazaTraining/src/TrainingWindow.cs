@@ -111,7 +111,7 @@ namespace Com.Solvaza.Training
             // (4, 100), so the two must be kept in step.
             this.Size = new Size(1016, 631);
             torrelin36TabWindow1.Size = new Size(1002, 618);
-            torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.Bigger);
+            torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.bg_1002);
             // The browser is fitted to the tab window's inside area only after the Bigger resize,
             // so it takes the resized bounds.
             webBrowser1.Bounds = torrelin36TabWindow1.insideArea;
@@ -126,7 +126,7 @@ namespace Com.Solvaza.Training
             lblSokuho.Cursor = CMN.curHand;
 
             // 調教ページの一番下のタブを作成
-            this.TabHeader = new CustomTabHeader(TabName.Length, CustomTabHeader.ImageType.Loading);
+            this.TabHeader = new CustomTabHeader(TabName.Length, CustomTabHeader.ImageType.Tab100);
             // The width is the tab window width minus twice the header's own X offset, so the
             // right margin equals the left one.
             this.TabHeader.Size = new Size(torrelin36TabWindow1.Width - this.TabHeader.Location.X * 2, this.TabHeader.Height);
@@ -399,7 +399,7 @@ namespace Com.Solvaza.Training
                     webBrowser1.AllowNavigation = false;
 
                     // ◎☆▲処理
-                    CMN.SetCheckHorseImage(webBrowser1.Document, CMN.SetCheckHorseType.FlgOFF);
+                    CMN.SetCheckHorseImage(webBrowser1.Document, CMN.SetCheckHorseType.All);
 
                     // ハロンタイムの赤青色をつける
                     if (currentPageInfo.Equals("ChokyoChokuzen") ||   // 直前

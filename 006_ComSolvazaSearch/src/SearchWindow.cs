@@ -127,7 +127,7 @@ namespace Com.Solvaza.Search
             // Lets page script call the public Disp* methods. This relies on the class being
             // ComVisible.
             this.webBrowser1.ObjectForScripting = this;
-            this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.SearchWindowSize);
+            this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.bg_729);
             // Must follow WindowReSize, because insideArea is read after the tab window has been
             // resized.
             this.webBrowser1.Bounds = this.torrelin36TabWindow1.insideArea;
@@ -138,7 +138,7 @@ namespace Com.Solvaza.Search
             _beforeTabSize = this.webBrowser1.Bounds;
 
             // タブヘッダー
-            _customTabHeader = new CustomTabHeader(_titles.Length, CustomTabHeader.ImageType.TabButton);
+            _customTabHeader = new CustomTabHeader(_titles.Length, CustomTabHeader.ImageType.Tab100);
             // Gives the header equal margins on both sides. For example, a tab window 729 wide
             // with the header at X = 10 gives a width of 709.
             _customTabHeader.Size = new Size(this.torrelin36TabWindow1.Width - _customTabHeader.Location.X * 2, _customTabHeader.Height);
@@ -431,7 +431,7 @@ namespace Com.Solvaza.Search
                 _jyoken = this.webBrowser1.Document.InvokeScript("getSearchCondition").ToString();
                 if (this.SelectedIndex == 0)// 競走馬タブのとき
                 {
-                    CMN.SetCheckHorseImage(this.webBrowser1.Document, CMN.SetCheckHorseType.Default);
+                    CMN.SetCheckHorseImage(this.webBrowser1.Document, CMN.SetCheckHorseType.All);
                 }
             }
         }

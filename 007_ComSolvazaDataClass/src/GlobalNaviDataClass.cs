@@ -1,5 +1,6 @@
 using System;
 using Com.Solvaza.TorrelinInterface;
+using Com.Solvaza.Common;
 using static Com.Solvaza.Common.CMN;
 
 namespace Com.Solvaza.DataClass

@@ -78,37 +78,37 @@ namespace Com.Solvaza.DataClass
                         switch (fields[idx])
                         {
                             case "0":
-                                stSenseki.typeLayout = CMN.LayoutType.ThisYear;
+                                stSenseki.typeLayout = CMN.LayoutType.Nomal;
                                 break;
                             case "1":
-                                stSenseki.typeLayout = CMN.LayoutType.LastYear;
-                                break;
-                            case "2":
-                                stSenseki.typeLayout = CMN.LayoutType.PastRace;
-                                break;
-                            case "3":
-                                stSenseki.typeLayout = CMN.LayoutType.IjyoRunning;
-                                break;
-                            case "4":
-                                stSenseki.typeLayout = CMN.LayoutType.TokubetuToroku;
-                                break;
-                            case "5":
-                                stSenseki.typeLayout = CMN.LayoutType.Syoutai;
-                                break;
-                            case "6":
                                 stSenseki.typeLayout = CMN.LayoutType.Kyuyou;
                                 break;
+                            case "2":
+                                stSenseki.typeLayout = CMN.LayoutType.Houboku;
+                                break;
+                            case "3":
+                                stSenseki.typeLayout = CMN.LayoutType.Torikesi;
+                                break;
+                            case "4":
+                                stSenseki.typeLayout = CMN.LayoutType.SinbaBirthday;
+                                break;
+                            case "5":
+                                stSenseki.typeLayout = CMN.LayoutType.SinbaSeiseki;
+                                break;
+                            case "6":
+                                stSenseki.typeLayout = CMN.LayoutType.LocalSeiseki;
+                                break;
                             case "7":
-                                stSenseki.typeLayout = CMN.LayoutType.HonbaSenpan;
+                                stSenseki.typeLayout = CMN.LayoutType.None;
                                 break;
                             case "8":
-                                stSenseki.typeLayout = CMN.LayoutType.LocalData;
+                                stSenseki.typeLayout = CMN.LayoutType.SinbaKyodai;
                                 break;
                             case "9":
-                                stSenseki.typeLayout = CMN.LayoutType.KakoTougo;
+                                stSenseki.typeLayout = CMN.LayoutType.SuiteiBaTaijyu;
                                 break;
                             default:
-                                stSenseki.typeLayout = CMN.LayoutType.HonbaSenpan;
+                                stSenseki.typeLayout = CMN.LayoutType.None;
                                 break;
                         }
                         idx++;
@@ -231,42 +231,42 @@ namespace Com.Solvaza.DataClass
                         switch (fields[idx])
                         {
                             case "1":        // 1:中止
-                                stSenseki.ijyoCD = CMN.IjyoCD.Torikeshi;
+                                stSenseki.ijyoCD = CMN.IjyoCD.Torikesi;
                                 stSenseki.strJyuniList[0] = "取消";
                                 stSenseki.strJyuniList[1] = "";
                                 break;
                             case "2":        // 2:競争除外
-                                stSenseki.ijyoCD = CMN.IjyoCD.Jyogai;
+                                stSenseki.ijyoCD = CMN.IjyoCD.HasoJyogai;
                                 stSenseki.strJyuniList[0] = "除外";
                                 stSenseki.strJyuniList[1] = "";
                                 break;
                             case "3":        // 3:不良首
-                                stSenseki.ijyoCD = CMN.IjyoCD.FuryoKubi;
+                                stSenseki.ijyoCD = CMN.IjyoCD.KyosoJyogai;
                                 stSenseki.strJyuniList[0] = "除外";
                                 stSenseki.strJyuniList[1] = "";
                                 break;
                             case "4":        // 4:出走中止
-                                stSenseki.ijyoCD = CMN.IjyoCD.Chushi;
+                                stSenseki.ijyoCD = CMN.IjyoCD.Tyusi;
                                 stSenseki.strJyuniList[0] = "中止";
                                 stSenseki.strJyuniList[1] = "";
                                 break;
                             case "5":        // 5:失格
-                                stSenseki.ijyoCD = CMN.IjyoCD.Shikaku;
+                                stSenseki.ijyoCD = CMN.IjyoCD.Sikkaku;
                                 stSenseki.strJyuniList[0] = stSenseki.strJyuniList[0] + "位";
                                 stSenseki.strJyuniList[1] = "失格";
                                 break;
                             case "6":        // 6:再騎乗
-                                stSenseki.ijyoCD = CMN.IjyoCD.SaiKijo;
+                                stSenseki.ijyoCD = CMN.IjyoCD.SaikiJyo;
                                 stSenseki.strJyuniList[0] = "再騎";
                                 stSenseki.strJyuniList[1] = "";
                                 break;
                             case "7":        // 7:降着
-                                stSenseki.ijyoCD = CMN.IjyoCD.Kouchaku;
+                                stSenseki.ijyoCD = CMN.IjyoCD.Koutyaku;
                                 stSenseki.strJyuniList[0] = stSenseki.strJyuniList[0] + "位";
                                 stSenseki.strJyuniList[1] = "降" + stSenseki.strJyuniList[1];
                                 break;
                             default:         // 0:異常なし
-                                stSenseki.ijyoCD = CMN.IjyoCD.None;
+                                stSenseki.ijyoCD = CMN.IjyoCD.Nomal;
                                 stSenseki.strJyuniList[0] = stSenseki.strJyuniList[1] + "着";
                                 stSenseki.strJyuniList[1] = "";
                                 break;
@@ -274,9 +274,9 @@ namespace Com.Solvaza.DataClass
 
                         // Codes 1, 2 and 3 override whatever layout the record's own layout code
                         // gave. The switch must run before this check.
-                        if (stSenseki.ijyoCD == CMN.IjyoCD.Torikeshi || stSenseki.ijyoCD == CMN.IjyoCD.FuryoKubi || stSenseki.ijyoCD == CMN.IjyoCD.Jyogai)
+                        if (stSenseki.ijyoCD == CMN.IjyoCD.Torikesi || stSenseki.ijyoCD == CMN.IjyoCD.KyosoJyogai || stSenseki.ijyoCD == CMN.IjyoCD.HasoJyogai)
                         {
-                            stSenseki.typeLayout = CMN.LayoutType.IjyoRunning;
+                            stSenseki.typeLayout = CMN.LayoutType.Torikesi;
                         }
                         idx++;
                         stSenseki.strIjyoRiyu = fields[idx];

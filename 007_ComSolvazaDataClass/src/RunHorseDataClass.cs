@@ -258,28 +258,28 @@ namespace Com.Solvaza.DataClass
                     switch (strArrayData[i])
                     {
                         case "1":
-                            ijyoCD = IjyoCD.Jogai;
+                            ijyoCD = IjyoCD.Torikesi;
                             break;
                         case "2":
-                            ijyoCD = IjyoCD.Kyousyou;
+                            ijyoCD = IjyoCD.HasoJyogai;
                             break;
                         case "3":
-                            ijyoCD = IjyoCD.Hansoku;
+                            ijyoCD = IjyoCD.KyosoJyogai;
                             break;
                         case "4":
-                            ijyoCD = IjyoCD.Fukusyou;
+                            ijyoCD = IjyoCD.Tyusi;
                             break;
                         case "5":
-                            ijyoCD = IjyoCD.Torikeshi;
+                            ijyoCD = IjyoCD.Sikkaku;
                             break;
                         case "6":
-                            ijyoCD = IjyoCD.Tyakusa;
+                            ijyoCD = IjyoCD.SaikiJyo;
                             break;
                         case "7":
-                            ijyoCD = IjyoCD.Syusousi;
+                            ijyoCD = IjyoCD.Koutyaku;
                             break;
                         default:
-                            ijyoCD = IjyoCD.Null;
+                            ijyoCD = IjyoCD.Nomal;
                             break;
                     }
 

@@ -29,7 +29,7 @@ namespace Com.Solvaza.DataClass
         public void SetDataClass(string Databuff)
         {
             //Set SrializerClass
-            XmlSerializer s = new XmlSerializer(typeof(SokuhoSetUp));
+            XmlSerializer s = new XmlSerializer(typeof(Common.SokuhoSetUp));
 
             //decode
             byte[] bytesa = Convert.FromBase64String(Databuff);
@@ -47,7 +47,7 @@ namespace Com.Solvaza.DataClass
             {
                 // The result is stored in the static SokuhoSetUp.data, replacing the previous
                 // settings for every user of it.
-                SokuhoSetUp.data = (SokuhoSetUp)s.Deserialize(reader);
+                Common.SokuhoSetUp.data = (Common.SokuhoSetUp)s.Deserialize(reader);
             }
         }
     }

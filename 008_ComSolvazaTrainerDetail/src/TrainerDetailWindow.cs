@@ -98,7 +98,7 @@ namespace Com.Solvaza.TrainerDetail
 			this.torrelin36TabWindow.Location = new Point((Width - this.torrelin36TabWindow.Size.Width) / 2,
 													 (Height - 100 - this.torrelin36TabWindow.Size.Height) / 2 + 100 - 2);
 
-			this.torrelin36TabWindow.WindowReSize(Torrelin36TabWindow.SizeType.FullData);
+			this.torrelin36TabWindow.WindowReSize(Torrelin36TabWindow.SizeType.bg_1002);
 
 			//基本ブラウザの位置、サイズ設定
 			webBrowser.Bounds = this.torrelin36TabWindow.insideArea;
@@ -109,7 +109,7 @@ namespace Com.Solvaza.TrainerDetail
 
 			#region タブメニューの表示等設
 			//ヘッダ追加
-			this.pageHeader = new CustomTabHeader(headerText.Length,CustomTabHeader.ImageType.White2Page);
+			this.pageHeader = new CustomTabHeader(headerText.Length,CustomTabHeader.ImageType.Tab80);
 			this.pageHeader.Size = new System.Drawing.Size(this.torrelin36TabWindow.Width - this.pageHeader.Location.X * 2, this.pageHeader.Height);
 
 			this.torrelin36TabWindow.Controls.Add(this.pageHeader);

@@ -41,7 +41,7 @@ namespace Com.Solvaza.CreateWindow
 
 		public void GetData()
 		{
-			Com.Solvaza.DAO.ColumnListClientAccess clientAccess = new Com.Solvaza.DAO.ColumnListClientAccess(this.mSearchCondition);
+			DataFetch.ColumnListFetcher clientAccess = new DataFetch.ColumnListFetcher(this.mSearchCondition);
 			this.mColumnData = new Com.Solvaza.DataClass.ColumnListDataClass();
 			this.mResult = clientAccess.GetData(this.mColumnData);
 			if (this.mResult == 0)
@@ -49,7 +49,7 @@ namespace Com.Solvaza.CreateWindow
 				// Saving happens only on success, so a failed search leaves the previous condition
 				// for a later reload.
 				CreateWindow.CreateColumnListWindow.mBeforeCondition.SaveCondition(this.mSearchCondition, CreateWindow.CreateColumnListWindow.mBeforeCondition);
-				Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType = Com.Solvaza.Common.DisplayType.COLUMN;
+				Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType = Com.Solvaza.Common.DisplayType.ColumnList;
 			}
 		}
 
@@ -62,7 +62,7 @@ namespace Com.Solvaza.CreateWindow
 			thread.Start();
 			this.CreateWindows(control);
 			thread.Join();
-			if (!string.IsNullOrEmpty(Com.Solvaza.DAO.ClientAccessCommon.MLicenseType))
+			if (!string.IsNullOrEmpty(DataFetch.RaceDataGateway.MLicenseType))
 			{
 				control.InstanceLicenseClass();
 			}

@@ -47,7 +47,7 @@ namespace Com.Solvaza.CreateWindow
 
 		public void GetData()
 		{
-			Com.Solvaza.DAO.CommentClientAccess clientAccess = new Com.Solvaza.DAO.CommentClientAccess(this.mSearchCondition);
+			DataFetch.CommentFetcher clientAccess = new DataFetch.CommentFetcher(this.mSearchCondition);
 			this.mRaceNameData = new Com.Solvaza.DataClass.RaceNameDataClass();
 			this.mCommentData = new Com.Solvaza.DataClass.CommentDataClass();
 			this.mResult = clientAccess.GetData(this.mCommentData, this.mRaceNameData);
@@ -56,7 +56,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mGlobalNaviData = new Com.Solvaza.DataClass.GlobalNaviDataClass();
 				this.mGlobalNaviData.Comment = true;
 				CreateWindow.CreateCommentWindow.mBeforeCondition.SaveCondition(this.mSearchCondition, CreateWindow.CreateCommentWindow.mBeforeCondition);
-				Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType = Com.Solvaza.Common.DisplayType.COMMENT;
+				Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType = Com.Solvaza.Common.DisplayType.Comment;
 				// Race id and special flag are published globally only after a successful load,
 				// for use by other screens.
 				Com.Solvaza.Common.CMN.GmemRaceId = this.mRaceNameData.StRace.strRaceId;
@@ -73,7 +73,7 @@ namespace Com.Solvaza.CreateWindow
 			// into all three of them.
 			this.CreateWindows(control);
 			thread.Join();
-			if (!string.IsNullOrEmpty(Com.Solvaza.DAO.ClientAccessCommon.MLicenseType))
+			if (!string.IsNullOrEmpty(DataFetch.RaceDataGateway.MLicenseType))
 			{
 				control.InstanceLicenseClass();
 			}

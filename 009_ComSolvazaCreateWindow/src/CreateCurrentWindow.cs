@@ -36,7 +36,7 @@ namespace Com.Solvaza.CreateWindow
 			// not listed here leaves cw null and rebuilds nothing.
 			switch (Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType)
 			{
-			case Com.Solvaza.Common.DisplayType.HORSEPILLAR:
+			case Com.Solvaza.Common.DisplayType.HorsePillar:
 			{
 				Com.Solvaza.SearchCondition.HorsePillarSearchCondition horsePillarSearchCondition;
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -60,7 +60,7 @@ namespace Com.Solvaza.CreateWindow
 			}
 			// Page changes apply only to the horse pillar screen; for every other screen they
 			// reload the current condition unchanged.
-			case Com.Solvaza.Common.DisplayType.EXPECT:
+			case Com.Solvaza.Common.DisplayType.Expect:
 			{
 				Com.Solvaza.SearchCondition.ExpectSearchCondition expectSearchCondition;
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -75,7 +75,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mTotalControl.CreateWindow(cw);
 				break;
 			}
-			case Com.Solvaza.Common.DisplayType.DATA:
+			case Com.Solvaza.Common.DisplayType.Data:
 			{
 				Com.Solvaza.SearchCondition.DataSearchCondition dataSearchCondition;
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -90,7 +90,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mTotalControl.CreateWindow(cw);
 				break;
 			}
-			case Com.Solvaza.Common.DisplayType.COMMENT:
+			case Com.Solvaza.Common.DisplayType.Comment:
 			{
 				Com.Solvaza.SearchCondition.CommentSearchCondition commentSearchCondition;
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -105,7 +105,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mTotalControl.CreateWindow(cw);
 				break;
 			}
-			case Com.Solvaza.Common.DisplayType.TRAINING:
+			case Com.Solvaza.Common.DisplayType.Training:
 			{
 				Com.Solvaza.SearchCondition.TrainingSearchCondition trainingSearchCondition;
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -120,7 +120,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mTotalControl.CreateWindow(cw);
 				break;
 			}
-			case Com.Solvaza.Common.DisplayType.ODDS:
+			case Com.Solvaza.Common.DisplayType.Odd:
 			{
 				// For odds, RaceChange edits the remembered condition in place instead of building
 				// a new one, so other fields such as the odds type carry over.
@@ -134,15 +134,15 @@ namespace Com.Solvaza.CreateWindow
 				break;
 			}
 			// These screens ignore the type and value and always reload their last condition.
-			case Com.Solvaza.Common.DisplayType.TOP:
+			case Com.Solvaza.Common.DisplayType.TopPage:
 				cw = CreateWindow.CreateTopWindow.GetInstance(CreateWindow.CreateTopWindow.GetCurrentCondition());
 				this.mTotalControl.CreateWindow(cw);
 				break;
-			case Com.Solvaza.Common.DisplayType.PASTRACERESULT:
+			case Com.Solvaza.Common.DisplayType.PastRace:
 				cw = CreateWindow.CreatePastRaceWindow.GetInstance(CreateWindow.CreatePastRaceWindow.GetCurrentCondition());
 				this.mTotalControl.CreateWindow(cw);
 				break;
-			case Com.Solvaza.Common.DisplayType.THISWEEKRACE:
+			case Com.Solvaza.Common.DisplayType.ThisWeekRace:
 				cw = CreateWindow.CreateThisWeekRaceWindow.GetInstance(CreateWindow.CreateThisWeekRaceWindow.GetCurrentCondition());
 				this.mTotalControl.CreateWindow(cw);
 				break;
@@ -161,7 +161,7 @@ namespace Com.Solvaza.CreateWindow
 			Com.Solvaza.TorrelinInterface.ICreateWindow cw = null;
 			switch (Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType)
 			{
-			case Com.Solvaza.Common.DisplayType.HORSEPILLAR:
+			case Com.Solvaza.Common.DisplayType.HorsePillar:
 			{
 				Com.Solvaza.SearchCondition.HorsePillarSearchCondition horsePillarSearchCondition;
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -181,7 +181,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mTotalControl.CreateWindow(cw);
 				break;
 			}
-			case Com.Solvaza.Common.DisplayType.EXPECT:
+			case Com.Solvaza.Common.DisplayType.Expect:
 			{
 				Com.Solvaza.SearchCondition.ExpectSearchCondition expectSearchCondition;
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -196,7 +196,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mTotalControl.CreateWindow(cw);
 				break;
 			}
-			case Com.Solvaza.Common.DisplayType.DATA:
+			case Com.Solvaza.Common.DisplayType.Data:
 			{
 				Com.Solvaza.SearchCondition.DataSearchCondition dataSearchCondition;
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -211,7 +211,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mTotalControl.CreateWindow(cw);
 				break;
 			}
-			case Com.Solvaza.Common.DisplayType.COMMENT:
+			case Com.Solvaza.Common.DisplayType.Comment:
 			{
 				Com.Solvaza.SearchCondition.CommentSearchCondition commentSearchCondition;
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -226,7 +226,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mTotalControl.CreateWindow(cw);
 				break;
 			}
-			case Com.Solvaza.Common.DisplayType.TRAINING:
+			case Com.Solvaza.Common.DisplayType.Training:
 			{
 				Com.Solvaza.SearchCondition.TrainingSearchCondition trainingSearchCondition;
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -241,7 +241,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mTotalControl.CreateWindow(cw);
 				break;
 			}
-			case Com.Solvaza.Common.DisplayType.ODDS:
+			case Com.Solvaza.Common.DisplayType.Odd:
 			{
 				Com.Solvaza.SearchCondition.OddSearchCondition currentCondition = CreateWindow.CreateOddWindow.GetCurrentCondition();
 				if (type == CreateCurrentWindow.ParamType.RaceChange)
@@ -252,15 +252,15 @@ namespace Com.Solvaza.CreateWindow
 				this.mTotalControl.CreateWindow(cw);
 				break;
 			}
-			case Com.Solvaza.Common.DisplayType.TOP:
+			case Com.Solvaza.Common.DisplayType.TopPage:
 				cw = CreateWindow.CreateTopWindow.GetInstance(CreateWindow.CreateTopWindow.GetCurrentCondition());
 				this.mTotalControl.CreateWindow(cw);
 				break;
-			case Com.Solvaza.Common.DisplayType.PASTRACERESULT:
+			case Com.Solvaza.Common.DisplayType.PastRace:
 				cw = CreateWindow.CreatePastRaceWindow.GetInstance(CreateWindow.CreatePastRaceWindow.GetCurrentCondition());
 				this.mTotalControl.CreateWindow(cw);
 				break;
-			case Com.Solvaza.Common.DisplayType.THISWEEKRACE:
+			case Com.Solvaza.Common.DisplayType.ThisWeekRace:
 				cw = CreateWindow.CreateThisWeekRaceWindow.GetInstance(CreateWindow.CreateThisWeekRaceWindow.GetCurrentCondition());
 				this.mTotalControl.CreateWindow(cw);
 				break;

@@ -49,7 +49,7 @@ namespace Com.Solvaza.CreateWindow
 
 		public void GetData()
 		{
-			Com.Solvaza.DAO.DataClientAccess clientAccess = new Com.Solvaza.DAO.DataClientAccess(this.mSearchCondition);
+			DataFetch.RaceDataFetcher clientAccess = new DataFetch.RaceDataFetcher(this.mSearchCondition);
 			this.mRaceNameData = new Com.Solvaza.DataClass.RaceNameDataClass();
 			this.mRunHorseData = new Com.Solvaza.DataClass.RunHorseDataClass();
 			this.mDataData = new Com.Solvaza.DataClass.DataDataClass();
@@ -61,7 +61,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mGlobalNaviData = new Com.Solvaza.DataClass.GlobalNaviDataClass();
 				this.mGlobalNaviData.Data = true;
 				CreateWindow.CreateDataWindow.mBeforeCondition.SaveCondition(this.mSearchCondition, CreateWindow.CreateDataWindow.mBeforeCondition);
-				Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType = Com.Solvaza.Common.DisplayType.DATA;
+				Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType = Com.Solvaza.Common.DisplayType.Data;
 				// Updating the global race id here is what makes a later RefreshWindow without a
 				// race change target this race.
 				Com.Solvaza.Common.CMN.GmemRaceId = this.mRaceNameData.StRace.strRaceId;
@@ -77,7 +77,7 @@ namespace Com.Solvaza.CreateWindow
 			thread.Start();
 			this.CreateWindows(control);
 			thread.Join();
-			if (!string.IsNullOrEmpty(Com.Solvaza.DAO.ClientAccessCommon.MLicenseType))
+			if (!string.IsNullOrEmpty(DataFetch.RaceDataGateway.MLicenseType))
 			{
 				control.InstanceLicenseClass();
 			}

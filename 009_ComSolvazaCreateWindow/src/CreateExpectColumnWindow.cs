@@ -37,7 +37,7 @@ namespace Com.Solvaza.CreateWindow
 
 		public void GetData()
 		{
-			Com.Solvaza.DAO.ExpectColumnClientAccess clientAccess = new Com.Solvaza.DAO.ExpectColumnClientAccess(this.mSearchCondition);
+			DataFetch.ExpectColumnFetcher clientAccess = new DataFetch.ExpectColumnFetcher(this.mSearchCondition);
 			this.mColumnData = new Com.Solvaza.DataClass.ExpectColumnDataClass();
 			this.mResult = clientAccess.GetData(this.mColumnData);
 			if (this.mResult == 0)
@@ -54,7 +54,7 @@ namespace Com.Solvaza.CreateWindow
 			this.CreateWindows(control);
 			thread.Join();
 			// FormSizeReset is not called here, unlike the main screens.
-			if (!string.IsNullOrEmpty(Com.Solvaza.DAO.ClientAccessCommon.MLicenseType))
+			if (!string.IsNullOrEmpty(DataFetch.RaceDataGateway.MLicenseType))
 			{
 				control.InstanceLicenseClass();
 			}

@@ -47,7 +47,7 @@ namespace Com.Solvaza.CreateWindow
 
 		public void GetData()
 		{
-			Com.Solvaza.DAO.ExpectClientAccess clientAccess = new Com.Solvaza.DAO.ExpectClientAccess(this.mSearchCondition);
+			DataFetch.ExpectFetcher clientAccess = new DataFetch.ExpectFetcher(this.mSearchCondition);
 			this.mRaceNameData = new Com.Solvaza.DataClass.RaceNameDataClass();
 			this.mRunHorseData = new Com.Solvaza.DataClass.RunHorseDataClass();
 			this.mExpectData = new Com.Solvaza.DataClass.ExpectDataClass();
@@ -59,7 +59,7 @@ namespace Com.Solvaza.CreateWindow
 				this.mGlobalNaviData = new Com.Solvaza.DataClass.GlobalNaviDataClass();
 				this.mGlobalNaviData.Expect = true;
 				CreateWindow.CreateExpectWindow.mBeforeCondition.SaveCondition(this.mSearchCondition, CreateWindow.CreateExpectWindow.mBeforeCondition);
-				Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType = Com.Solvaza.Common.DisplayType.EXPECT;
+				Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType = Com.Solvaza.Common.DisplayType.Expect;
 				Com.Solvaza.Common.CMN.GmemRaceId = this.mRaceNameData.StRace.strRaceId;
 				// The special flag comes from the prediction data here, while the horse pillar
 				// screen reads it from the runner data.
@@ -76,7 +76,7 @@ namespace Com.Solvaza.CreateWindow
 			// Panel creation can overlap the network load, but SetData must wait for Join because
 			// the fields are written by the worker thread.
 			thread.Join();
-			if (!string.IsNullOrEmpty(Com.Solvaza.DAO.ClientAccessCommon.MLicenseType))
+			if (!string.IsNullOrEmpty(DataFetch.RaceDataGateway.MLicenseType))
 			{
 				control.InstanceLicenseClass();
 			}

@@ -36,7 +36,7 @@ namespace Com.Solvaza.CreateWindow
 
 		public void GetData()
 		{
-			Com.Solvaza.DAO.HorseDetailClientAccess clientAccess = new Com.Solvaza.DAO.HorseDetailClientAccess(this.mSearchCondition);
+			DataFetch.HorseDetailFetcher clientAccess = new DataFetch.HorseDetailFetcher(this.mSearchCondition);
 			// A new data object is created when there is none yet or when the horse differs from
 			// the last successful one; otherwise the load fills the existing object.
 			if (this.mDetailData == null || CreateWindow.CreateHorseDetailWindow.mInstance.mSearchCondition.HorseID != CreateWindow.CreateHorseDetailWindow.mBeforeCondition.HorseID)
@@ -57,7 +57,7 @@ namespace Com.Solvaza.CreateWindow
 			thread.Start();
 			this.CreateWindows(control);
 			thread.Join();
-			if (!string.IsNullOrEmpty(Com.Solvaza.DAO.ClientAccessCommon.MLicenseType))
+			if (!string.IsNullOrEmpty(DataFetch.RaceDataGateway.MLicenseType))
 			{
 				control.InstanceLicenseClass();
 			}

@@ -48,7 +48,7 @@ namespace Com.Solvaza.CreateWindow
 
 		public void GetData()
 		{
-			Com.Solvaza.DAO.HorsePillarClientAccess clientAccess = new Com.Solvaza.DAO.HorsePillarClientAccess(this.mSearchCondition);
+			DataFetch.HorsePillarLoader clientAccess = new DataFetch.HorsePillarLoader(this.mSearchCondition);
 			this.mRaceNameData = new Com.Solvaza.DataClass.RaceNameDataClass();
 			this.mRunHorseData = new Com.Solvaza.DataClass.RunHorseDataClass();
 			this.mHorsePillarData = new Com.Solvaza.DataClass.HorsePillarDataClass();
@@ -60,7 +60,7 @@ namespace Com.Solvaza.CreateWindow
 			{
 				this.mGlobalNaviData.HorsePillar = true;
 				CreateWindow.CreateHorsePillarWindow.mBeforeCondition.SaveCondition(this.mSearchCondition, CreateWindow.CreateHorsePillarWindow.mBeforeCondition);
-				Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType = Com.Solvaza.Common.DisplayType.HORSEPILLAR;
+				Com.Solvaza.Common.CMN.GmemCurrentMainDisplayType = Com.Solvaza.Common.DisplayType.HorsePillar;
 				Com.Solvaza.Common.CMN.GmemRaceId = this.mRaceNameData.StRace.strRaceId;
 				Com.Solvaza.Common.CMN.GmemSpecialFlg = this.mRunHorseData.StSpecial.iSpecial;
 				// The state is stored globally because DispWindow reads it through CMN after Join,
@@ -76,7 +76,7 @@ namespace Com.Solvaza.CreateWindow
 			thread.Start();
 			this.CreateWindows(control);
 			thread.Join();
-			if (!string.IsNullOrEmpty(Com.Solvaza.DAO.ClientAccessCommon.MLicenseType))
+			if (!string.IsNullOrEmpty(DataFetch.RaceDataGateway.MLicenseType))
 			{
 				control.InstanceLicenseClass();
 			}

@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -44,7 +44,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            JockeyDetailSearchWindow window = new JockeyDetailSearchWindow(this.searchCondition);
+            JockeyDetailLoader window = new JockeyDetailLoader(this.searchCondition);
             this.jockeyData = new JockeyDetailDataClass();
             this.result = window.GetData(this.jockeyData);
             if (this.result == 0)
@@ -64,7 +64,7 @@ namespace Com.Solvaza.CreateWindow
             // Join must come before reading result or jockeyData, since both are written by the
             // worker thread.
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }

@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -37,7 +37,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            MyPageAddWindow window = new MyPageAddWindow(this.searchCondition);
+            PurchaseLoader window = new PurchaseLoader(this.searchCondition);
             this.purchaseData = new PurchaseDataClass();
             this.raceNameData = new RaceNameDataClass();
             // A negative return skips remembering the condition; no result is stored, so the
@@ -56,7 +56,7 @@ namespace Com.Solvaza.CreateWindow
             thread.Start();
             this.CreateWindows(control);
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }

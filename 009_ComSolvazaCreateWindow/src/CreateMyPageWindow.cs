@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -50,7 +50,7 @@ namespace Com.Solvaza.CreateWindow
             this.CreateWindows(control);
             // Wait for the loader before reading result; the window exists by now either way.
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }
@@ -69,7 +69,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            MyPageWindow window = new MyPageWindow(this.searchCondition);
+            MyPageSyusiLoader window = new MyPageSyusiLoader(this.searchCondition);
             this.syusiData = new MyPageSyusiDataClass();
             this.result = window.GetData(this.syusiData);
             if (this.result == 0)

@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -43,7 +43,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            OddSearchWindow window = new OddSearchWindow(this.searchCondition);
+            OddLoader window = new OddLoader(this.searchCondition);
             this.raceNameData = new RaceNameDataClass();
             this.runHorseData = new RunHorseDataClass();
             this.oData = new OddDataClass();
@@ -58,7 +58,7 @@ namespace Com.Solvaza.CreateWindow
                 currentCondition.SaveCondition(this.searchCondition, currentCondition);
                 // Sets the app-wide current screen and race ID, which other code can read after
                 // this load.
-                CMN.GmemCurrentMainDisplayType = DisplayType.SHOW_ODD;
+                CMN.GmemCurrentMainDisplayType = DisplayType.Odd;
                 CMN.GmemRaceId = this.raceNameData.StRace.strRaceId;
             }
         }
@@ -70,7 +70,7 @@ namespace Com.Solvaza.CreateWindow
             thread.Start();
             this.CreateWindows(control);
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }

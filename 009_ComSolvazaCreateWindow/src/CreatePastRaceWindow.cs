@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -39,14 +39,14 @@ namespace Com.Solvaza.CreateWindow
         {
             // The first allocation is replaced two lines later.
             this.pastRaceData = new PastRaceDataClass();
-            PastRaceSearchWindow window = new PastRaceSearchWindow(this.searchCondition);
+            PastRaceLoader window = new PastRaceLoader(this.searchCondition);
             this.pastRaceData = new PastRaceDataClass();
             this.result = window.GetData(this.pastRaceData);
             if (this.result == 0)
             {
                 currentCondition.SaveCondition(this.searchCondition, currentCondition);
                 // Sets the app-wide main display type only when the load succeeds.
-                CMN.GmemCurrentMainDisplayType = DisplayType.SHOW_STARTPAST;
+                CMN.GmemCurrentMainDisplayType = DisplayType.PastRace;
             }
         }
 
@@ -57,7 +57,7 @@ namespace Com.Solvaza.CreateWindow
             thread.Start();
             this.CreateWindows(control);
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }

@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -47,7 +47,7 @@ namespace Com.Solvaza.CreateWindow
             thread.Start();
             this.CreateWindows(control);
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }
@@ -66,7 +66,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            RekkataSearchWindow window = new RekkataSearchWindow(this.searchCondition);
+            PrintLoader window = new PrintLoader(this.searchCondition);
             this.printData = new PrintDataClass();
             this.result = window.GetData(this.printData);
             if (this.result == 0)

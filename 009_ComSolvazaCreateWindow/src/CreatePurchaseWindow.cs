@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -38,7 +38,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            PurchaseSearchWindow window = new PurchaseSearchWindow(this.searchCondition);
+            PurchaseLoader window = new PurchaseLoader(this.searchCondition);
             this.purchaseData = new PurchaseDataClass();
             this.raceNameData = new RaceNameDataClass();
             this.result = window.GetData(this.purchaseData, this.raceNameData);
@@ -59,7 +59,7 @@ namespace Com.Solvaza.CreateWindow
                 thread.Start();
                 this.CreateWindows(control);
                 thread.Join();
-                if (!string.IsNullOrEmpty(License.MLicenseType))
+                if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
                 {
                     control.InstanceLicenseClass();
                 }

@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -38,7 +38,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            ResultSearchWindow window = new ResultSearchWindow(this.searchCondition);
+            ResultLoader window = new ResultLoader(this.searchCondition);
             this.resultData = new ResultDataClass();
             this.raceNameData = new RaceNameDataClass();
             // Result and race name come from one call and share one status code.
@@ -56,7 +56,7 @@ namespace Com.Solvaza.CreateWindow
             thread.Start();
             this.CreateWindows(control);
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }

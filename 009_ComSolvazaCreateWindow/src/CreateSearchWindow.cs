@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -49,7 +49,7 @@ namespace Com.Solvaza.CreateWindow
             thread.Start();
             this.CreateWindows(control);
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }
@@ -68,7 +68,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            MultiAxisSearchWindow window = new MultiAxisSearchWindow(this.searchCondition);
+            SearchLoader window = new SearchLoader(this.searchCondition);
             this.searchData = new SearchDataClass();
             this.result = window.GetData(this.searchData);
             if (this.result == 0)

@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -46,7 +46,7 @@ namespace Com.Solvaza.CreateWindow
             thread.Start();
             this.CreateWindows(control);
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }
@@ -56,7 +56,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            SetUpWindow window = new SetUpWindow(this.searchCondition);
+            SetUpLoader window = new SetUpLoader(this.searchCondition);
             this.setUpData = new SetUpDataClass();
             // The return value is ignored, so the condition is always saved and the window always
             // filled.

@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -46,7 +46,7 @@ namespace Com.Solvaza.CreateWindow
             thread.Start();
             this.CreateWindows(control);
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }
@@ -56,7 +56,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            SokuhoSetUpWindow window = new SokuhoSetUpWindow(this.searchCondition);
+            SokuhoSetUpLoader window = new SokuhoSetUpLoader(this.searchCondition);
             this.sokuhoSetUpData = new SokuhoSetUpDataClass();
             // The return value is ignored; the condition is saved on every call.
             window.GetData(this.sokuhoSetUpData);

@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -37,14 +37,14 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            ThisWeekRaceSearchWindow window = new ThisWeekRaceSearchWindow(this.searchCondition);
+            ThisWeekRaceDataFetcher window = new ThisWeekRaceDataFetcher(this.searchCondition);
             this.thisWeekData = new ThisWeekDataClass();
             this.result = window.GetData(this.thisWeekData);
             if (this.result == 0)
             {
                 currentCondition.SaveCondition(this.searchCondition, currentCondition);
                 // The main display type changes only when the load succeeds.
-                CMN.GmemCurrentMainDisplayType = DisplayType.SHOW_THIS_WEEK;
+                CMN.GmemCurrentMainDisplayType = DisplayType.ThisWeekRace;
             }
         }
 
@@ -55,7 +55,7 @@ namespace Com.Solvaza.CreateWindow
             thread.Start();
             this.CreateWindows(control);
             thread.Join();
-            if (!string.IsNullOrEmpty(License.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 control.InstanceLicenseClass();
             }

@@ -2,7 +2,7 @@ namespace Com.Solvaza.CreateWindow
 {
     using Com.Solvaza.Common;
     using Com.Solvaza.DataClass;
-    using Com.Solvaza.InformationWindow;
+    using DataFetch;
     using Com.Solvaza.SearchCondition;
     using Com.Solvaza.TorrelinInterface;
     using System.Threading;
@@ -53,7 +53,7 @@ namespace Com.Solvaza.CreateWindow
 
         public void GetData()
         {
-            TopSearchWindow window = new TopSearchWindow(this.searchCondition);
+            TopDataFetcher window = new TopDataFetcher(this.searchCondition);
             this.topData = new TopDataClass();
             // The paging flag is copied into the data before loading so the loader can read it.
             this.topData.CanGoNextPage = this.canGoNextPage;
@@ -61,7 +61,7 @@ namespace Com.Solvaza.CreateWindow
             if (this.result == 0)
             {
                 currentCondition.SaveCondition(this.searchCondition, currentCondition);
-                CMN.GmemCurrentMainDisplayType = DisplayType.SHOW_HOME;
+                CMN.GmemCurrentMainDisplayType = DisplayType.TopPage;
             }
         }
 
@@ -76,7 +76,7 @@ namespace Com.Solvaza.CreateWindow
                 thread.Start();
                 this.CreateWindows(control);
                 thread.Join();
-                if (!string.IsNullOrEmpty(License.MLicenseType))
+                if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
                 {
                     control.InstanceLicenseClass();
                 }

@@ -3,7 +3,7 @@ using Com.Solvaza.Common;
 using Com.Solvaza.TorrelinInterface;
 using Com.Solvaza.DataClass;
 using Com.Solvaza.SearchCondition;
-using Com.Solvaza.DAO;
+using DataFetch;
 
 namespace Com.Solvaza.CreateWindow
 {
@@ -72,10 +72,10 @@ namespace Com.Solvaza.CreateWindow
         public void GetData()
         {
             //調教師詳細（全体）データAccess
-            TrainerDetailDataAccess TrainerDetailDataAccess;
+            TrainerDetailDataFetcher TrainerDetailDataAccess;
             // Runs on the worker thread started by DispWindow, so it must not touch any window;
             // results go only through the fields.
-            TrainerDetailDataAccess = new TrainerDetailDataAccess(_sc);
+            TrainerDetailDataAccess = new TrainerDetailDataFetcher(_sc);
 
             // データクラス作成
             _dataClass = new TrainerDetailDataClass();
@@ -112,7 +112,7 @@ namespace Com.Solvaza.CreateWindow
             ThreadGetData.Join();
 
             // ライセンス処理(ライセンス種別が設定されている場合に処理をする)
-            if (!string.IsNullOrEmpty(CMN.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 // Runs after Join, so the license step always sees a finished fetch and an already
                 // created window.

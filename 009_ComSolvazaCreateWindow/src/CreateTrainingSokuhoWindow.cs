@@ -3,7 +3,7 @@ using Com.Solvaza.Common;
 using Com.Solvaza.TorrelinInterface;
 using Com.Solvaza.DataClass;
 using Com.Solvaza.SearchCondition;
-using Com.Solvaza.DAO;
+using DataFetch;
 
 namespace Com.Solvaza.CreateWindow
 {
@@ -72,10 +72,10 @@ namespace Com.Solvaza.CreateWindow
         public void GetData()
         {
             //調教速報（範囲）データAccess
-            TrainingSokuhoDataAccess TrainingSokuhoDataAccess;
+            TrainingSokuhoDataFetcher TrainingSokuhoDataAccess;
             // Called on a background thread; it writes only _dataClass, _retCode and _oldSc, which
             // DispWindow reads after Join.
-            TrainingSokuhoDataAccess = new TrainingSokuhoDataAccess(_sc);
+            TrainingSokuhoDataAccess = new TrainingSokuhoDataFetcher(_sc);
 
             // データクラス作成
             _dataClass = new TrainingSokuhoDataClass();
@@ -112,7 +112,7 @@ namespace Com.Solvaza.CreateWindow
             ThreadGetData.Join();
 
             // ライセンス処理(ライセンス種別が設定されている場合に処理をする)
-            if (!string.IsNullOrEmpty(CMN.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 // This is reached only after the fetch thread has ended and the window exists.
                 control.InstanceLicenseClass();

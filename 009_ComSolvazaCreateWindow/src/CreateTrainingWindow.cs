@@ -4,7 +4,7 @@ using Com.Solvaza.Common;
 using Com.Solvaza.TorrelinInterface;
 using Com.Solvaza.DataClass;
 using Com.Solvaza.SearchCondition;
-using Com.Solvaza.DAO;
+using DataFetch;
 
 namespace Com.Solvaza.CreateWindow
 {
@@ -83,10 +83,10 @@ namespace Com.Solvaza.CreateWindow
         public void GetData()
         {
             //調教レース一覧データAccess
-            TrainingRaceDataAccess TrainingRaceDataAccess;
+            RaceTrainingDataFetcher TrainingRaceDataAccess;
             // Runs on a worker thread while the UI thread builds the navi, race name and list
             // windows.
-            TrainingRaceDataAccess = new TrainingRaceDataAccess(_sc);
+            TrainingRaceDataAccess = new RaceTrainingDataFetcher(_sc);
 
             //ヘッダー部データ初期化
             _headerDataClass = new RaceNameDataClass();
@@ -136,7 +136,7 @@ namespace Com.Solvaza.CreateWindow
             ThreadGetData.Join();
 
             // ライセンス処理(ライセンス種別が設定されている場合に処理をする)
-            if (!string.IsNullOrEmpty(CMN.MLicenseType))
+            if (!string.IsNullOrEmpty(RaceDataGateway.MLicenseType))
             {
                 // The license step runs after Join, once data and all three windows exist.
                 control.InstanceLicenseClass();
@@ -158,14 +158,14 @@ namespace Com.Solvaza.CreateWindow
                 this.InterfaceGlobalNavi.SetData(GlobalNaviDataClass);
 
                 // 残すウィンドウ以外を破棄
-                bool[] isStopProcess = new bool[((int)DisplayType.Count)];
+                bool[] isStopProcess = new bool[ClassConst.DispWindowNumber];
                 // A true entry keeps the window of that display type; every entry left false is
                 // passed for disposal.
-                isStopProcess[(int)DisplayType.MainMenu] = true;
+                isStopProcess[ClassConst.GlobalNaviID] = true;
                 // The training screen just filled must survive this cleanup.
-                isStopProcess[(int)DisplayType.Training] = true;
+                isStopProcess[ClassConst.TrainWindowID] = true;
                 // The main menu and search form are kept alongside it.
-                isStopProcess[(int)DisplayType.SearchForm] = true;
+                isStopProcess[ClassConst.RaceNameWindowID] = true;
                 // Disposal happens only after SetData on success, so a failed fetch keeps the
                 // earlier windows, including the new ones, open.
                 control.DisposeWindows(isStopProcess);

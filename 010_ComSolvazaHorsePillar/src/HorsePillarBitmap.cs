@@ -65,9 +65,9 @@ namespace Com.Solvaza.HorsePillar
 			}
 
 			//着順のみ
-			if (data.typeLayout == CMN.LayoutType.現走成績_前 || data.typeLayout == CMN.LayoutType.現走成績_後)
+			if (data.typeLayout == CMN.LayoutType.Nomal || data.typeLayout == CMN.LayoutType.Kyuyou)
 			{
-				if (data.ijyoCD == CMN.IjyoCD.ok_)
+				if (data.ijyoCD == CMN.IjyoCD.Nomal)
 				{
 					// Keeps two characters when the entry is longer than two, otherwise one, so
 					// "10着" becomes "10" and "3着" becomes "3".
@@ -84,9 +84,9 @@ namespace Com.Solvaza.HorsePillar
 			}
 			// Reached for abnormal finishes; the 異常馬 layout always takes this path, and the
 			// race-result layouts take it only when ijyoCD is not ok_.
-			if (data.typeLayout == CMN.LayoutType.現走成績_前 || data.typeLayout == CMN.LayoutType.異常馬 || data.typeLayout == CMN.LayoutType.現走成績_後)
+			if (data.typeLayout == CMN.LayoutType.Nomal || data.typeLayout == CMN.LayoutType.Torikesi || data.typeLayout == CMN.LayoutType.Kyuyou)
 			{
-				if (data.ijyoCD != CMN.IjyoCD.ok_)
+				if (data.ijyoCD != CMN.IjyoCD.Nomal)
 				{
 					// The abnormal-finish text is drawn in the position slot with an empty
 					// condition string, so no mark is drawn behind it.
@@ -127,7 +127,7 @@ namespace Com.Solvaza.HorsePillar
 			}
 			switch (data.typeLayout)
 			{
-				case CMN.LayoutType.現走成績_前:
+				case CMN.LayoutType.Nomal:
 					strData[0] = strPlace + strDate;
 					strData[1] = data.strRaceRName;
 					strData[2] = data.strGrade;
@@ -154,7 +154,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[10] = data.strFuriFlag;
 					strData[11] = data.strRyakuClassJyoken2;
 					break;
-				case CMN.LayoutType.現走成績_後:
+				case CMN.LayoutType.Kyuyou:
 					strData[0] = strPlace + strDate;
 					strData[1] = data.strRaceRName;
 					strData[2] = data.strGrade;
@@ -177,7 +177,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[9] = data.strKyuyouKikan;
 					strData[11] = data.strRyakuClassJyoken2;
 					break;
-				case CMN.LayoutType.休養成績:
+				case CMN.LayoutType.Houboku:
 					strData[0] = "休養";
 					strData[1] = data.strKyuyouKikan;
 					strData[3] = data.strKyuyouRiyu;
@@ -186,7 +186,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[8] = "２走目";
 					strData[9] = data.strKyuyouSecond;
 					break;
-				case CMN.LayoutType.異常馬:
+				case CMN.LayoutType.Torikesi:
 					strData[0] = strPlace + strDate;
 					strData[1] = data.strRaceRName;
 					strData[2] = data.strGrade;
@@ -206,7 +206,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[8] = data.strIjyoRiyu;
 					strData[11] = data.strRyakuClassJyoken2;
 					break;
-				case CMN.LayoutType.新馬成績:
+				case CMN.LayoutType.SinbaBirthday:
 					strData[0] = "生年月日";
 					strData[1] = data.strSinbaBirthDay;
 					strData[2] = "仕上り";
@@ -216,7 +216,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[6] = "初戦";
 					strData[7] = data.strSinbaFirst;
 					break;
-				case CMN.LayoutType.調教師成績:
+				case CMN.LayoutType.SinbaSeiseki:
 					strData[1] = data.strChokyosiName;
 					strData[2] = "新馬成績";
 					strData[4] = data.strChokyosiS1Year;
@@ -226,7 +226,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[8] = data.strChokyosiS3Year;
 					strData[9] = data.strChokyosiS3;
 					break;
-				case CMN.LayoutType.地方成績:
+				case CMN.LayoutType.LocalSeiseki:
 					strData[0] = "地方成績";
 					strData[3] = data.strLocalS;
 					if(string.IsNullOrEmpty(data.strLocalS2))
@@ -244,7 +244,7 @@ namespace Com.Solvaza.HorsePillar
 						strData[9] = data.strLocalChuouS;
 					}
 					break;
-				case CMN.LayoutType.兄弟血統:
+				case CMN.LayoutType.SinbaKyodai:
 					strData[0] = data.strKyodaiKankei1;
 					strData[1] = data.strKyodaiName1;
 					strData[2] = data.strKyodaiS1;
@@ -252,7 +252,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[4] = data.strKyodaiName2;
 					strData[5] = data.strKyodaiS2;
 					break;
-				case CMN.LayoutType.推定馬体重:
+				case CMN.LayoutType.SuiteiBaTaijyu:
 					strData[0] = "推定馬体重";
 					strData[1] = data.strHorseWeight.Replace("kg", "");
 					break;
@@ -274,7 +274,7 @@ namespace Com.Solvaza.HorsePillar
 			format.FormatFlags = StringFormatFlags.DirectionVertical;
 			switch(type)
 			{
-				case CMN.LayoutType.現走成績_前:
+				case CMN.LayoutType.Nomal:
 					// Length - 3 draws rows 0 to 8. Slots 9 and 10 go to DrawCross and slot 11 is
 					// placed by hand.
 					for(int i=0; i<strData.Length-3; i++)
@@ -289,7 +289,7 @@ namespace Com.Solvaza.HorsePillar
 					// 10.
 					DrawCross(9, strData[10], strData[9], 0);
 					break;
-				case CMN.LayoutType.異常馬:
+				case CMN.LayoutType.Torikesi:
 					for (int i = 0; i < strData.Length - 2; i++)
 					{
 						// Row 8 holds the abnormal-finish reason and gets a two-row rectangle so
@@ -306,7 +306,7 @@ namespace Com.Solvaza.HorsePillar
 					size = m_dispGraphics.MeasureString(strData[3], ClassConst.FontMSP7);
 					m_dispGraphics.DrawString(strData[11], ClassConst.FontMSP7, m_brushClass, size.Width - 5f, 1 + 3 * interval, m_stringRight);
 					break;
-				case CMN.LayoutType.現走成績_後:
+				case CMN.LayoutType.Kyuyou:
 					// Length - 4 stops before slot 8, because slots 8 and 9 are drawn inside the
 					// black band below.
 					for (int i = 0; i < strData.Length - 4; i++)
@@ -321,7 +321,7 @@ namespace Com.Solvaza.HorsePillar
 					m_dispGraphics.DrawString(strData[8], ClassConst.FontMSP7B, Brushes.White, new Rectangle(0, 2 + interval * 8, m_dispBitmap.Width, interval + 2), m_stringCenter);
 					m_dispGraphics.DrawString(strData[9], ClassConst.FontMSP7B, Brushes.White, new Rectangle(0, 2 + interval * 9, m_dispBitmap.Width, interval + 2), m_stringCenter);
 					break;
-				case CMN.LayoutType.休養成績:
+				case CMN.LayoutType.Houboku:
 					// The label and rest period go white on a two-row black band at the top.
 					m_dispGraphics.FillRectangle(m_brushClass, 0, 3 - 2, m_dispBitmap.Width, (interval + 2) * 2);
 					m_dispGraphics.DrawString(strData[0], ClassConst.FontMSP7B, Brushes.White, new Rectangle(0, 2, m_dispBitmap.Width, 13), m_stringCenter);
@@ -346,7 +346,7 @@ namespace Com.Solvaza.HorsePillar
 						}
 					}
 					break;
-				case CMN.LayoutType.新馬成績:
+				case CMN.LayoutType.SinbaBirthday:
 					// The labels sit in even slots and their values in the next odd slot. i runs
 					// 0, 2, 4, 6 and each slot is 14 pixels apart (interval + 3), so a label with
 					// an empty value is not drawn at all.
@@ -361,7 +361,7 @@ namespace Com.Solvaza.HorsePillar
 						}
 					}
 					break;
-				case CMN.LayoutType.調教師成績:
+				case CMN.LayoutType.SinbaSeiseki:
 					// Rows 5, 7 and 9 hold the trainer's record figures. They use the wider,
 					// shorter rectangle, while the year labels above them use a normal row.
 					for (int i = 0; i < strData.Length - 2; i++)
@@ -376,7 +376,7 @@ namespace Com.Solvaza.HorsePillar
 						}
 					}
 					break;
-				case CMN.LayoutType.地方成績:
+				case CMN.LayoutType.LocalSeiseki:
 					m_dispGraphics.FillRectangle(m_brushClass, 0, 2, m_dispBitmap.Width, interval + 2);
 					m_dispGraphics.DrawString(strData[0], ClassConst.FontMSP7B, Brushes.White, new Rectangle(0, 2, m_dispBitmap.Width, interval + 2), m_stringCenter);
 					for (int i = 2; i < strData.Length - 2; i++)
@@ -407,7 +407,7 @@ namespace Com.Solvaza.HorsePillar
 						}
 					}
 					break;
-				case CMN.LayoutType.兄弟血統:
+				case CMN.LayoutType.SinbaKyodai:
 					// Each sibling is a vertical column. The first is at x = 37 and the second at
 					// x = 13, each with its record at y = 85.
 					m_dispGraphics.DrawString(strData[0] + " " + strData[1], ClassConst.FontMSP7, m_brushClass, 37, 0, format);
@@ -443,7 +443,7 @@ namespace Com.Solvaza.HorsePillar
 						}
 					}
 					break;
-				case CMN.LayoutType.推定馬体重:
+				case CMN.LayoutType.SuiteiBaTaijyu:
 					StringFormat stringFormat = new StringFormat();
 					stringFormat.Alignment = StringAlignment.Center;
 					stringFormat.LineAlignment = StringAlignment.Center;
@@ -577,7 +577,7 @@ namespace Com.Solvaza.HorsePillar
 			}
 			switch (data.typeLayout)
 			{
-				case CMN.LayoutType.現走成績_前:
+				case CMN.LayoutType.Nomal:
 					strData[0] = strPlace + strDate +" " + data.strRaceRName + " " + CMN.SetLimitByte(data.strGrade, 8);
 					if (data.iHandicap == 1)
 					{
@@ -607,7 +607,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[3] = data.strPassRanking;
 					strData[4] = data.strFuriFlag;
 					break;
-				case CMN.LayoutType.現走成績_後:
+				case CMN.LayoutType.Kyuyou:
 					strData[0] = strPlace + strDate +" " + data.strRaceRName + " " + CMN.SetLimitByte(data.strGrade, 8);
 					if (data.iHandicap == 1)
 					{
@@ -634,7 +634,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[2] += data.strNinki.Replace("人気", "人");
 					strData[3] = data.strKyuyouKikan + "休";
 					break;
-				case CMN.LayoutType.休養成績:
+				case CMN.LayoutType.Houboku:
 					// The two labels are comma-joined so DrawHorizontal splits them into left and
 					// right halves.
 					strData[0] = "鉄砲,２走目";
@@ -642,7 +642,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[2] = data.strKyuyouKikan + "休";
 					strData[3] = data.strKyuyouRiyu;
 					break;
-				case CMN.LayoutType.異常馬:
+				case CMN.LayoutType.Torikesi:
 					strData[0] = strPlace + strDate + " " + data.strRaceRName + " " + CMN.SetLimitByte(data.strGrade, 8);
 					if (data.iHandicap == 1)
 					{
@@ -659,19 +659,19 @@ namespace Com.Solvaza.HorsePillar
 					strData[2] = data.strIjyoRiyu;
 					strData[3] = "";
 					break;
-				case CMN.LayoutType.新馬成績:
+				case CMN.LayoutType.SinbaBirthday:
 					strData[0] = "生年月日,仕上り,スタート,初戦";
 					strData[1] = data.strSinbaBirthDay + "," + data.strSinbaState + "," + data.strSinbaStart + "," + data.strSinbaFirst;
 					strData[2] = "";
 					strData[3] = "";
 					break;
-				case CMN.LayoutType.調教師成績:
+				case CMN.LayoutType.SinbaSeiseki:
 					strData[0] = data.strChokyosiName + "  新馬成績";
 					strData[1] = data.strChokyosiS1Year + "," + data.strChokyosiS2Year + "," + data.strChokyosiS3Year;
 					strData[2] = data.strChokyosiS1 + "," + data.strChokyosiS2 + "," + data.strChokyosiS3;
 					strData[3] = "";
 					break;
-				case CMN.LayoutType.地方成績:
+				case CMN.LayoutType.LocalSeiseki:
 					strData[0] = "地方成績";
 					if(string.IsNullOrEmpty(data.strLocalS2))
 					{
@@ -685,7 +685,7 @@ namespace Com.Solvaza.HorsePillar
 					}
 					strData[3] = "";
 					break;
-				case CMN.LayoutType.兄弟血統:
+				case CMN.LayoutType.SinbaKyodai:
 					if (!string.IsNullOrEmpty(data.strKyodaiS1))
 					{
 						if (CMN.vrIsNumeric(data.strKyodaiS1))
@@ -715,7 +715,7 @@ namespace Com.Solvaza.HorsePillar
 					strData[2] = "";
 					strData[3] = "";
 					break;
-				case CMN.LayoutType.推定馬体重:
+				case CMN.LayoutType.SuiteiBaTaijyu:
 					strData[0] = "推定馬体重";
 					strData[1] = data.strHorseWeight.Replace("kg", "");
 					break;
@@ -732,7 +732,7 @@ namespace Com.Solvaza.HorsePillar
 			Pen pen = new Pen(m_brushClass);
 			switch (type)
 			{
-				case CMN.LayoutType.現走成績_前:
+				case CMN.LayoutType.Nomal:
 					// Length - 2 draws lines 0 to 2 at y = 0, 9, 18. The passing order then
 					// continues on line 2 from that line's measured width.
 					for (int i = 0; i < strData.Length - 2; i++)
@@ -742,13 +742,13 @@ namespace Com.Solvaza.HorsePillar
 					SizeF size1 = m_dispGraphics.MeasureString(strData[2], ClassConst.FontMSP7);
 					DrawCross(2, strData[4], strData[3], (int)size1.Width);
 					break;
-				case CMN.LayoutType.異常馬:
+				case CMN.LayoutType.Torikesi:
 					for (int i = 0; i < strData.Length - 2; i++)
 					{
 						m_dispGraphics.DrawString(strData[i], ClassConst.FontMSP7, m_brushClass, 0f, i * 9);
 					}
 					break;
-				case CMN.LayoutType.現走成績_後:
+				case CMN.LayoutType.Kyuyou:
 					for (int i = 0; i < strData.Length - 2; i++)
 					{
 						m_dispGraphics.DrawString(strData[i], ClassConst.FontMSP7, m_brushClass, 0f, i * 9);
@@ -757,7 +757,7 @@ namespace Com.Solvaza.HorsePillar
 					m_dispGraphics.FillRectangle(m_brushClass, new Rectangle(m_dispBitmap.Width - 53, 19, 51, m_dispBitmap.Height / 3));
 					m_dispGraphics.DrawString(strData[3], ClassConst.FontMSP7, Brushes.White, new Rectangle(m_dispBitmap.Width - 55, 19, 55, m_dispBitmap.Height / 3), m_stringCenter);
 					break;
-				case CMN.LayoutType.休養成績:
+				case CMN.LayoutType.Houboku:
 					// Length - 3 draws the label line and the value line. Each is split on commas
 					// into two half-width columns, 8 pixels apart from y = 2.
 					for (int i = 0; i < strData.Length - 3; i++)
@@ -774,7 +774,7 @@ namespace Com.Solvaza.HorsePillar
 					m_dispGraphics.FillRectangle(m_brushClass, new Rectangle(m_dispBitmap.Width - 53, 19, 51, m_dispBitmap.Height / 3));
 					m_dispGraphics.DrawString(strData[2], ClassConst.FontMSP7, Brushes.White, new Rectangle(m_dispBitmap.Width - 55, 19, 55, m_dispBitmap.Height / 3), m_stringCenter);
 					break;
-				case CMN.LayoutType.新馬成績:
+				case CMN.LayoutType.SinbaBirthday:
 					string[] strPillarData = strData[0].Split(',');
 					string[] strPillarData2 = strData[1].Split(',');
 					//１行目:項目名行
@@ -806,7 +806,7 @@ namespace Com.Solvaza.HorsePillar
 						}
 					}
 					break;
-				case CMN.LayoutType.調教師成績:
+				case CMN.LayoutType.SinbaSeiseki:
 					for (int i = 0; i < strData.Length - 2; i++)
 					{
 						if (i == 0)
@@ -824,7 +824,7 @@ namespace Com.Solvaza.HorsePillar
 						}
 					}
 					break;
-				case CMN.LayoutType.地方成績:
+				case CMN.LayoutType.LocalSeiseki:
 					//１行目:項目名行
 					m_dispGraphics.FillRectangle(m_brushClass, new Rectangle(0, 1, m_dispBitmap.Width, m_dispBitmap.Height / 3));
 					m_dispGraphics.DrawString(strData[0],ClassConst.FontMSP7, Brushes.White, new Rectangle(0, 1, m_dispBitmap.Width, m_dispBitmap.Height / 3), m_stringCenter);
@@ -840,11 +840,11 @@ namespace Com.Solvaza.HorsePillar
 						}
 					}
 					break;
-				case CMN.LayoutType.兄弟血統:
+				case CMN.LayoutType.SinbaKyodai:
 					m_dispGraphics.DrawString(strData[0], ClassConst.FontMSP7, m_brushClass, 1, 2);
 					m_dispGraphics.DrawString(strData[1], ClassConst.FontMSP7, m_brushClass, 1, m_dispBitmap.Height / 2);
 					break;
-				case CMN.LayoutType.推定馬体重:
+				case CMN.LayoutType.SuiteiBaTaijyu:
 					//１行目:項目名行
 					if (!string.IsNullOrEmpty(strData[1]))
 					{

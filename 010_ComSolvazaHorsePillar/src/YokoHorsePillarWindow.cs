@@ -58,8 +58,12 @@ namespace Com.Solvaza.HorsePillar
         public YokoHorsePillarWindow(ITotalControl control, Size windowSize)
         {
             m_TotalControl = control;
+            // The popup is one shared instance obtained from the total control; this panel only
+            // moves and shows it. It is needed before InitializeComponent, whose layout can
+            // already raise the grid's Scroll event.
+            this.m_LargePillarwindow = this.m_TotalControl.GetLargePillar();
             InitializeComponent();
-            // The panel starts hidden, and its popup reference is set just after.
+            // The panel starts hidden.
             Visible = false;
             this.SetParam(windowSize);
         }
@@ -72,9 +76,6 @@ namespace Com.Solvaza.HorsePillar
             this.Size = a;
             this.Location = new Point(0, 0);
             this.dgvHorsePillar.Dock = DockStyle.Fill;
-            // The popup is one shared instance obtained from the total control; this panel only
-            // moves and shows it.
-            this.m_LargePillarwindow = this.m_TotalControl.GetLargePillar();
 
         }
 
@@ -229,19 +230,19 @@ namespace Com.Solvaza.HorsePillar
         /// 　　　　・馬色カラーの基準や評価を馬柱に適用の設定がオンになっていれば
         /// 　　　　　対象の戦績の着順に対して馬色カラーの色を取得します
         /// 　　　　　その他の場合や、設定を取得できない場合は、白を取得します
-        private System.Drawing.Color GetSensekiColor(HorsePillarDataClass.StHorseSenseki sense)
+        internal static System.Drawing.Color GetSensekiColor(HorsePillarDataClass.StHorseSenseki sense)
         {
             // White is returned when neither colouring setting is on, or when the race gives no
             // match.
             System.Drawing.Color resultColor = System.Drawing.Color.White;
 
             //馬色カラーの表示設定に応じて着順または独自指数相当に着色する
-            if (SetUp.data.isColoredResult)
+            if (Common.SetUp.data.isColoredResult)
             {
                 //従来通り着順に着色する
 
                 //Horse柱の前走の場合は、公開済み前走の項目に着色する
-                if ((sense.typeLayout == CMN.LayoutType.Enwaki || sense.typeLayout == CMN.LayoutType.Yaesu) && string.IsNullOrEmpty(sense.strJyuniList[1]) && sense.ijyoCD == CMN.IjyoCD.NoIjyo)
+                if ((sense.typeLayout == CMN.LayoutType.Nomal || sense.typeLayout == CMN.LayoutType.Kyuyou) && string.IsNullOrEmpty(sense.strJyuniList[1]) && sense.ijyoCD == CMN.IjyoCD.Nomal)
                 {
                     // -1 means "not 1st to 3rd". Only the exact strings "1着", "2着" and "3着" match,
                     // and each maps to ResultColoredList index 0 to 2.
@@ -264,19 +265,19 @@ namespace Com.Solvaza.HorsePillar
                     if (resultIndex != -1)
                     {
                         //着色する
-                        if (SetUp.data.ResultColoredList[resultIndex].isColored)
+                        if (Common.SetUp.data.ResultColoredList[resultIndex].isColored)
                         {
-                            resultColor = CMN.GetSensekiColor(SetUp.data.ResultColoredList[resultIndex].color);
+                            resultColor = CMN.GetSensekiColor(Common.SetUp.data.ResultColoredList[resultIndex].color);
                         }
                     }
                 }
             }
-            else if (SetUp.data.isColoredTime)
+            else if (Common.SetUp.data.isColoredTime)
             {
                 //勝馬の旗順位でなく、個々の戦績毎で上がり順位を判断する。
 
                 //上がり順位が1～3であれば着色する
-                if (sense.typeLayout == CMN.LayoutType.Enwaki || sense.typeLayout == CMN.LayoutType.Yaesu)
+                if (sense.typeLayout == CMN.LayoutType.Nomal || sense.typeLayout == CMN.LayoutType.Kyuyou)
                 {
                     // Ranks 1 to 3 map to TimeColoredList indexes 0 to 2. Any other rank,
                     // including 0, stays white.
@@ -284,9 +285,9 @@ namespace Com.Solvaza.HorsePillar
                     {
                         int index = sense.iAgariRanking - 1;
                         //着色する
-                        if (SetUp.data.TimeColoredList[index].isColored)
+                        if (Common.SetUp.data.TimeColoredList[index].isColored)
                         {
-                            resultColor = CMN.GetSensekiColor(SetUp.data.TimeColoredList[index].color);
+                            resultColor = CMN.GetSensekiColor(Common.SetUp.data.TimeColoredList[index].color);
                         }
                     }
                 }
@@ -390,9 +391,9 @@ namespace Com.Solvaza.HorsePillar
                 horse.Count <= horseUp ||
                 horse[horseUp].sensekiList.Count <= columnSp ||
                 !CMN.GmemSensekiLargeFlg ||
-                (horse[horseUp].sensekiList[columnSp].typeLayout != CMN.LayoutType.Enwaki &&
-                horse[horseUp].sensekiList[columnSp].typeLayout != CMN.LayoutType.Yaesu &&
-                horse[horseUp].sensekiList[columnSp].typeLayout != CMN.LayoutType.Hikaru))
+                (horse[horseUp].sensekiList[columnSp].typeLayout != CMN.LayoutType.Nomal &&
+                horse[horseUp].sensekiList[columnSp].typeLayout != CMN.LayoutType.Kyuyou &&
+                horse[horseUp].sensekiList[columnSp].typeLayout != CMN.LayoutType.Torikesi))
             {
                 // The popup is hidden for the title row, a missing race, the popup setting being
                 // off, or a layout other than Enwaki, Yaesu or Hikaru.
@@ -400,71 +401,8 @@ namespace Com.Solvaza.HorsePillar
                 return;
             }
 
-            // Each slot index is fixed and read by SetPastData, so the positions must not shift.
-            // dat[28] is always set, to empty unless the finish was abnormal.
-            string[] dat = new string[29];
             HorsePillarDataClass.StHorseSenseki sense = horse[horseUp].sensekiList[columnSp];
-
-            dat[0] = sense.strRaceName;
-            dat[1] = string.IsNullOrEmpty(sense.strGrade) ? "" : "（" + sense.strGrade + "）";
-            dat[2] = sense.strKai + sense.strPlace + sense.strDay;
-            dat[3] = sense.strRaceDate + sense.strWeek;
-            dat[4] = sense.strBaba + sense.strCourseKyori + " " + sense.strInOutCourse;
-            dat[5] = sense.strBabaCondition;
-            dat[6] = sense.strRaceTime;
-            if (!string.IsNullOrEmpty(dat[6]))
-            {
-                // Turns a time such as "1:34.5" into "1分34秒5", then appends the time difference.
-                // An empty time is left as it is, with no difference added.
-                dat[6] = dat[6].Replace(":", "分");
-                dat[6] = dat[6].Replace(".", "秒");
-                dat[6] += sense.strDiffTime;
-            }
-            dat[7] = sense.strHorseWeight + " " + sense.strWeightZougen;
-            dat[8] = sense.strHorseCount + " " + sense.strWakuNo + " " + sense.strHorseNo + " ";
-            dat[9] = sense.strNinki + " " + sense.strOdds;
-            dat[10] = sense.strJockeyFull;
-            dat[11] = Convert.ToString(sense.iChangeJocky);
-            if (sense.iHandicap == 1)
-            {
-                dat[12] = "ハンデ";
-            }
-            // In C#, += on a null string yields just the right-hand side, so dat[12] becomes "ハンデ"
-            // plus the weight only for handicap races.
-            dat[12] += sense.strFutan;
-            dat[13] = sense.strFirstHalf;
-            dat[14] = sense.strPace;
-            dat[15] = sense.strSecondHalf;
-            dat[16] = sense.strAgariFirst + sense.strDiffFH;
-            dat[17] = sense.strPosition;
-            dat[18] = sense.strAgariSecond + sense.strDiffSH;
-            dat[19] = sense.strPassRanking;
-            dat[20] = sense.strComment;
-            dat[21] = sense.strWinHorseName;
-            dat[22] = sense.strJyuniList[0];
-            dat[23] = sense.strJyuniList[1];
-            dat[24] = sense.strRunHorseName;
-            dat[25] = this.m_StrPlaceTitle[e.ColumnIndex];
-
-            dat[26] = sense.strClassJyoken1 + sense.strClassJyoken2;
-            dat[27] = sense.strFuriFlag;
-
-            dat[28] = "";
-            //異常着順の場合、戦績欄に異常区分理由を表示し、賞金、コメント、上がり、位置取りを非表示とする
-            //※上がり、位置取りは元から表示していない
-            if(sense.ijyoCD == CMN.IjyoCD.Jyogai || sense.ijyoCD == CMN.IjyoCD.Chuushi || sense.ijyoCD == CMN.IjyoCD.Toukyou)
-            {
-                // For an excluded, stopped or scratched finish, the reason is shown and the pass
-                // ranking and comment are blanked.
-                dat[28] = sense.strIjyoRiyu;
-                dat[19] = "";
-                dat[20] = "";
-            }
-
-            // The popup's placing colour uses the same rule as the grid cell, so both always
-            // agree.
-            m_LargePillarwindow.JyuniBackColor = new SolidBrush(GetSensekiColor(sense));
-            m_LargePillarwindow.SetPastData(dat, sense.typeLayout);
+            ShowPastData(m_LargePillarwindow, sense, this.m_StrPlaceTitle[e.ColumnIndex]);
 
             //前走拡大画面を表示する場所を計算して表示します。
             int horsePos = m_BitmapCounterHeigth * e.RowIndex + m_BitmapCounterHeigth + 13;
@@ -508,6 +446,80 @@ namespace Com.Solvaza.HorsePillar
             m_LargePillarwindow.Location = new Point(horseVer, horsePos);
             m_LargePillarwindow.Visible = true;
 
+        }
+
+        /// <summary>
+        /// 前走拡大画面に戦績を設定します（縦・横の馬柱で共通）
+        /// </summary>
+        /// <param name="window">前走拡大画面</param>
+        /// <param name="sense">戦績</param>
+        /// <param name="title">走前の見出し</param>
+        internal static void ShowPastData(LargeHorsePillarWindow window, HorsePillarDataClass.StHorseSenseki sense, string title)
+        {
+            // Each slot index is fixed and read by SetPastData, so the positions must not shift.
+            // dat[28] is always set, to empty unless the finish was abnormal.
+            string[] dat = new string[29];
+
+            dat[0] = sense.strRaceName;
+            dat[1] = string.IsNullOrEmpty(sense.strGrade) ? "" : "（" + sense.strGrade + "）";
+            dat[2] = sense.strKai + sense.strPlace + sense.strDay;
+            dat[3] = sense.strRaceDate + sense.strWeek;
+            dat[4] = sense.strBaba + sense.strCourseKyori + " " + sense.strInOutCourse;
+            dat[5] = sense.strBabaCondition;
+            dat[6] = sense.strRaceTime;
+            if (!string.IsNullOrEmpty(dat[6]))
+            {
+                // Turns a time such as "1:34.5" into "1分34秒5", then appends the time difference.
+                // An empty time is left as it is, with no difference added.
+                dat[6] = dat[6].Replace(":", "分");
+                dat[6] = dat[6].Replace(".", "秒");
+                dat[6] += sense.strDiffTime;
+            }
+            dat[7] = sense.strHorseWeight + " " + sense.strWeightZougen;
+            dat[8] = sense.strHorseCount + " " + sense.strWakuNo + " " + sense.strHorseNo + " ";
+            dat[9] = sense.strNinki + " " + sense.strOdds;
+            dat[10] = sense.strJockeyFull;
+            dat[11] = Convert.ToString(sense.iChangeJocky);
+            if (sense.iHandicap == 1)
+            {
+                dat[12] = "ハンデ";
+            }
+            // In C#, += on a null string yields just the right-hand side, so dat[12] becomes "ハンデ"
+            // plus the weight only for handicap races.
+            dat[12] += sense.strFutan;
+            dat[13] = sense.strFirstHalf;
+            dat[14] = sense.strPace;
+            dat[15] = sense.strSecondHalf;
+            dat[16] = sense.strAgariFirst + sense.strDiffFH;
+            dat[17] = sense.strPosition;
+            dat[18] = sense.strAgariSecond + sense.strDiffSH;
+            dat[19] = sense.strPassRanking;
+            dat[20] = sense.strComment;
+            dat[21] = sense.strWinHorseName;
+            dat[22] = sense.strJyuniList[0];
+            dat[23] = sense.strJyuniList[1];
+            dat[24] = sense.strRunHorseName;
+            dat[25] = title;
+
+            dat[26] = sense.strClassJyoken1 + sense.strClassJyoken2;
+            dat[27] = sense.strFuriFlag;
+
+            dat[28] = "";
+            //異常着順の場合、戦績欄に異常区分理由を表示し、賞金、コメント、上がり、位置取りを非表示とする
+            //※上がり、位置取りは元から表示していない
+            if(sense.ijyoCD == CMN.IjyoCD.HasoJyogai || sense.ijyoCD == CMN.IjyoCD.Tyusi || sense.ijyoCD == CMN.IjyoCD.Torikesi)
+            {
+                // For an excluded, stopped or scratched finish, the reason is shown and the pass
+                // ranking and comment are blanked.
+                dat[28] = sense.strIjyoRiyu;
+                dat[19] = "";
+                dat[20] = "";
+            }
+
+            // The popup's placing colour uses the same rule as the grid cell, so both always
+            // agree.
+            window.JyuniBackColor = new SolidBrush(GetSensekiColor(sense));
+            window.SetPastData(dat, sense.typeLayout);
         }
 
         /// <summary>

@@ -142,9 +142,16 @@ namespace Com.Solvaza.Common
 
             // Removes Move and Size from the owner's system menu, so the taskbar menu cannot move
             // or size the invisible window.
-            IntPtr handle = GetSystemMenu(dummyForm.Handle, 0);
-            RemoveMenu(handle, SC_MOVE, MF_BYCOMMAND);
-            RemoveMenu(handle, SC_SIZE, MF_BYCOMMAND);
+            try
+            {
+                IntPtr handle = GetSystemMenu(dummyForm.Handle, 0);
+                RemoveMenu(handle, SC_MOVE, MF_BYCOMMAND);
+                RemoveMenu(handle, SC_SIZE, MF_BYCOMMAND);
+            }
+            catch
+            {
+                // Dllの関係で例外が発生する場合はシステムメニューをそのままにする
+            }
 
             canResize = canMaximize;
             // Must run before SetButton, which checks timeLabel to pick the right-hand margin.
@@ -214,9 +221,16 @@ namespace Com.Solvaza.Common
             prevWindowState = dummyForm.WindowState;
             dummyForm.SizeChanged += new EventHandler(dummyForm_SizeChanged);
 
-            IntPtr handle = GetSystemMenu(dummyForm.Handle, 0);
-            RemoveMenu(handle, SC_MOVE, MF_BYCOMMAND);
-            RemoveMenu(handle, SC_SIZE, MF_BYCOMMAND);
+            try
+            {
+                IntPtr handle = GetSystemMenu(dummyForm.Handle, 0);
+                RemoveMenu(handle, SC_MOVE, MF_BYCOMMAND);
+                RemoveMenu(handle, SC_SIZE, MF_BYCOMMAND);
+            }
+            catch
+            {
+                // Dllの関係で例外が発生する場合はシステムメニューをそのままにする
+            }
 
             canResize = canMaximize;
             if (isTimer)

@@ -40,6 +40,8 @@ namespace Com.Solvaza.Common
         public static ClassConst.KisyaGroupType GmemKisyaGroup;
         public static CultureInfo MyCulture;
         public static string GmemLicenseKey;			// レジストリから取得したライセンスキー
+        public static com.vallenex.IDorreNix dbManager;		// データ取得エンジン
+        public const int DBOK = 0;			// データ取得の正常終了
 
         public static string ErrorMessage = string.Empty;		// Httpエラー時のエラーメッセージを格納しておく
 

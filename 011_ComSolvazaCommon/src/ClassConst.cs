@@ -64,6 +64,9 @@ namespace Com.Solvaza.Common
         /// <summary>識別ID合計数</summary>
         public const int DispWindowNumber = 13;
 
+        /// <summary>ライセンス不正利用のエラーコード（キーを消去する）</summary>
+        public const int ERR_LICENSE_ILLEGAL = -301;
+
         /// <summary>Torrelin36アプリのタイトル名</summary>
         public const string APP_TITLE = "競馬新聞デイリー馬三郎";
 

@@ -48,7 +48,7 @@ namespace Com.Solvaza.ColumnList
             // This centres the tab window horizontally and pushes it 38 pixels below vertical
             // centre, leaving room for the header panel.
             this.torrelin36TabWindow1.Location = new Point((this.Width - this.torrelin36TabWindow1.Size.Width) / 2, (this.Height - this.torrelin36TabWindow1.Size.Height) / 2 + 38);
-            this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.GoldDefaultSize);
+            this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.bg_1002_notab);
             this.webBrowser1.Bounds = this.torrelin36TabWindow1.insideArea;
 			// These bounds are captured after the tab window is resized and the browser is fitted
 			// to its inside area. ReSetWindowSize restores them, undoing any growth from

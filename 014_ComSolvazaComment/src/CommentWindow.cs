@@ -49,8 +49,8 @@ namespace Com.Solvaza.Comment
             // 0x3f8 × 0x277 is 1016 × 631 pixels.
             base.Size = new Size(0x3f8, 0x277);
             this.Win_Body.Size = new Size(0x3ea, 0x26a);
-            this.Win_Body.WindowReSize(Torrelin36TabWindow.SizeType.Size1024x768);
-            this.CTB_CommentType = new CustomTabHeader(this.pageTitle.Length, CustomTabHeader.ImageType.BLUE);
+            this.Win_Body.WindowReSize(Torrelin36TabWindow.SizeType.bg_1002);
+            this.CTB_CommentType = new CustomTabHeader(this.pageTitle.Length, CustomTabHeader.ImageType.Tab80);
             this.CTB_CommentType.Size = new Size(this.Win_Body.Width - (this.CTB_CommentType.Location.X * 2), this.CTB_CommentType.Height);
             this.Win_Body.Controls.Add(this.CTB_CommentType);
             this.CTB_CommentType.ClearPage();
@@ -180,7 +180,7 @@ namespace Com.Solvaza.Comment
             else if (this.WB_Comment.CheckDisplayPage())
             {
                 this.WB_Comment.AllowNavigation = false;
-                CMN.SetCheckHorseImage(this.WB_Comment.Document, CMN.SetCheckHorseType.COMMENT);
+                CMN.SetCheckHorseImage(this.WB_Comment.Document, CMN.SetCheckHorseType.All);
             }
         }
 

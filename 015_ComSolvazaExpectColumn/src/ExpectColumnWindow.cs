@@ -101,7 +101,7 @@ namespace Com.Solvaza.ExpectColumn
 			u36tWindow.Location = new Point((Width - u36tWindow.Size.Width)/2,
 			                                (Height - 76 - bottomPanel.Height -
 			                                 u36tWindow.Size.Height)/2 + 76);
-			u36tWindow.WindowReSize(Torrelin36TabWindow.SizeType.OMIT);
+			u36tWindow.WindowReSize(Torrelin36TabWindow.SizeType.bg_702_notab);
 			twb.Bounds = u36tWindow.insideArea;
 			webBrowser.Bounds = u36tWindow.insideArea;
 			// Captured after WindowReSize, so ReSetWindowSize returns to this layout rather than
@@ -279,7 +279,7 @@ namespace Com.Solvaza.ExpectColumn
 				// The RACE display type shows the first HTML page. Other types show the page whose
 				// PageInfo is "Column" plus the reporter ID, and leave the browser empty if none
 				// matches.
-				if(CreateExpectColumnWindow.GetCurrentCondition().DispTypeID == ExpectColumnSearchCondition.Type.RACE)
+				if(CreateExpectColumnWindow.GetCurrentCondition().DispTypeID == ExpectColumnSearchCondition.Type.Nomal)
 				{
 					twb.CustomDocument = dataClass.HtmlList[0].HtmlText;
 					raceInfoKisyaID = dataClass.StHeader.KisyaId;
@@ -419,7 +419,7 @@ namespace Com.Solvaza.ExpectColumn
 				{
 					((WebBrowser)webBrowserCustom).AllowNavigation = false;
                     CMN.SetCheckHorseImage(twb.Document,
-                                           CMN.SetCheckHorseType.NORMAL); 
+                                           CMN.SetCheckHorseType.All); 
 				}
 			}
 
@@ -699,14 +699,14 @@ namespace Com.Solvaza.ExpectColumn
 				case "0201":									// 複勝
 					if (housiki.Equals("0101"))
 					{
-						syurui = ClassConst.SikibetuType.TANSYO;
+						syurui = ClassConst.SikibetuType.win;
 					}
 					else
 					{
-						syurui = ClassConst.SikibetuType.HUKUSYO;
+						syurui = ClassConst.SikibetuType.show;
 					}
-					hosiki = ClassConst.HousikiType.BASIC;
-					nagashi = ClassConst.NagasiType.NONE;
+					hosiki = ClassConst.HousikiType.normal;
+					nagashi = ClassConst.NagasiType.none;
 
 					// Only slot 0 is created; slots 1 and 2 stay null.
 					List<string>[] opnData1 = new List<string>[3];
@@ -747,11 +747,11 @@ namespace Com.Solvaza.ExpectColumn
 				case "0624":
 				case "0625":
 				case "0626":
-					if (housiki.StartsWith("04")) syurui = ClassConst.SikibetuType.WIDE;
-					else if (housiki.StartsWith("05")) syurui = ClassConst.SikibetuType.UMAREN;
-					else syurui = ClassConst.SikibetuType.UMATAN;
-					hosiki = ClassConst.HousikiType.BASIC;
-					nagashi = ClassConst.NagasiType.NONE;
+					if (housiki.StartsWith("04")) syurui = ClassConst.SikibetuType.quiPlace;
+					else if (housiki.StartsWith("05")) syurui = ClassConst.SikibetuType.quinella;
+					else syurui = ClassConst.SikibetuType.exacta;
+					hosiki = ClassConst.HousikiType.normal;
+					nagashi = ClassConst.NagasiType.none;
 
 					for (int i = 0; i < str1.Length; i++)
 					{
@@ -775,7 +775,7 @@ namespace Com.Solvaza.ExpectColumn
 							// Umatan keeps the written order because first and second place
 							// differ. Wide and umaren put the smaller number first, so "7-3"
 							// becomes "03" and "07". A part that does not parse counts as 0.
-							if (syurui == ClassConst.SikibetuType.UMATAN)
+							if (syurui == ClassConst.SikibetuType.exacta)
 							{
 								opnData[0].Add(opnit[0]);
 								opnData[1].Add(opnit[1]);
@@ -811,18 +811,18 @@ namespace Com.Solvaza.ExpectColumn
 				case "0611":
 				case "0612":
 				case "0613":
-					if (housiki.StartsWith("04")) syurui = ClassConst.SikibetuType.WIDE;
-					else if (housiki.StartsWith("05")) syurui = ClassConst.SikibetuType.UMAREN;
-					else syurui = ClassConst.SikibetuType.UMATAN;
-					hosiki = ClassConst.HousikiType.BOX;
-					nagashi = ClassConst.NagasiType.NONE;
+					if (housiki.StartsWith("04")) syurui = ClassConst.SikibetuType.quiPlace;
+					else if (housiki.StartsWith("05")) syurui = ClassConst.SikibetuType.quinella;
+					else syurui = ClassConst.SikibetuType.exacta;
+					hosiki = ClassConst.HousikiType.nagasi;
+					nagashi = ClassConst.NagasiType.none;
 
 					if (housiki.StartsWith("06"))
 					{
 						// Only the 06 codes carry a nagashi type here; the 04 and 05 boxes keep
 						// NONE.
-						if (housiki == "0610" || housiki == "0612") nagashi = ClassConst.NagasiType.UMATAN_1ON;
-						if (housiki == "0611" || housiki == "0613") nagashi = ClassConst.NagasiType.UMATAN_2ON;
+						if (housiki == "0610" || housiki == "0612") nagashi = ClassConst.NagasiType.first;
+						if (housiki == "0611" || housiki == "0613") nagashi = ClassConst.NagasiType.second;
 					}
 
 					List<string>[] opnData2 = new List<string>[3];
@@ -853,13 +853,13 @@ namespace Com.Solvaza.ExpectColumn
 				case "0822":
 				case "0823":
 				case "0824":
-					if (housiki.StartsWith("04")) syurui = ClassConst.SikibetuType.WIDE;
-					else if (housiki.StartsWith("05")) syurui = ClassConst.SikibetuType.UMAREN;
-					else if (housiki.StartsWith("06")) syurui = ClassConst.SikibetuType.UMATAN;
-					else if (housiki.StartsWith("07")) syurui = ClassConst.SikibetuType.UMAREN_OVER;
-					else syurui = ClassConst.SikibetuType.SANREN;
-					hosiki = ClassConst.HousikiType.NAGASH;
-					nagashi = ClassConst.NagasiType.NONE;
+					if (housiki.StartsWith("04")) syurui = ClassConst.SikibetuType.quiPlace;
+					else if (housiki.StartsWith("05")) syurui = ClassConst.SikibetuType.quinella;
+					else if (housiki.StartsWith("06")) syurui = ClassConst.SikibetuType.exacta;
+					else if (housiki.StartsWith("07")) syurui = ClassConst.SikibetuType.trio;
+					else syurui = ClassConst.SikibetuType.trifecta;
+					hosiki = ClassConst.HousikiType.box;
+					nagashi = ClassConst.NagasiType.none;
 
 					List<string>[] opnData3 = new List<string>[3];
 					opnData3[0] = new List<string>();
@@ -876,9 +876,9 @@ namespace Com.Solvaza.ExpectColumn
 
 				#region 三連単
 				case "0701":
-					syurui = ClassConst.SikibetuType.UMAREN_OVER;
-					hosiki = ClassConst.HousikiType.BASIC;
-					nagashi = ClassConst.NagasiType.NONE;
+					syurui = ClassConst.SikibetuType.trio;
+					hosiki = ClassConst.HousikiType.normal;
+					nagashi = ClassConst.NagasiType.none;
 					for (int i = 0; i < str1.Length; i++)
 					{
 						var opnit = str1[i].Split(new[] { '-' });
@@ -958,21 +958,21 @@ namespace Com.Solvaza.ExpectColumn
 				case "0819":
 				case "0820":
 				case "0821":
-					if (housiki.StartsWith("07")) syurui = ClassConst.SikibetuType.UMAREN_OVER;
-					else syurui = ClassConst.SikibetuType.SANREN;
-					hosiki = ClassConst.HousikiType.BOX;
-					nagashi = ClassConst.NagasiType.NONE;
+					if (housiki.StartsWith("07")) syurui = ClassConst.SikibetuType.trio;
+					else syurui = ClassConst.SikibetuType.trifecta;
+					hosiki = ClassConst.HousikiType.nagasi;
+					nagashi = ClassConst.NagasiType.none;
 					// The 07 codes use SANRENPUKU_1TOU, except 0702, which uses SANRENPUKU_2TOU.
 					if (housiki.StartsWith("07"))
 					{
-						nagashi = ClassConst.NagasiType.SANRENPUKU_1TOU;
-						if (housiki == "0702") nagashi = ClassConst.NagasiType.SANRENPUKU_2TOU;
+						nagashi = ClassConst.NagasiType.axisOne;
+						if (housiki == "0702") nagashi = ClassConst.NagasiType.axisTwo;
 					}
 					else
 					{
-						if (housiki == "0812") nagashi = ClassConst.NagasiType.UMATAN_1ON;
-						if (housiki == "0818" || housiki == "0819" || housiki == "0820") nagashi = ClassConst.NagasiType.SANRENPUKU_1TOUTATE;
-						if (housiki == "0821") nagashi = ClassConst.NagasiType.UMATAN_2ON;
+						if (housiki == "0812") nagashi = ClassConst.NagasiType.first;
+						if (housiki == "0818" || housiki == "0819" || housiki == "0820") nagashi = ClassConst.NagasiType.multi1;
+						if (housiki == "0821") nagashi = ClassConst.NagasiType.second;
 					}
 					List<string>[] opnData5 = new List<string>[3];
 
@@ -1016,9 +1016,9 @@ namespace Com.Solvaza.ExpectColumn
 				case "0809":
 				case "0810":
 				case "0811":
-					syurui = ClassConst.SikibetuType.SANREN;
-					hosiki = ClassConst.HousikiType.FORMATION;  // 9.3.9.1 99:三連単フォーメーション
-					nagashi = ClassConst.NagasiType.NONE;
+					syurui = ClassConst.SikibetuType.trifecta;
+					hosiki = ClassConst.HousikiType.form;  // 9.3.9.1 99:三連単フォーメーション
+					nagashi = ClassConst.NagasiType.none;
 					List<string>[] opnData6 = new List<string>[3];
 
 					opnData6[0] = new List<string>();
@@ -1048,9 +1048,9 @@ namespace Com.Solvaza.ExpectColumn
 
 				#region 三連複
 				case "0813":	// 三連複フォーメーション
-					syurui = ClassConst.SikibetuType.SANREN;
-					hosiki = ClassConst.HousikiType.BOX;
-					nagashi = ClassConst.NagasiType.SANRENFUKU_FORM;
+					syurui = ClassConst.SikibetuType.trifecta;
+					hosiki = ClassConst.HousikiType.nagasi;
+					nagashi = ClassConst.NagasiType.place1_2;
 					List<string>[] opnData7 = new List<string>[3];
 
 					// Only slots 0 and 1 are filled; slot 2 stays null.
@@ -1075,9 +1075,9 @@ namespace Com.Solvaza.ExpectColumn
 				case "0814":
 				case "0815":
 				case "0817":
-					syurui = ClassConst.SikibetuType.SANREN;
-					hosiki = ClassConst.HousikiType.BOX;
-					nagashi = ClassConst.NagasiType.SANRENTAN_FORM;
+					syurui = ClassConst.SikibetuType.trifecta;
+					hosiki = ClassConst.HousikiType.nagasi;
+					nagashi = ClassConst.NagasiType.place1_2;
 					List<string>[] opnData8 = new List<string>[3];
 
 					opnData8[0] = new List<string>();
@@ -1103,9 +1103,9 @@ namespace Com.Solvaza.ExpectColumn
 
 				#region 三連単3
 				case "0816":
-					syurui = ClassConst.SikibetuType.SANREN;
-					hosiki = ClassConst.HousikiType.BOX;
-					nagashi = ClassConst.NagasiType.SANRENTAN_FORM;
+					syurui = ClassConst.SikibetuType.trifecta;
+					hosiki = ClassConst.HousikiType.nagasi;
+					nagashi = ClassConst.NagasiType.place1_2;
 					// Groups in kaime1 and kaime2 are separated by '|' and paired by position, so
 					// kaime2 needs at least as many groups as kaime1. For "1,2|3,4" and "5,6|7"
 					// this gives two tickets: 01 and 02 with 05, 06, then 03 and 04 with 07.

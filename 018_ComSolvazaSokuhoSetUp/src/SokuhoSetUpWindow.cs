@@ -10,6 +10,7 @@ using System.IO;
 using Com.Solvaza.Common;
 using Com.Solvaza.TorrelinInterface;
 using Com.Solvaza.CreateWindow;
+using DataFetch;
 using SetUpData = Com.Solvaza.Common.SokuhoSetUp;
 
 namespace Com.Solvaza.SokuhoSetUp{
@@ -160,7 +161,7 @@ namespace Com.Solvaza.SokuhoSetUp{
 					// exception is swallowed and the in-memory values stay as they are.
 					try{
 						SetUpData.defData.setDefault();
-						SetUpData.data.loadData(SetUpData.defData.SavePath_MainFolder + "\\sokuhotime.xml");
+						SetUpData.data.loadData(RaceDataGateway.MSavePath + "\\sokuhotime.xml");
 					}catch (FileNotFoundException error){
 						//通常はありえないの握りつぶし
 					}
@@ -293,7 +294,7 @@ namespace Com.Solvaza.SokuhoSetUp{
 				}else if (_res== DialogResult.No) {
 					try{
 						SetUpData.defData.setDefault();
-						SetUpData.data.loadData(SetUpData.defData.SavePath_MainFolder + @"\sokuhotime.xml");
+						SetUpData.data.loadData(RaceDataGateway.MSavePath + @"\sokuhotime.xml");
 					}catch (FileNotFoundException error){
 						//通常はありえないの握りつぶし
 					}
@@ -310,14 +311,14 @@ namespace Com.Solvaza.SokuhoSetUp{
 					FileStream fs;
 					// FileMode.Create creates or truncates the file, so every save replaces the
 					// whole previous XML.
-					fs = new FileStream(SetUpData.defData.SavePath_MainFolder + @"\sokuhotime.xml", FileMode.Create);
+					fs = new FileStream(RaceDataGateway.MSavePath + @"\sokuhotime.xml", FileMode.Create);
 					serializer.Serialize(fs, SetUpData.data);
 					fs.Close();
 
 					// Open report windows are refreshed only after SetUpData.data and the file are
 					// updated.
 					CreateCurrentWindow timesettingWindow = new CreateCurrentWindow(MyControl);
-					timesettingWindow.RefreshWindow(CreateCurrentWindow.ParamType.SOKUHO_TIME, "");
+					timesettingWindow.RefreshWindow(CreateCurrentWindow.ParamType.None, "");
 
 					if (MyControl.isAnotherWindowAlive("TrainingSokuho")) {
 						ICreateWindow win =
@@ -365,7 +366,7 @@ namespace Com.Solvaza.SokuhoSetUp{
 			}
 			// The DS value indexes CommentText, so the enum members and the array entries must
 			// stay in the same order.
-			return CommonDialog.MSG_Custom(CommentText[(int)type], Text, buttonType, iconType);
+			return Com.Solvaza.Common.CommonDialog.MSG_Custom(CommentText[(int)type], Text, buttonType, iconType);
 		}
 
 		protected override void Dispose(bool disposing) {

@@ -93,7 +93,7 @@ namespace Com.Solvaza.JockeyDetail
             );
 
             // 枠の大きさを調整
-            torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.defaultSize);
+            torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.bg_1002);
 
             // Browserの大きさ設定
             windowBrowser.Bounds = torrelin36TabWindow1.insideArea;
@@ -105,7 +105,7 @@ namespace Com.Solvaza.JockeyDetail
             // タブを有効にする
             tabHeader = new CustomTabHeader(
                 tabHeaderTextList.Length,
-                CustomTabHeader.ImageType.DetailShort
+                CustomTabHeader.ImageType.Tab80
                 );
 
             // tabのサイズ
@@ -132,7 +132,7 @@ namespace Com.Solvaza.JockeyDetail
             }
 
             // メッセージ表示
-            alertWindow = new AlertWindow(AlertWindow.AlertType.DispCheckData);
+            alertWindow = new AlertWindow(3);
             
             // コースデータ窓のインスタンス生成
             alertCourseWindow = new AlertCourseWindow();

@@ -36,7 +36,7 @@ namespace Com.Solvaza.ThisWeekRace {
         /// <summary>
         /// Index:表示画面　とContent:文字列
         /// </summary>
-        private DisplayType[] iIndex = { DisplayType.RaceList, DisplayType.VariousInformation, DisplayType.PayoutList };
+        private DisplayType[] iIndex = { DisplayType.TwRace, DisplayType.TwChange, DisplayType.TwPayOut };
         /// <summary>
         /// The order must match iIndex and the page indexes 0, 1 and 2 used in SetData.
         /// </summary>
@@ -110,10 +110,10 @@ namespace Com.Solvaza.ThisWeekRace {
             this.Size = new Size(1016, 703);
             this.torrelin36TabWindow1.Location = new Point(7, 80);
             this.torrelin36TabWindow1.Size = new Size(1002, 618);
-            this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.ExRankChkHorse);
+            this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.bg_1002);
 
             //ページ用タブ作成
-            customTabHeader1 = new CustomTabHeader(iTitle.Length, CustomTabHeader.ImageType.WhiteFontLastGold);
+            customTabHeader1 = new CustomTabHeader(iTitle.Length, CustomTabHeader.ImageType.Tab80);
             // The width leaves the header's X offset as a margin on both sides.
             customTabHeader1.Size = new Size(torrelin36TabWindow1.Width - customTabHeader1.Location.X * 2, customTabHeader1.Height);
             this.torrelin36TabWindow1.Controls.Add(customTabHeader1);

@@ -50,7 +50,7 @@ namespace Com.Solvaza.PastRace
             torrelin36TabWindow1.Location = new Point((Width - torrelin36TabWindow1.Size.Width) / 2,
                                                 (Height - torrelin36TabWindow1.Size.Height) / 2 + 38);
 
-            torrelin36TabWindow1.WindowReSize(Common.Torrelin36TabWindow.SizeType.Middle);
+            torrelin36TabWindow1.WindowReSize(Common.Torrelin36TabWindow.SizeType.bg_1002_notab);
             webBrowser1.Bounds = torrelin36TabWindow1.insideArea;
             //初期サイズを格納しておく
             m_TorrelinTabSize = torrelin36TabWindow1.Bounds;

@@ -382,23 +382,23 @@ namespace Com.Solvaza.RaceName
             // requested race is waiting for results, showing the top five, is the next race, when
             // the remembered race is the next race, or when both states are equal.
             ClassConst.RaceStateType mem  = CMN.GetRaceState(CMN.GmemRaceId);
-            if (curr == ClassConst.RaceStateType.WAITING_RESULT ||
-                curr == ClassConst.RaceStateType.RESULT_TOP_5 ||
-                curr == ClassConst.RaceStateType.NEXT_RACE ||
-                mem == ClassConst.RaceStateType.NEXT_RACE ||
+            if (curr == ClassConst.RaceStateType.RaceCard_Fix ||
+                curr == ClassConst.RaceStateType.RaceResult_Fix ||
+                curr == ClassConst.RaceStateType.RunningRegistrationTable ||
+                mem == ClassConst.RaceStateType.RunningRegistrationTable ||
                 mem == curr)        
             {
                 CreateCurrentWindow currentCreate = new CreateCurrentWindow(m_Control);
-                currentCreate.RefreshWindow(CreateCurrentWindow.ParamType.RACE, strRaceID);
+                currentCreate.RefreshWindow(CreateCurrentWindow.ParamType.RaceChange, strRaceID);
             }
             else
             {
                 // Every other state first forces the main display type to WinTicket before the
                 // same refresh call, so the only difference between the branches is this
                 // assignment.
-                CMN.GmemCurrentMainDisplayType = DisplayType.WinTicket;
+                CMN.GmemCurrentMainDisplayType = DisplayType.HorsePillar;
                 CreateCurrentWindow currentCreate = new CreateCurrentWindow(m_Control);
-                currentCreate.RefreshWindow(CreateCurrentWindow.ParamType.RACE, strRaceID);
+                currentCreate.RefreshWindow(CreateCurrentWindow.ParamType.RaceChange, strRaceID);
             }
         }
 

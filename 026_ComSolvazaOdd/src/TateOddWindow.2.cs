@@ -29,15 +29,15 @@ namespace Com.Solvaza.Odd
             // One entry is made per runner, from index 0 up to the parsed runner count.
             // TansyoOdds, FukusyoOdds and HorseName must each hold at least that many entries, or
             // the indexing throws.
-            if ( al == ClassConst.SikibetuType.Tansho )
+            if ( m_dispShikibetu == ClassConst.SikibetuType.win )
             {
-                aw = new List<OddDispContents>();
+                m_DispContentsList = new List<OddDispContents>();
 
-                // If SyussoTosu does not parse, the method returns with aw already reset to an
+                // If SyussoTosu does not parse, the method returns with m_DispContentsList already reset to an
                 // empty list, so the panel shows no rows instead of stale ones.
                 int _syussoTosu = 0;
                 //出走頭数が取れなければ処理を抜ける
-                if ( !int.TryParse( ag.AllOddData.SyussoTosu, out _syussoTosu ) )
+                if ( !int.TryParse( m_Odd.AllOddData.SyussoTosu, out _syussoTosu ) )
                 {
                     return;
                 }
@@ -47,49 +47,49 @@ namespace Com.Solvaza.Odd
                 for ( int i = 0; i < _syussoTosu; i++ )
                 {
                     //出走馬の場合入る
-                    if ( (ag.AllOddData.TansyoOdds[i].Odds != null) && (!ag.AllOddData.TansyoOdds[i].Odds.Equals( "    " )) )
+                    if ( (m_Odd.AllOddData.TansyoOdds[i].Odds != null) && (!m_Odd.AllOddData.TansyoOdds[i].Odds.Equals( "    " )) )
                     {
                         //単勝オッズの値が取消と入っている場合全ての値を取消にする
-                        if ( ag.AllOddData.TansyoOdds[i].Odds.Equals( "****" ) )
+                        if ( m_Odd.AllOddData.TansyoOdds[i].Odds.Equals( "****" ) )
                         {
                             // int.Parse throws on a non-numeric Umaban. Formatting with "00" turns
                             // 3 into "03", which matches the two-digit horse numbers used in the
                             // combination keys.
-                            aw.Add(new OddDispContents( 
-                                int.Parse( ag.AllOddData.TansyoOdds[i].Umaban ).ToString( "00" ), 
-                                "取消", "消", "取消", "取消", ag.HorseName[i] ));
+                            m_DispContentsList.Add(new OddDispContents( 
+                                int.Parse( m_Odd.AllOddData.TansyoOdds[i].Umaban ).ToString( "00" ), 
+                                "取消", "消", "取消", "取消", m_Odd.HorseName[i] ));
                         }
                         //登録抹消馬の場合入る
-                        else if ( ag.AllOddData.TansyoOdds[i].Odds.Equals( "++++" ) )
+                        else if ( m_Odd.AllOddData.TansyoOdds[i].Odds.Equals( "++++" ) )
                         {
                             // An excluded horse keeps its number and name, but every odds and
                             // popularity cell is a single space, so the row stays in place with
                             // empty cells.
-                            aw.Add(new OddDispContents( 
-                                int.Parse( ag.AllOddData.TansyoOdds[i].Umaban ).ToString( "00" ), 
-                                " ", " ", " ", " ", ag.HorseName[i] ));
+                            m_DispContentsList.Add(new OddDispContents( 
+                                int.Parse( m_Odd.AllOddData.TansyoOdds[i].Umaban ).ToString( "00" ), 
+                                " ", " ", " ", " ", m_Odd.HorseName[i] ));
                         }
                         //複勝が取消・除外の場合は単勝の値だけ表示する
                         else if ( 
-                            ag.AllOddData.FukusyoOdds[i].SaikoOdds.Equals( "++++" ) ||
-                            ag.AllOddData.FukusyoOdds[i].SaiteiOdds.Equals( "++++" ) )
+                            m_Odd.AllOddData.FukusyoOdds[i].SaikoOdds.Equals( "++++" ) ||
+                            m_Odd.AllOddData.FukusyoOdds[i].SaiteiOdds.Equals( "++++" ) )
                         {
                             // If either place odds value carries the exclusion marker, both place
                             // cells are blanked and only the win odds and popularity are shown.
-                            aw.Add(new OddDispContents( 
-                                int.Parse( ag.AllOddData.TansyoOdds[i].Umaban ).ToString( "00" ), 
-                                ag.AllOddData.TansyoOdds[i].Odds, 
-                                ag.AllOddData.TansyoOdds[i].Ninki, " ", " ", ag.HorseName[i] ));
+                            m_DispContentsList.Add(new OddDispContents( 
+                                int.Parse( m_Odd.AllOddData.TansyoOdds[i].Umaban ).ToString( "00" ), 
+                                m_Odd.AllOddData.TansyoOdds[i].Odds, 
+                                m_Odd.AllOddData.TansyoOdds[i].Ninki, " ", " ", m_Odd.HorseName[i] ));
                         }
                         else
                         {
-                            aw.Add(new OddDispContents(
-                                int.Parse( ag.AllOddData.TansyoOdds[i].Umaban ).ToString( "00" ), 
-                                ag.AllOddData.TansyoOdds[i].Odds, 
-                                ag.AllOddData.TansyoOdds[i].Ninki, 
-                                ag.AllOddData.FukusyoOdds[i].SaikoOdds, 
-                                ag.AllOddData.FukusyoOdds[i].SaiteiOdds, 
-                                ag.HorseName[i] ));
+                            m_DispContentsList.Add(new OddDispContents(
+                                int.Parse( m_Odd.AllOddData.TansyoOdds[i].Umaban ).ToString( "00" ), 
+                                m_Odd.AllOddData.TansyoOdds[i].Odds, 
+                                m_Odd.AllOddData.TansyoOdds[i].Ninki, 
+                                m_Odd.AllOddData.FukusyoOdds[i].SaikoOdds, 
+                                m_Odd.AllOddData.FukusyoOdds[i].SaiteiOdds, 
+                                m_Odd.HorseName[i] ));
                         }
                     }
                 }
@@ -102,33 +102,33 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void createWakurenPairData ()
         {
-            // Only the bracket-quinella type builds here. Every other type leaves aw untouched.
-            if ( al == ClassConst.SikibetuType.Wakuren )
+            // Only the bracket-quinella type builds here. Every other type leaves m_DispContentsList untouched.
+            if ( m_dispShikibetu == ClassConst.SikibetuType.bracket )
             {
-                aw = new List<OddDispContents>();
+                m_DispContentsList = new List<OddDispContents>();
 
                 // List and popularity modes show every combination. Any other mode shows only the
-                // combinations held in av.
-                if ( ((an == OddConst.OddHousikiType.list) ||
-                     (an == OddConst.OddHousikiType.popularity)) )
+                // combinations held in m_CombinationWide.
+                if ( ((m_dispType == OddConst.OddHousikiType.list) ||
+                     (m_dispType == OddConst.OddHousikiType.popularity)) )
                 {
                     // Only rows with real odds are counted. Cancelled rows are listed but not
                     // counted, and excluded rows are skipped entirely.
                     int _count = 0;
 
-                    for ( int i = 0; i < ag.AllOddData.WakurenOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.WakurenOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.WakurenOdds[i].Odds != null) &&
-                            (!ag.AllOddData.WakurenOdds[i].Odds.Equals( "     " )) )
+                        if ( (m_Odd.AllOddData.WakurenOdds[i].Odds != null) &&
+                            (!m_Odd.AllOddData.WakurenOdds[i].Odds.Equals( "     " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.WakurenOdds[i].Odds.Equals( "*****" ) )
+                            if ( m_Odd.AllOddData.WakurenOdds[i].Odds.Equals( "*****" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.WakurenOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.WakurenOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.WakurenOdds[i].Odds.Equals( "+++++" ) )
+                            else if ( m_Odd.AllOddData.WakurenOdds[i].Odds.Equals( "+++++" ) )
                             {
                                 // In list and popularity modes an excluded bracket pair gets no
                                 // row at all. The selection branch below adds a blank row for it
@@ -137,45 +137,45 @@ namespace Com.Solvaza.Odd
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.WakurenOdds[i].Kumiban,
-                                    ag.AllOddData.WakurenOdds[i].Odds,
-                                    ag.AllOddData.WakurenOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.WakurenOdds[i].Kumiban,
+                                    m_Odd.AllOddData.WakurenOdds[i].Odds,
+                                    m_Odd.AllOddData.WakurenOdds[i].Ninki ));
                                 _count++;
                             }
                         }
                     }
-                    // The count written to ca here is the number of live bracket pairs, not a
-                    // formula on the runner count. ChangeDispContents leaves ca alone for this bet
+                    // The count written to selectNumberBox here is the number of live bracket pairs, not a
+                    // formula on the runner count. ChangeDispContents leaves selectNumberBox alone for this bet
                     // type.
-                    this.ca.Text = _count.ToString();
+                    this.selectNumberBox.Text = _count.ToString();
                 }
                 //選択数のリスト
                 else
                 {
-                    for ( int i = 0; i < ag.AllOddData.WakurenOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.WakurenOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.WakurenOdds[i].Odds != null) &&
-                             ( this.av.Contains(ag.AllOddData.WakurenOdds[i].Kumiban) ) &&
-                             (!ag.AllOddData.WakurenOdds[i].Odds.Equals( "     " )) )
+                        if ( (m_Odd.AllOddData.WakurenOdds[i].Odds != null) &&
+                             ( this.m_CombinationWide.Contains(m_Odd.AllOddData.WakurenOdds[i].Kumiban) ) &&
+                             (!m_Odd.AllOddData.WakurenOdds[i].Odds.Equals( "     " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.WakurenOdds[i].Odds.Equals( "*****" ) )
+                            if ( m_Odd.AllOddData.WakurenOdds[i].Odds.Equals( "*****" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.WakurenOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.WakurenOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.WakurenOdds[i].Odds.Equals( "+++++" ) )
+                            else if ( m_Odd.AllOddData.WakurenOdds[i].Odds.Equals( "+++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.WakurenOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.WakurenOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.WakurenOdds[i].Kumiban, 
-                                    ag.AllOddData.WakurenOdds[i].Odds, 
-                                    ag.AllOddData.WakurenOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.WakurenOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.WakurenOdds[i].Odds, 
+                                    m_Odd.AllOddData.WakurenOdds[i].Ninki ));
                             }
                         }
                     }
@@ -189,37 +189,37 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void createUmarenPairData ()
         {
-            if ( al == ClassConst.SikibetuType.Umaren )
+            if ( m_dispShikibetu == ClassConst.SikibetuType.quinella )
             {
-                aw = new List<OddDispContents>();
+                m_DispContentsList = new List<OddDispContents>();
 
                 // This has the same structure as the bracket case, except that excluded pairs keep
                 // a blank row in both modes.
-                if ( ((an == OddConst.OddHousikiType.list) ||
-                     (an == OddConst.OddHousikiType.popularity)) )
+                if ( ((m_dispType == OddConst.OddHousikiType.list) ||
+                     (m_dispType == OddConst.OddHousikiType.popularity)) )
                 {
-                    for ( int i = 0; i < ag.AllOddData.UmarenOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.UmarenOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.UmarenOdds[i].Odds != null) &&
-                            (!ag.AllOddData.UmarenOdds[i].Odds.Equals( "      " )) )
+                        if ( (m_Odd.AllOddData.UmarenOdds[i].Odds != null) &&
+                            (!m_Odd.AllOddData.UmarenOdds[i].Odds.Equals( "      " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.UmarenOdds[i].Odds.Equals( "******" ) )
+                            if ( m_Odd.AllOddData.UmarenOdds[i].Odds.Equals( "******" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.UmarenOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.UmarenOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.UmarenOdds[i].Odds.Equals( "++++++" ) )
+                            else if ( m_Odd.AllOddData.UmarenOdds[i].Odds.Equals( "++++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.UmarenOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.UmarenOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.UmarenOdds[i].Kumiban, 
-                                    ag.AllOddData.UmarenOdds[i].Odds, 
-                                    ag.AllOddData.UmarenOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.UmarenOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.UmarenOdds[i].Odds, 
+                                    m_Odd.AllOddData.UmarenOdds[i].Ninki ));
                             }
                         }
                     }
@@ -227,29 +227,29 @@ namespace Com.Solvaza.Odd
                 //選択数のリスト
                 else
                 {
-                    for ( int i = 0; i < ag.AllOddData.UmarenOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.UmarenOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.UmarenOdds[i].Odds != null) &&
-                             ( this.av.Contains(ag.AllOddData.UmarenOdds[i].Kumiban) ) &&
-                             (!ag.AllOddData.UmarenOdds[i].Odds.Equals( "      " )) )
+                        if ( (m_Odd.AllOddData.UmarenOdds[i].Odds != null) &&
+                             ( this.m_CombinationWide.Contains(m_Odd.AllOddData.UmarenOdds[i].Kumiban) ) &&
+                             (!m_Odd.AllOddData.UmarenOdds[i].Odds.Equals( "      " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.UmarenOdds[i].Odds.Equals( "******" ) )
+                            if ( m_Odd.AllOddData.UmarenOdds[i].Odds.Equals( "******" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.UmarenOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.UmarenOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.UmarenOdds[i].Odds.Equals( "++++++" ) )
+                            else if ( m_Odd.AllOddData.UmarenOdds[i].Odds.Equals( "++++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.UmarenOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.UmarenOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.UmarenOdds[i].Kumiban, 
-                                    ag.AllOddData.UmarenOdds[i].Odds, 
-                                    ag.AllOddData.UmarenOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.UmarenOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.UmarenOdds[i].Odds, 
+                                    m_Odd.AllOddData.UmarenOdds[i].Ninki ));
                             }
                         }
                     }
@@ -263,41 +263,41 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void createWidePairData ()
         {
-            if ( al == ClassConst.SikibetuType.Wide )
+            if ( m_dispShikibetu == ClassConst.SikibetuType.quiPlace )
             {
-                aw = new List<OddDispContents>();
+                m_DispContentsList = new List<OddDispContents>();
 
-                if ( ((an == OddConst.OddHousikiType.list) ||
-                     (an == OddConst.OddHousikiType.popularity)) )
+                if ( ((m_dispType == OddConst.OddHousikiType.list) ||
+                     (m_dispType == OddConst.OddHousikiType.popularity)) )
                 {
-                    for ( int i = 0; i < ag.AllOddData.WideOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.WideOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.WideOdds[i].SaiteiOdds != null) &&
-                            (!ag.AllOddData.WideOdds[i].SaiteiOdds.Equals( "     " )) )
+                        if ( (m_Odd.AllOddData.WideOdds[i].SaiteiOdds != null) &&
+                            (!m_Odd.AllOddData.WideOdds[i].SaiteiOdds.Equals( "     " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.WideOdds[i].SaiteiOdds.Equals( "*****" ) )
+                            if ( m_Odd.AllOddData.WideOdds[i].SaiteiOdds.Equals( "*****" ) )
                             {
                                 // The wide constructor takes Kumiban, popularity, high odds, then
                                 // low odds. That is why "消" comes first here, unlike the two-value
                                 // rows of the other bet types.
-                                aw.Add(new OddDispContents( ag.AllOddData.WideOdds[i].Kumiban, "消", "取消", "取消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.WideOdds[i].Kumiban, "消", "取消", "取消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.WideOdds[i].SaiteiOdds.Equals( "+++++" ) )
+                            else if ( m_Odd.AllOddData.WideOdds[i].SaiteiOdds.Equals( "+++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.WideOdds[i].Kumiban, " ", " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.WideOdds[i].Kumiban, " ", " ", " " ));
                             }
                             else
                             {
                                 // The argument order must stay as Ninki, SaikoOdds, SaiteiOdds to
                                 // match the four-argument constructor used above.
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.WideOdds[i].Kumiban, 
-                                    ag.AllOddData.WideOdds[i].Ninki, 
-                                    ag.AllOddData.WideOdds[i].SaikoOdds, 
-                                    ag.AllOddData.WideOdds[i].SaiteiOdds ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.WideOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.WideOdds[i].Ninki, 
+                                    m_Odd.AllOddData.WideOdds[i].SaikoOdds, 
+                                    m_Odd.AllOddData.WideOdds[i].SaiteiOdds ));
                             }
                         }
                     }
@@ -305,30 +305,30 @@ namespace Com.Solvaza.Odd
                 //選択数のリスト
                 else
                 {
-                    for ( int i = 0; i < ag.AllOddData.WideOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.WideOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.WideOdds[i].SaiteiOdds != null) &&
-                             (this.av.Contains(ag.AllOddData.WideOdds[i].Kumiban)) &&
-                             (!ag.AllOddData.WideOdds[i].SaiteiOdds.Equals( "     " )) )
+                        if ( (m_Odd.AllOddData.WideOdds[i].SaiteiOdds != null) &&
+                             (this.m_CombinationWide.Contains(m_Odd.AllOddData.WideOdds[i].Kumiban)) &&
+                             (!m_Odd.AllOddData.WideOdds[i].SaiteiOdds.Equals( "     " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.WideOdds[i].SaiteiOdds.Equals( "*****" ) )
+                            if ( m_Odd.AllOddData.WideOdds[i].SaiteiOdds.Equals( "*****" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.WideOdds[i].Kumiban, "消", "取消", "取消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.WideOdds[i].Kumiban, "消", "取消", "取消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.WideOdds[i].SaiteiOdds.Equals( "+++++" ) )
+                            else if ( m_Odd.AllOddData.WideOdds[i].SaiteiOdds.Equals( "+++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.WideOdds[i].Kumiban, " ", " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.WideOdds[i].Kumiban, " ", " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.WideOdds[i].Kumiban, 
-                                    ag.AllOddData.WideOdds[i].Ninki, 
-                                    ag.AllOddData.WideOdds[i].SaikoOdds, 
-                                    ag.AllOddData.WideOdds[i].SaiteiOdds ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.WideOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.WideOdds[i].Ninki, 
+                                    m_Odd.AllOddData.WideOdds[i].SaikoOdds, 
+                                    m_Odd.AllOddData.WideOdds[i].SaiteiOdds ));
                             }
                         }
                     }
@@ -342,35 +342,35 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void createUmatanPairData ()
         {
-            if ( al == ClassConst.SikibetuType.Umatan )
+            if ( m_dispShikibetu == ClassConst.SikibetuType.exacta )
             {
-                aw = new List<OddDispContents>();
+                m_DispContentsList = new List<OddDispContents>();
 
-                if ( ((an == OddConst.OddHousikiType.list) ||
-                     (an == OddConst.OddHousikiType.popularity)) )
+                if ( ((m_dispType == OddConst.OddHousikiType.list) ||
+                     (m_dispType == OddConst.OddHousikiType.popularity)) )
                 {
-                    for ( int i = 0; i < ag.AllOddData.UmatanOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.UmatanOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.UmatanOdds[i].Odds != null) &&
-                            (!ag.AllOddData.UmatanOdds[i].Odds.Equals( "      " )) )
+                        if ( (m_Odd.AllOddData.UmatanOdds[i].Odds != null) &&
+                            (!m_Odd.AllOddData.UmatanOdds[i].Odds.Equals( "      " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.UmatanOdds[i].Odds.Equals( "******" ) )
+                            if ( m_Odd.AllOddData.UmatanOdds[i].Odds.Equals( "******" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.UmatanOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.UmatanOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.UmatanOdds[i].Odds.Equals( "++++++" ) )
+                            else if ( m_Odd.AllOddData.UmatanOdds[i].Odds.Equals( "++++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.UmatanOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.UmatanOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.UmatanOdds[i].Kumiban, 
-                                    ag.AllOddData.UmatanOdds[i].Odds, 
-                                    ag.AllOddData.UmatanOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.UmatanOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.UmatanOdds[i].Odds, 
+                                    m_Odd.AllOddData.UmatanOdds[i].Ninki ));
                             }
                         }
                     }
@@ -378,29 +378,29 @@ namespace Com.Solvaza.Odd
                 //選択数のリスト
                 else
                 {
-                    for ( int i = 0; i < ag.AllOddData.UmatanOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.UmatanOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.UmatanOdds[i].Odds != null) &&
-                             (this.av.Contains(ag.AllOddData.UmatanOdds[i].Kumiban)) &&
-                             (!ag.AllOddData.UmatanOdds[i].Odds.Equals( "      " )) )
+                        if ( (m_Odd.AllOddData.UmatanOdds[i].Odds != null) &&
+                             (this.m_CombinationWide.Contains(m_Odd.AllOddData.UmatanOdds[i].Kumiban)) &&
+                             (!m_Odd.AllOddData.UmatanOdds[i].Odds.Equals( "      " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.UmatanOdds[i].Odds.Equals( "******" ) )
+                            if ( m_Odd.AllOddData.UmatanOdds[i].Odds.Equals( "******" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.UmatanOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.UmatanOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.UmatanOdds[i].Odds.Equals( "++++++" ) )
+                            else if ( m_Odd.AllOddData.UmatanOdds[i].Odds.Equals( "++++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.UmatanOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.UmatanOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.UmatanOdds[i].Kumiban, 
-                                    ag.AllOddData.UmatanOdds[i].Odds, 
-                                    ag.AllOddData.UmatanOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.UmatanOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.UmatanOdds[i].Odds, 
+                                    m_Odd.AllOddData.UmatanOdds[i].Ninki ));
                             }
                         }
                     }
@@ -414,35 +414,35 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void createSanrenfukuPairData ()
         {
-            if ( al == ClassConst.SikibetuType.Sanrenpuku )
+            if ( m_dispShikibetu == ClassConst.SikibetuType.trio )
             {
-                aw = new List<OddDispContents>();
+                m_DispContentsList = new List<OddDispContents>();
 
-                if ( ((an == OddConst.OddHousikiType.list) ||
-                     (an == OddConst.OddHousikiType.popularity)) )
+                if ( ((m_dispType == OddConst.OddHousikiType.list) ||
+                     (m_dispType == OddConst.OddHousikiType.popularity)) )
                 {
-                    for ( int i = 0; i < ag.AllOddData.SanrenfukuOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.SanrenfukuOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.SanrenfukuOdds[i].Odds != null) &&
-                            (!ag.AllOddData.SanrenfukuOdds[i].Odds.Equals( "      " )) )
+                        if ( (m_Odd.AllOddData.SanrenfukuOdds[i].Odds != null) &&
+                            (!m_Odd.AllOddData.SanrenfukuOdds[i].Odds.Equals( "      " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.SanrenfukuOdds[i].Odds.Equals( "******" ) )
+                            if ( m_Odd.AllOddData.SanrenfukuOdds[i].Odds.Equals( "******" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrenfukuOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.SanrenfukuOdds[i].Odds.Equals( "++++++" ) )
+                            else if ( m_Odd.AllOddData.SanrenfukuOdds[i].Odds.Equals( "++++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrenfukuOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.SanrenfukuOdds[i].Kumiban, 
-                                    ag.AllOddData.SanrenfukuOdds[i].Odds, 
-                                    ag.AllOddData.SanrenfukuOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.SanrenfukuOdds[i].Odds, 
+                                    m_Odd.AllOddData.SanrenfukuOdds[i].Ninki ));
                             }
                         }
                     }
@@ -450,29 +450,29 @@ namespace Com.Solvaza.Odd
                 //選択数のリスト
                 else
                 {
-                    for ( int i = 0; i < ag.AllOddData.SanrenfukuOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.SanrenfukuOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.SanrenfukuOdds[i].Odds != null) &&
-                             (this.av.Contains(ag.AllOddData.SanrenfukuOdds[i].Kumiban)) &&
-                             (!ag.AllOddData.SanrenfukuOdds[i].Odds.Equals( "      " )) )
+                        if ( (m_Odd.AllOddData.SanrenfukuOdds[i].Odds != null) &&
+                             (this.m_CombinationWide.Contains(m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban)) &&
+                             (!m_Odd.AllOddData.SanrenfukuOdds[i].Odds.Equals( "      " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.SanrenfukuOdds[i].Odds.Equals( "******" ) )
+                            if ( m_Odd.AllOddData.SanrenfukuOdds[i].Odds.Equals( "******" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrenfukuOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.SanrenfukuOdds[i].Odds.Equals( "++++++" ) )
+                            else if ( m_Odd.AllOddData.SanrenfukuOdds[i].Odds.Equals( "++++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrenfukuOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.SanrenfukuOdds[i].Kumiban, 
-                                    ag.AllOddData.SanrenfukuOdds[i].Odds, 
-                                    ag.AllOddData.SanrenfukuOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.SanrenfukuOdds[i].Odds, 
+                                    m_Odd.AllOddData.SanrenfukuOdds[i].Ninki ));
                             }
                         }
                     }
@@ -486,35 +486,35 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void createSanrentanPairData ()
         {
-            if ( al == ClassConst.SikibetuType.Sanrentan )
+            if ( m_dispShikibetu == ClassConst.SikibetuType.trifecta )
             {
-                aw = new List<OddDispContents>();
+                m_DispContentsList = new List<OddDispContents>();
 
-                if ( ((an == OddConst.OddHousikiType.list) ||
-                     (an == OddConst.OddHousikiType.popularity)) )
+                if ( ((m_dispType == OddConst.OddHousikiType.list) ||
+                     (m_dispType == OddConst.OddHousikiType.popularity)) )
                 {
-                    for ( int i = 0; i < ag.AllOddData.SanrentanOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.SanrentanOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.SanrentanOdds[i].Odds != null) &&
-                            (!ag.AllOddData.SanrentanOdds[i].Odds.Equals( "       " )) )
+                        if ( (m_Odd.AllOddData.SanrentanOdds[i].Odds != null) &&
+                            (!m_Odd.AllOddData.SanrentanOdds[i].Odds.Equals( "       " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.SanrentanOdds[i].Odds.Equals( "*******" ) )
+                            if ( m_Odd.AllOddData.SanrentanOdds[i].Odds.Equals( "*******" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrentanOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrentanOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.SanrentanOdds[i].Odds.Equals( "+++++++" ) )
+                            else if ( m_Odd.AllOddData.SanrentanOdds[i].Odds.Equals( "+++++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrentanOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrentanOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.SanrentanOdds[i].Kumiban, 
-                                    ag.AllOddData.SanrentanOdds[i].Odds, 
-                                    ag.AllOddData.SanrentanOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.SanrentanOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.SanrentanOdds[i].Odds, 
+                                    m_Odd.AllOddData.SanrentanOdds[i].Ninki ));
                             }
                         }
                     }
@@ -522,29 +522,29 @@ namespace Com.Solvaza.Odd
                 //選択数のリスト
                 else
                 {
-                    for ( int i = 0; i < ag.AllOddData.SanrentanOdds.Length; i++ )
+                    for ( int i = 0; i < m_Odd.AllOddData.SanrentanOdds.Length; i++ )
                     {
                         //出走馬の場合入る
-                        if ( (ag.AllOddData.SanrentanOdds[i].Odds != null) &&
-                             (this.av.Contains(ag.AllOddData.SanrentanOdds[i].Kumiban)) &&
-                             (!ag.AllOddData.SanrentanOdds[i].Odds.Equals( "       " )) )
+                        if ( (m_Odd.AllOddData.SanrentanOdds[i].Odds != null) &&
+                             (this.m_CombinationWide.Contains(m_Odd.AllOddData.SanrentanOdds[i].Kumiban)) &&
+                             (!m_Odd.AllOddData.SanrentanOdds[i].Odds.Equals( "       " )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.SanrentanOdds[i].Odds.Equals( "*******" ) )
+                            if ( m_Odd.AllOddData.SanrentanOdds[i].Odds.Equals( "*******" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrentanOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrentanOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.SanrentanOdds[i].Odds.Equals( "+++++++" ) )
+                            else if ( m_Odd.AllOddData.SanrentanOdds[i].Odds.Equals( "+++++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrentanOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrentanOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.SanrentanOdds[i].Kumiban, 
-                                    ag.AllOddData.SanrentanOdds[i].Odds, 
-                                    ag.AllOddData.SanrentanOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.SanrentanOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.SanrentanOdds[i].Odds, 
+                                    m_Odd.AllOddData.SanrentanOdds[i].Ninki ));
                             }
                         }
                     }
@@ -556,10 +556,10 @@ namespace Com.Solvaza.Odd
         /// 式別ごとのオッズ表示データを作成する
         /// 人気順の場合は並び替える
         /// </summary>
-        private void createOddDispData ()
+        private void SetTable ()
         {
             // Each create method checks the current bet type itself, so only one of these calls
-            // builds a list and the others return at once. If no bet type matches, aw keeps
+            // builds a list and the others return at once. If no bet type matches, m_DispContentsList keeps
             // whatever list it held before.
             createTanHorseData();
             createWakurenPairData();
@@ -570,13 +570,13 @@ namespace Com.Solvaza.Odd
             createSanrentanPairData();
 
             //人気順に並び替える
-            if ( an == OddConst.OddHousikiType.popularity )
+            if ( m_dispType == OddConst.OddHousikiType.popularity )
             {
                 // The comparer orders rows by the popularity field. Cancelled rows carry "消" and
                 // excluded rows carry a blank in that field, so where they land depends on how the
                 // comparer treats non-numeric text.
                 OddDispContentsComparerNinki _comparer = new OddDispContentsComparerNinki();
-                aw.Sort( _comparer );
+                m_DispContentsList.Sort( _comparer );
             }
         }
 
@@ -585,45 +585,45 @@ namespace Com.Solvaza.Odd
         /// ex)10を軸馬にすると、この後のオッズ表示に‘010305’や‘010607’は出てこない
         /// </summary>
         /// <param name="selected">選択中の馬番</param>
-        private void createSanrenfukuJikuData ( int selected )
+        private void SetSanrenpukuTable ( int selected )
         {
             // The axis filter applies only to trio in list mode. In any other state the method
-            // returns without touching aw.
-            if ( (al == ClassConst.SikibetuType.Sanrenpuku) && (an == OddConst.OddHousikiType.list) )
+            // returns without touching m_DispContentsList.
+            if ( (m_dispShikibetu == ClassConst.SikibetuType.trio) && (m_dispType == OddConst.OddHousikiType.list) )
             {
-                aw = new List<OddDispContents>();
+                m_DispContentsList = new List<OddDispContents>();
 
                 // The selected horse is padded to two digits, so 1 becomes "01" and can be
                 // compared with each two-character slot of the key.
                 string _selected = selected.ToString( "00" );
 
-                for ( int i = 0; i < ag.AllOddData.SanrenfukuOdds.Length; i++ )
+                for ( int i = 0; i < m_Odd.AllOddData.SanrenfukuOdds.Length; i++ )
                 {
                     //出走馬の場合入る
-                    if ( (ag.AllOddData.SanrenfukuOdds[i].Odds != null) &&
-                         (!ag.AllOddData.SanrenfukuOdds[i].Odds.Equals( "      " )) )
+                    if ( (m_Odd.AllOddData.SanrenfukuOdds[i].Odds != null) &&
+                         (!m_Odd.AllOddData.SanrenfukuOdds[i].Odds.Equals( "      " )) )
                     {
                         //対象の馬番かどうか
-                        if ( (ag.AllOddData.SanrenfukuOdds[i].Kumiban.Substring( 0, 2 ).Equals( _selected )) ||
-                            (ag.AllOddData.SanrenfukuOdds[i].Kumiban.Substring( 2, 2 ).Equals( _selected )) ||
-                            (ag.AllOddData.SanrenfukuOdds[i].Kumiban.Substring( 4, 2 ).Equals( _selected )) )
+                        if ( (m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban.Substring( 0, 2 ).Equals( _selected )) ||
+                            (m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban.Substring( 2, 2 ).Equals( _selected )) ||
+                            (m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban.Substring( 4, 2 ).Equals( _selected )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.SanrenfukuOdds[i].Odds.Equals( "******" ) )
+                            if ( m_Odd.AllOddData.SanrenfukuOdds[i].Odds.Equals( "******" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrenfukuOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.SanrenfukuOdds[i].Odds.Equals( "++++++" ) )
+                            else if ( m_Odd.AllOddData.SanrenfukuOdds[i].Odds.Equals( "++++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrenfukuOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.SanrenfukuOdds[i].Kumiban,
-                                    ag.AllOddData.SanrenfukuOdds[i].Odds,
-                                    ag.AllOddData.SanrenfukuOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.SanrenfukuOdds[i].Kumiban,
+                                    m_Odd.AllOddData.SanrenfukuOdds[i].Odds,
+                                    m_Odd.AllOddData.SanrenfukuOdds[i].Ninki ));
                             }
                         }
                     }
@@ -637,12 +637,12 @@ namespace Com.Solvaza.Odd
         /// </summary>
         /// <param name="selected">選択中の馬番</param>
         /// <param name="houkou">選択中の軸馬の場所</param>
-        private void createSanrentanJikuData ( int selected, int houkou )
+        private void SetSanrentanTable ( int selected, int houkou )
         {
             // The axis filter applies only to trifecta in list mode.
-            if ( (al == ClassConst.SikibetuType.Sanrentan) && (an == OddConst.OddHousikiType.list) )
+            if ( (m_dispShikibetu == ClassConst.SikibetuType.trifecta) && (m_dispType == OddConst.OddHousikiType.list) )
             {
-                aw = new List<OddDispContents>();
+                m_DispContentsList = new List<OddDispContents>();
 
                 string _selected = selected.ToString( "00" );
 
@@ -665,31 +665,31 @@ namespace Com.Solvaza.Odd
                     _houkouValue = 4;
                 }
 
-                for ( int i = 0; i < ag.AllOddData.SanrentanOdds.Length; i++ )
+                for ( int i = 0; i < m_Odd.AllOddData.SanrentanOdds.Length; i++ )
                 {
                     //出走馬の場合入る
-                    if ( (ag.AllOddData.SanrentanOdds[i].Odds != null) &&
-                         (!ag.AllOddData.SanrentanOdds[i].Odds.Equals( "       " )) )
+                    if ( (m_Odd.AllOddData.SanrentanOdds[i].Odds != null) &&
+                         (!m_Odd.AllOddData.SanrentanOdds[i].Odds.Equals( "       " )) )
                     {
                         //対象の馬番かどうか
-                        if ( (ag.AllOddData.SanrentanOdds[i].Kumiban.Substring( _houkouValue, 2 ).Equals( _selected )) )
+                        if ( (m_Odd.AllOddData.SanrentanOdds[i].Kumiban.Substring( _houkouValue, 2 ).Equals( _selected )) )
                         {
                             //オッズの値が取消と入っている場合全ての値を取消にする
-                            if ( ag.AllOddData.SanrentanOdds[i].Odds.Equals( "*******" ) )
+                            if ( m_Odd.AllOddData.SanrentanOdds[i].Odds.Equals( "*******" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrentanOdds[i].Kumiban, "取消", "消" ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrentanOdds[i].Kumiban, "取消", "消" ));
                             }
                             //除外馬の場合入る
-                            else if ( ag.AllOddData.SanrentanOdds[i].Odds.Equals( "+++++++" ) )
+                            else if ( m_Odd.AllOddData.SanrentanOdds[i].Odds.Equals( "+++++++" ) )
                             {
-                                aw.Add(new OddDispContents( ag.AllOddData.SanrentanOdds[i].Kumiban, " ", " " ));
+                                m_DispContentsList.Add(new OddDispContents( m_Odd.AllOddData.SanrentanOdds[i].Kumiban, " ", " " ));
                             }
                             else
                             {
-                                aw.Add(new OddDispContents(
-                                    ag.AllOddData.SanrentanOdds[i].Kumiban, 
-                                    ag.AllOddData.SanrentanOdds[i].Odds, 
-                                    ag.AllOddData.SanrentanOdds[i].Ninki ));
+                                m_DispContentsList.Add(new OddDispContents(
+                                    m_Odd.AllOddData.SanrentanOdds[i].Kumiban, 
+                                    m_Odd.AllOddData.SanrentanOdds[i].Odds, 
+                                    m_Odd.AllOddData.SanrentanOdds[i].Ninki ));
                             }
                         }
                     }
@@ -705,93 +705,93 @@ namespace Com.Solvaza.Odd
         {
             // The template depends on bet type and mode. Win with no odds data gets an empty
             // document instead of a template.
-            if ( al == ClassConst.SikibetuType.Tansho )
+            if ( m_dispShikibetu == ClassConst.SikibetuType.win )
             {
-                if ( ag.AllOddData.Tansyo == null )
+                if ( m_Odd.AllOddData.Tansyo == null )
                 {
-                    bz.webBrowser.DocumentText = "";
+                    m_Browser.webBrowser.DocumentText = "";
                 }
-                else if ( an == OddConst.OddHousikiType.list )
+                else if ( m_dispType == OddConst.OddHousikiType.list )
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_tanhuku_ichiran;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_tanhuku_ichiran;
                 }
                 else
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_tanhuku_ninki;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_tanhuku_ninki;
                 }
             }
-            else if ( al == ClassConst.SikibetuType.Wakuren )
+            else if ( m_dispShikibetu == ClassConst.SikibetuType.bracket )
             {
-                if ( an == OddConst.OddHousikiType.list )
+                if ( m_dispType == OddConst.OddHousikiType.list )
                 {
                     // Bracket, quinella, exacta, trio and trifecta all share the same list
                     // template. Wide has its own, because its rows hold two odds values.
-                    bz.webBrowser.DocumentText = Resources.odds_umaren_index;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_umaren_index;
                 }
                 else
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_ninki;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_ninki;
                 }
             }
-            else if ( al == ClassConst.SikibetuType.Umaren )
+            else if ( m_dispShikibetu == ClassConst.SikibetuType.quinella )
             {
-                if ( an == OddConst.OddHousikiType.list )
+                if ( m_dispType == OddConst.OddHousikiType.list )
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_umaren_index;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_umaren_index;
                 }
                 else
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_ninki;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_ninki;
                 }
             }
-            else if ( al == ClassConst.SikibetuType.Wide )
+            else if ( m_dispShikibetu == ClassConst.SikibetuType.quiPlace )
             {
-                if ( an == OddConst.OddHousikiType.list )
+                if ( m_dispType == OddConst.OddHousikiType.list )
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_wide_index;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_wide_index;
                 }
                 else
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_ninki;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_ninki;
                 }
             }
-            else if ( al == ClassConst.SikibetuType.Umatan )
+            else if ( m_dispShikibetu == ClassConst.SikibetuType.exacta )
             {
-                if ( an == OddConst.OddHousikiType.list )
+                if ( m_dispType == OddConst.OddHousikiType.list )
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_umaren_index;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_umaren_index;
                 }
                 else
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_ninki;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_ninki;
                 }
             }
-            else if ( al == ClassConst.SikibetuType.Sanrenpuku )
+            else if ( m_dispShikibetu == ClassConst.SikibetuType.trio )
             {
-                if ( an == OddConst.OddHousikiType.list )
+                if ( m_dispType == OddConst.OddHousikiType.list )
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_umaren_index;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_umaren_index;
                 }
                 else
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_ninki;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_ninki;
                 }
             }
-            else if ( al == ClassConst.SikibetuType.Sanrentan )
+            else if ( m_dispShikibetu == ClassConst.SikibetuType.trifecta )
             {
-                if ( an == OddConst.OddHousikiType.list )
+                if ( m_dispType == OddConst.OddHousikiType.list )
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_umaren_index;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_umaren_index;
                 }
                 else
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_ninki;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_ninki;
                 }
             }
 
-            // Every path resets az after loading a document. The method always returns true, so
+            // Every path resets m_isTimerStop after loading a document. The method always returns true, so
             // callers cannot use the result to tell whether anything changed.
-            az = false;
+            m_isTimerStop = false;
             return true;
         }
 
@@ -801,7 +801,7 @@ namespace Com.Solvaza.Odd
         /// <param name="before">変更前の方式</param>
         /// <param name="after">変更後の方式</param>
         /// <returns>表示を切り替えた場合はTrue</returns>
-        private bool getHtmlNameHoushiiki ( OddConst.OddHousikiType before, OddConst.OddHousikiType after )
+        private bool CheckHousiki ( OddConst.OddHousikiType before, OddConst.OddHousikiType after )
         {
             // The result is false only when the mode does not change between list and popularity,
             // or when it moves from selection to selection. True means a new document was loaded,
@@ -818,15 +818,15 @@ namespace Com.Solvaza.Odd
                 {
                     // Win uses its own popularity template because its rows also carry place odds.
                     // Every other bet type shares one popularity template.
-                    if ( al == ClassConst.SikibetuType.Tansho )
+                    if ( m_dispShikibetu == ClassConst.SikibetuType.win )
                     {
-                        bz.webBrowser.DocumentText = Resources.odds_tanhuku_ninki;
+                        m_Browser.webBrowser.DocumentText = Resources.odds_tanhuku_ninki;
                     }
                     else
                     {
-                        bz.webBrowser.DocumentText = Resources.odds_ninki;
+                        m_Browser.webBrowser.DocumentText = Resources.odds_ninki;
                     }
-                    az = false;
+                    m_isTimerStop = false;
                     return true;
                 }
                 //選択数
@@ -834,8 +834,8 @@ namespace Com.Solvaza.Odd
                 {
                     // Selection mode always loads the generic popularity template, for win as well
                     // as the rest.
-                    bz.webBrowser.DocumentText = Resources.odds_ninki;
-                    az = false;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_ninki;
+                    m_isTimerStop = false;
                     return true;
                 }
             }
@@ -846,7 +846,7 @@ namespace Com.Solvaza.Odd
                     // Going back to list mode picks the template through the same per-type choice
                     // used on first display, including the empty document for win without data.
                     changeWebBrowserFirstDataExists();
-                    az = false;
+                    m_isTimerStop = false;
                     return true;
                 }
                 else if ( after == OddConst.OddHousikiType.popularity )
@@ -856,8 +856,8 @@ namespace Com.Solvaza.Odd
                 //選択数
                 else
                 {
-                    bz.webBrowser.DocumentText = Resources.odds_ninki;
-                    az = false;
+                    m_Browser.webBrowser.DocumentText = Resources.odds_ninki;
+                    m_isTimerStop = false;
                     return true;
                 }
             }
@@ -867,20 +867,20 @@ namespace Com.Solvaza.Odd
                 if ( after == OddConst.OddHousikiType.list )
                 {
                     changeWebBrowserFirstDataExists();
-                    az = false;
+                    m_isTimerStop = false;
                     return true;
                 }
                 else if ( after == OddConst.OddHousikiType.popularity )
                 {
-                    if ( al == ClassConst.SikibetuType.Tansho )
+                    if ( m_dispShikibetu == ClassConst.SikibetuType.win )
                     {
-                        bz.webBrowser.DocumentText = Resources.odds_tanhuku_ninki;
+                        m_Browser.webBrowser.DocumentText = Resources.odds_tanhuku_ninki;
                     }
                     else
                     {
-                        bz.webBrowser.DocumentText = Resources.odds_ninki;
+                        m_Browser.webBrowser.DocumentText = Resources.odds_ninki;
                     }
-                    az = false;
+                    m_isTimerStop = false;
                     return true;
                 }
             }
@@ -904,178 +904,178 @@ namespace Com.Solvaza.Odd
             int _syussoTosu = 0;
             // A failed parse leaves the runner count at 0, so every combination count below comes
             // out as 0.
-            int.TryParse( ag.AllOddData.SyussoTosu, out _syussoTosu );
+            int.TryParse( m_Odd.AllOddData.SyussoTosu, out _syussoTosu );
 
-            if ( al == ClassConst.SikibetuType.Tansho )
+            if ( m_dispShikibetu == ClassConst.SikibetuType.win )
             {
                 this.AxisRankSetVisible( false, false );
-                // bs shows the win vote total and bt shows the place vote total. For multi-horse
+                // betCountTotalLabel1 shows the win vote total and betCountTotalLabel2 shows the place vote total. For multi-horse
                 // bet types only one of the two labels is used.
-                bs.Text = "単勝投票数合計：" + changeVoteCountValue( ag.AllOddData.TansyoHyosu );
-                bt.Text = "複勝投票数合計：" + changeVoteCountValue( ag.AllOddData.FukusyoHyosu );
-                bs.Visible = true;
-                bt.Visible = true;
-                // For win, the count in ca is simply the number of runners.
-                ca.Text = _syussoTosu.ToString();
+                betCountTotalLabel1.Text = "単勝投票数合計：" + createsemiquote( m_Odd.AllOddData.TansyoHyosu );
+                betCountTotalLabel2.Text = "複勝投票数合計：" + createsemiquote( m_Odd.AllOddData.FukusyoHyosu );
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = true;
+                // For win, the count in selectNumberBox is simply the number of runners.
+                selectNumberBox.Text = _syussoTosu.ToString();
                 this.ChangeWebbrowserPoint( true );
-                bq.Visible = false;
+                nmb_NumberXY.Visible = false;
             }
-            else if ( ((al == ClassConst.SikibetuType.Wakuren) && (an == OddConst.OddHousikiType.list)) ||
-               ((al == ClassConst.SikibetuType.Wakuren) && (an == OddConst.OddHousikiType.popularity)) )
+            else if ( ((m_dispShikibetu == ClassConst.SikibetuType.bracket) && (m_dispType == OddConst.OddHousikiType.list)) ||
+               ((m_dispShikibetu == ClassConst.SikibetuType.bracket) && (m_dispType == OddConst.OddHousikiType.popularity)) )
             {
                 this.AxisRankSetVisible( false, false );
-                bs.Text = "枠連投票数合計：" + changeVoteCountValue( ag.AllOddData.WakurenHyosu );
-                bs.Visible = true;
-                bt.Visible = false;
+                betCountTotalLabel1.Text = "枠連投票数合計：" + createsemiquote( m_Odd.AllOddData.WakurenHyosu );
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 this.ChangeWebbrowserPoint( true );
-                bq.Visible = false;
+                nmb_NumberXY.Visible = false;
             }
-            else if ( ((al == ClassConst.SikibetuType.Umaren) && (an == OddConst.OddHousikiType.list)) ||
-               ((al == ClassConst.SikibetuType.Umaren) && (an == OddConst.OddHousikiType.popularity)) )
+            else if ( ((m_dispShikibetu == ClassConst.SikibetuType.quinella) && (m_dispType == OddConst.OddHousikiType.list)) ||
+               ((m_dispShikibetu == ClassConst.SikibetuType.quinella) && (m_dispType == OddConst.OddHousikiType.popularity)) )
             {
                 this.AxisRankSetVisible( false, false );
-                bs.Text = "馬連投票数合計：" + changeVoteCountValue( ag.AllOddData.UmarenHyosu );
-                bs.Visible = true;
-                bt.Visible = false;
+                betCountTotalLabel1.Text = "馬連投票数合計：" + createsemiquote( m_Odd.AllOddData.UmarenHyosu );
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 // Quinella and wide are unordered pairs, so the count is n(n-1)/2. For 18 runners
                 // that is 18*17/2 = 153. The multiplication happens before the division, so the
                 // result is exact.
-                ca.Text = ((_syussoTosu * ((_syussoTosu - 1)) / 2)).ToString();
+                selectNumberBox.Text = ((_syussoTosu * ((_syussoTosu - 1)) / 2)).ToString();
                 this.ChangeWebbrowserPoint( true );
-                bq.Visible = false;
+                nmb_NumberXY.Visible = false;
             }
-            else if ( ((al == ClassConst.SikibetuType.Wide) && (an == OddConst.OddHousikiType.list)) ||
-                    ((al == ClassConst.SikibetuType.Wide) && (an == OddConst.OddHousikiType.popularity)) )
+            else if ( ((m_dispShikibetu == ClassConst.SikibetuType.quiPlace) && (m_dispType == OddConst.OddHousikiType.list)) ||
+                    ((m_dispShikibetu == ClassConst.SikibetuType.quiPlace) && (m_dispType == OddConst.OddHousikiType.popularity)) )
             {
                 this.AxisRankSetVisible( false, false );
-                bs.Text = "ワイド投票数合計：" + changeVoteCountValue( ag.AllOddData.WideHyosu );
-                bs.Visible = true;
-                bt.Visible = false;
-                ca.Text = ((_syussoTosu * ((_syussoTosu - 1)) / 2)).ToString();
+                betCountTotalLabel1.Text = "ワイド投票数合計：" + createsemiquote( m_Odd.AllOddData.WideHyosu );
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
+                selectNumberBox.Text = ((_syussoTosu * ((_syussoTosu - 1)) / 2)).ToString();
                 this.ChangeWebbrowserPoint( true );
-                bq.Visible = false;
+                nmb_NumberXY.Visible = false;
             }
-            else if ( ((al == ClassConst.SikibetuType.Umatan) && (an == OddConst.OddHousikiType.list)) ||
-                    ((al == ClassConst.SikibetuType.Umatan) && (an == OddConst.OddHousikiType.popularity)) )
+            else if ( ((m_dispShikibetu == ClassConst.SikibetuType.exacta) && (m_dispType == OddConst.OddHousikiType.list)) ||
+                    ((m_dispShikibetu == ClassConst.SikibetuType.exacta) && (m_dispType == OddConst.OddHousikiType.popularity)) )
             {
                 this.AxisRankSetVisible( false, false );
-                bs.Text = "馬単投票数合計：" + changeVoteCountValue( ag.AllOddData.UmatanHyosu );
-                bs.Visible = true;
-                bt.Visible = false;
+                betCountTotalLabel1.Text = "馬単投票数合計：" + createsemiquote( m_Odd.AllOddData.UmatanHyosu );
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 // Exacta is an ordered pair, so the count is n(n-1). For 18 runners that is 306.
-                ca.Text = ((_syussoTosu * ((_syussoTosu - 1)))).ToString();
+                selectNumberBox.Text = ((_syussoTosu * ((_syussoTosu - 1)))).ToString();
                 this.ChangeWebbrowserPoint( true );
-                bq.Visible = false;
+                nmb_NumberXY.Visible = false;
             }
-            else if ( ((al == ClassConst.SikibetuType.Sanrenpuku) && (an == OddConst.OddHousikiType.list)) ||
-                    ((al == ClassConst.SikibetuType.Sanrenpuku) && (an == OddConst.OddHousikiType.popularity)) )
+            else if ( ((m_dispShikibetu == ClassConst.SikibetuType.trio) && (m_dispType == OddConst.OddHousikiType.list)) ||
+                    ((m_dispShikibetu == ClassConst.SikibetuType.trio) && (m_dispType == OddConst.OddHousikiType.popularity)) )
             {
-                // Trio uses bt, not bs, for its vote total, because bs is hidden in this layout.
-                bt.Text = "3連複投票数合計：" + changeVoteCountValue( ag.AllOddData.SanrenfukuHyosu );
-                bs.Visible = false;
-                bt.Visible = true;
+                // Trio uses betCountTotalLabel2, not betCountTotalLabel1, for its vote total, because betCountTotalLabel1 is hidden in this layout.
+                betCountTotalLabel2.Text = "3連複投票数合計：" + createsemiquote( m_Odd.AllOddData.SanrenfukuHyosu );
+                betCountTotalLabel1.Visible = false;
+                betCountTotalLabel2.Visible = true;
                 // Trio shows the axis control without rank positions. Only trifecta list mode
                 // passes true for both.
                 this.AxisRankSetVisible( true, false );
-                changeAxisLabelValue();
+                SetAxisNumberComboBox();
                 // Trio is an unordered triple, so the count is n(n-1)(n-2)/6. For 18 runners that
                 // is 4896/6 = 816. With fewer than 3 runners one factor is 0, so the result is 0.
-                ca.Text = ((_syussoTosu * ((_syussoTosu - 1)) * ((_syussoTosu - 2)) / 6)).ToString();
+                selectNumberBox.Text = ((_syussoTosu * ((_syussoTosu - 1)) * ((_syussoTosu - 2)) / 6)).ToString();
                 this.ChangeWebbrowserPoint( true );
-                bq.Visible = false;
+                nmb_NumberXY.Visible = false;
             }
-            else if ( (al == ClassConst.SikibetuType.Sanrentan) && (an == OddConst.OddHousikiType.list) )
+            else if ( (m_dispShikibetu == ClassConst.SikibetuType.trifecta) && (m_dispType == OddConst.OddHousikiType.list) )
             {
-                bt.Text = "3連単投票数合計：" + changeVoteCountValue( ag.AllOddData.SanrentanHyosu );
-                bs.Visible = false;
-                bt.Visible = true;
+                betCountTotalLabel2.Text = "3連単投票数合計：" + createsemiquote( m_Odd.AllOddData.SanrentanHyosu );
+                betCountTotalLabel1.Visible = false;
+                betCountTotalLabel2.Visible = true;
                 this.AxisRankSetVisible( true, true );
-                changeAxisLabelValue();
+                SetAxisNumberComboBox();
                 // Trifecta is an ordered triple, so the count is n(n-1)(n-2). For 18 runners that
                 // is 4896.
-                ca.Text = ((_syussoTosu * ((_syussoTosu - 1)) * ((_syussoTosu - 2)) )).ToString();
+                selectNumberBox.Text = ((_syussoTosu * ((_syussoTosu - 1)) * ((_syussoTosu - 2)) )).ToString();
                 this.ChangeWebbrowserPoint( true );
-                bq.Visible = false;
+                nmb_NumberXY.Visible = false;
             }
-            else if ( (al == ClassConst.SikibetuType.Sanrentan) && (an == OddConst.OddHousikiType.popularity) )
+            else if ( (m_dispShikibetu == ClassConst.SikibetuType.trifecta) && (m_dispType == OddConst.OddHousikiType.popularity) )
             {
-                bt.Text = "3連単投票数合計：" + changeVoteCountValue( ag.AllOddData.SanrentanHyosu );
-                bs.Visible = false;
-                bt.Visible = true;
+                betCountTotalLabel2.Text = "3連単投票数合計：" + createsemiquote( m_Odd.AllOddData.SanrentanHyosu );
+                betCountTotalLabel1.Visible = false;
+                betCountTotalLabel2.Visible = true;
                 this.AxisRankSetVisible( true, false );
-                changeAxisLabelValue();
-                ca.Text = ((_syussoTosu * ((_syussoTosu - 1)) * ((_syussoTosu - 2)))).ToString();
+                SetAxisNumberComboBox();
+                selectNumberBox.Text = ((_syussoTosu * ((_syussoTosu - 1)) * ((_syussoTosu - 2)))).ToString();
                 this.ChangeWebbrowserPoint( true );
-                bq.Visible = false;
+                nmb_NumberXY.Visible = false;
             }
             else
             {
                 // Any state not matched above is treated as selection mode. The vote total for the
-                // current type goes into bs, and no count is shown until numbers are chosen.
-                if ( al == ClassConst.SikibetuType.Wakuren )
+                // current type goes into betCountTotalLabel1, and no count is shown until numbers are chosen.
+                if ( m_dispShikibetu == ClassConst.SikibetuType.bracket )
                 {
-                    bs.Text = "枠連投票数合計：" + changeVoteCountValue( ag.AllOddData.WakurenHyosu );
+                    betCountTotalLabel1.Text = "枠連投票数合計：" + createsemiquote( m_Odd.AllOddData.WakurenHyosu );
                 }
-                else if ( al == ClassConst.SikibetuType.Umaren )
+                else if ( m_dispShikibetu == ClassConst.SikibetuType.quinella )
                 {
-                    bs.Text = "馬連投票数合計：" + changeVoteCountValue( ag.AllOddData.UmarenHyosu );
+                    betCountTotalLabel1.Text = "馬連投票数合計：" + createsemiquote( m_Odd.AllOddData.UmarenHyosu );
                 }
-                else if ( al == ClassConst.SikibetuType.Wide )
+                else if ( m_dispShikibetu == ClassConst.SikibetuType.quiPlace )
                 {
-                    bs.Text = "ワイド投票数合計：" + changeVoteCountValue( ag.AllOddData.WideHyosu );
+                    betCountTotalLabel1.Text = "ワイド投票数合計：" + createsemiquote( m_Odd.AllOddData.WideHyosu );
                 }
-                else if ( al == ClassConst.SikibetuType.Umatan )
+                else if ( m_dispShikibetu == ClassConst.SikibetuType.exacta )
                 {
-                    bs.Text = "馬単投票数合計：" + changeVoteCountValue( ag.AllOddData.UmatanHyosu );
+                    betCountTotalLabel1.Text = "馬単投票数合計：" + createsemiquote( m_Odd.AllOddData.UmatanHyosu );
                 }
-                else if ( al == ClassConst.SikibetuType.Sanrenpuku )
+                else if ( m_dispShikibetu == ClassConst.SikibetuType.trio )
                 {
-                    bs.Text = "3連複投票数合計：" + changeVoteCountValue( ag.AllOddData.SanrenfukuHyosu );
+                    betCountTotalLabel1.Text = "3連複投票数合計：" + createsemiquote( m_Odd.AllOddData.SanrenfukuHyosu );
                 }
-                else if ( al == ClassConst.SikibetuType.Sanrentan )
+                else if ( m_dispShikibetu == ClassConst.SikibetuType.trifecta )
                 {
-                    bs.Text = "3連単投票数合計：" + changeVoteCountValue( ag.AllOddData.SanrentanHyosu );
+                    betCountTotalLabel1.Text = "3連単投票数合計：" + createsemiquote( m_Odd.AllOddData.SanrentanHyosu );
                 }
-                bt.Text = "";
-                bs.Visible = true;
-                bt.Visible = false;
+                betCountTotalLabel2.Text = "";
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 this.AxisRankSetVisible( false, false );
                 // Selection mode uses the alternate browser position to make room for the number
                 // buttons.
                 this.ChangeWebbrowserPoint( false );
-                ca.Text = "0";
+                selectNumberBox.Text = "0";
 
                 //要求されている式別と方式
-                ClassConst.HousikiType _housikiVersion = getHousikiTypeVersion( this.HoushikiValue );
+                ClassConst.HousikiType _housikiVersion = GetHousikiType( this.HoushikiValue );
 
                 //数字ボタンを可視状態にする
-                bq.Visible = true;
+                nmb_NumberXY.Visible = true;
 
                 // The number buttons are built from the runner count and the horses in
-                // ag.canselHorse and ag.markHorse. With a count of 0 there are no horses to build
+                // m_Odd.canselHorse and m_Odd.markHorse. With a count of 0 there are no horses to build
                 // buttons from.
-                bq.SetPattern( this.ShikibetuValue, _housikiVersion, this.NagashiValue, this.bc.Checked, _syussoTosu, ag.canselHorse, ag.markHorse );
+                nmb_NumberXY.SetPattern( this.ShikibetuValue, _housikiVersion, this.NagashiValue, this.chk_ChoiceHolder.Checked, _syussoTosu, m_Odd.canselHorse, m_Odd.markHorse );
             }
 
-            // Menus, colours and X() run after the labels and layout are set, in every mode.
-            changeMenuItemSetting();
+            // Menus, colours and basecollect() run after the labels and layout are set, in every mode.
+            SetShikibetuButton();
 
-            this.feildColorSetting();
+            this.SetHousikiButton();
 
-            X();
+            basecollect();
 
-            // Without win odds data, bd and be are disabled and given their disabled images.
-            if ( ag.AllOddData.Tansyo == null )
+            // Without win odds data, rad_ListHyouji and rad_PopularityHyouji are disabled and given their disabled images.
+            if ( m_Odd.AllOddData.Tansyo == null )
             {
-                this.bd.Enabled = false;
-                this.bd.BackgroundImage = bd.DisableBackImage;
-                this.be.Enabled = false;
-                this.be.BackgroundImage = be.DisableBackImage;
+                this.rad_ListHyouji.Enabled = false;
+                this.rad_ListHyouji.BackgroundImage = rad_ListHyouji.DisableBackImage;
+                this.rad_PopularityHyouji.Enabled = false;
+                this.rad_PopularityHyouji.BackgroundImage = rad_PopularityHyouji.DisableBackImage;
             }
             else
             {
-                this.bd.Enabled = true;
-                this.be.Enabled = true;
+                this.rad_ListHyouji.Enabled = true;
+                this.rad_PopularityHyouji.Enabled = true;
             }
         }
 
@@ -1085,47 +1085,47 @@ namespace Com.Solvaza.Odd
         /// <param name="isNormal">正常のポイントならTrue</param>
         public virtual void ChangeWebbrowserPoint ( bool isNormal )
         {
-            // ca and br are hidden while they are moved and are shown again at the end, in both
+            // selectNumberBox and selectNumberLabel are hidden while they are moved and are shown again at the end, in both
             // branches.
-            ca.Visible = false;
-            br.Visible = false;
+            selectNumberBox.Visible = false;
+            selectNumberLabel.Visible = false;
 
             if ( isNormal == true )
             {
                 //正常位置
-                bz.Location = OddConst.TateWebBrowserPoint1;
+                m_Browser.Location = OddConst.TateWebBrowserPoint1;
 
                 //WebBrowserの高さを計算する
-                int _oddWebBrowserHeight = this.Size.Height - bz.Location.Y - 3;
-                bz.Height = _oddWebBrowserHeight;
+                int _oddWebBrowserHeight = this.Size.Height - m_Browser.Location.Y - 3;
+                m_Browser.Height = _oddWebBrowserHeight;
 
-                ca.Location = OddConst.TateSelectNumberBoxPoint1;
-                br.Location = OddConst.TateSelectNumberLabelPoint1;
+                selectNumberBox.Location = OddConst.TateSelectNumberBoxPoint1;
+                selectNumberLabel.Location = OddConst.TateSelectNumberLabelPoint1;
             }
             else
             {
                 //特殊位置
-                bz.Location = OddConst.TateWebBrowserPoint2;
+                m_Browser.Location = OddConst.TateWebBrowserPoint2;
 
                 //WebBrowserの高さを計算する
-                int _oddWebBrowserHeight = this.Size.Height - bz.Location.Y - 3;
-                bz.Height = _oddWebBrowserHeight;
+                int _oddWebBrowserHeight = this.Size.Height - m_Browser.Location.Y - 3;
+                m_Browser.Height = _oddWebBrowserHeight;
 
                 // Trio and trifecta use a third position for the count box and its label in
                 // selection mode, separate from the other bet types.
-                if ( (al == ClassConst.SikibetuType.Sanrenpuku) || (al == ClassConst.SikibetuType.Sanrentan) )
+                if ( (m_dispShikibetu == ClassConst.SikibetuType.trio) || (m_dispShikibetu == ClassConst.SikibetuType.trifecta) )
                 {
-                    ca.Location = OddConst.TateSelectNumberBoxPoint3;
-                    br.Location = OddConst.TateSelectNumberLabelPoint3;
+                    selectNumberBox.Location = OddConst.TateSelectNumberBoxPoint3;
+                    selectNumberLabel.Location = OddConst.TateSelectNumberLabelPoint3;
                 }
                 else
                 {
-                    ca.Location = OddConst.TateSelectNumberBoxPoint2;
-                    br.Location = OddConst.TateSelectNumberLabelPoint2;
+                    selectNumberBox.Location = OddConst.TateSelectNumberBoxPoint2;
+                    selectNumberLabel.Location = OddConst.TateSelectNumberLabelPoint2;
                 }
             }
-ca.Visible = true;
-br.Visible = true;
+selectNumberBox.Visible = true;
+selectNumberLabel.Visible = true;
         }
         #endregion
     }

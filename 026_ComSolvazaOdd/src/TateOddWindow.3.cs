@@ -21,53 +21,53 @@ namespace Com.Solvaza.Odd
         #region 軸、数字の表示設定
         public virtual void AxisRankSetVisible(bool isAxis, bool isRank)
         {
-            this.bu.Visible = false;
-            this.bb.Visible = false;
-            this.bv.Visible = false;
-            this.bw.Visible = false;
+            this.lbl_XY.Visible = false;
+            this.Cmb_NumberXY.Visible = false;
+            this.lbl_X.Visible = false;
+            this.Cmb_NumberX.Visible = false;
 
-            // For Sanhuku and Santan in popularity mode, the combo uses the second area and bu
-            // stays hidden. Every other case uses the first area and shows both bu and bb.
-            if ((this.al == ClassConst.SikibetuType.Santan && this.an == OddConst.OddHousikiType.popularity) ||
-                (this.al == ClassConst.SikibetuType.Sanhuku && this.an == OddConst.OddHousikiType.popularity))
+            // For Sanhuku and Santan in popularity mode, the combo uses the second area and lbl_XY
+            // stays hidden. Every other case uses the first area and shows both lbl_XY and Cmb_NumberXY.
+            if ((this.m_dispShikibetu == ClassConst.SikibetuType.trifecta && this.m_dispType == OddConst.OddHousikiType.popularity) ||
+                (this.m_dispShikibetu == ClassConst.SikibetuType.trio && this.m_dispType == OddConst.OddHousikiType.popularity))
             {
-                bb.SetBounds(OddConst.TateAxisHorseComboArea2.X, OddConst.TateAxisHorseComboArea2.Y,
+                Cmb_NumberXY.SetBounds(OddConst.TateAxisHorseComboArea2.X, OddConst.TateAxisHorseComboArea2.Y,
                              OddConst.TateAxisHorseComboArea2.Width, OddConst.TateAxisHorseComboArea2.Height);
-                this.bb.Visible = isAxis;
+                this.Cmb_NumberXY.Visible = isAxis;
             }
             else
             {
-                bb.SetBounds(OddConst.TateAxisHorseComboArea1.X, OddConst.TateAxisHorseComboArea1.Y,
+                Cmb_NumberXY.SetBounds(OddConst.TateAxisHorseComboArea1.X, OddConst.TateAxisHorseComboArea1.Y,
                              OddConst.TateAxisHorseComboArea1.Width, OddConst.TateAxisHorseComboArea1.Height);
-                this.bu.Visible = isAxis;
-                this.bb.Visible = isAxis;
+                this.lbl_XY.Visible = isAxis;
+                this.Cmb_NumberXY.Visible = isAxis;
             }
-            // bv and bw follow isRank no matter which branch set the combo.
-            this.bv.Visible = isRank;
-            this.bw.Visible = isRank;
+            // lbl_X and Cmb_NumberX follow isRank no matter which branch set the combo.
+            this.lbl_X.Visible = isRank;
+            this.Cmb_NumberX.Visible = isRank;
         }
         #endregion
-        protected void ch()
+        protected void SetAxisNumberComboBox()
         {
             int syussoTosu = 0;
             // If the runner count does not parse, it stays 0. The list mode then adds no items.
-            int.TryParse(this.ag.AllOddData.SyussoTosu, out syussoTosu);
+            int.TryParse(this.m_Odd.AllOddData.SyussoTosu, out syussoTosu);
 
             //軸馬コンボボックスに格納
-            var vItems = this.bb.Items;
+            var vItems = this.Cmb_NumberXY.Items;
             vItems.Clear();
 
-            if (this.an == OddConst.OddHousikiType.list)
+            if (this.m_dispType == OddConst.OddHousikiType.list)
             {
                 for (int i = 0; i < syussoTosu; i++)
                 {
-                    vItems.Insert(i, ((i + 1).ToString("00") + " " + ag.HorseName[i]));
+                    vItems.Insert(i, ((i + 1).ToString("00") + " " + m_Odd.HorseName[i]));
                 }
             }
-            else if (this.an == OddConst.OddHousikiType.popularity)
+            else if (this.m_dispType == OddConst.OddHousikiType.popularity)
             {
                 int maxComb = 0;
-                if (this.al == ClassConst.SikibetuType.Sanhuku)
+                if (this.m_dispShikibetu == ClassConst.SikibetuType.trio)
                 {
                     // Trifecta-box (Sanhuku) combinations are unordered triples, n(n-1)(n-2)/6.
                     // With 18 runners that gives 18*17*16/6 = 816. Santan is ordered, so it uses
@@ -100,29 +100,29 @@ namespace Com.Solvaza.Odd
                 // hidden.
                 if (maxComb <= 120)
                 {
-                    this.bb.Visible = false;
+                    this.Cmb_NumberXY.Visible = false;
                 }
             }
             // The first entry is selected as the default.
-            this.bb.Text = vItems[0].ToString();
-            this.bw.Text = this.bw.Items[0].ToString();
+            this.Cmb_NumberXY.Text = vItems[0].ToString();
+            this.Cmb_NumberX.Text = this.Cmb_NumberX.Items[0].ToString();
         }
 
         public virtual void SetAxisHorseComboBox(int combNum)
         {
-            // List and popularity modes fill bb in ch, so this method only handles the modes based
+            // List and popularity modes fill Cmb_NumberXY in SetAxisNumberComboBox, so this method only handles the modes based
             // on a combination count.
-            if (this.an == OddConst.OddHousikiType.list || this.an == OddConst.OddHousikiType.popularity)
+            if (this.m_dispType == OddConst.OddHousikiType.list || this.m_dispType == OddConst.OddHousikiType.popularity)
             {
                 return;
             }
 
-            bb.SetBounds(OddConst.TateAxisHorseComboArea3.X, OddConst.TateAxisHorseComboArea3.Y,
+            Cmb_NumberXY.SetBounds(OddConst.TateAxisHorseComboArea3.X, OddConst.TateAxisHorseComboArea3.Y,
                             OddConst.TateAxisHorseComboArea3.Width, OddConst.TateAxisHorseComboArea3.Height);
-            this.bb.Visible = true;
+            this.Cmb_NumberXY.Visible = true;
 
             //軸馬コンボボックスに格納
-            var vItems = bb.Items;
+            var vItems = Cmb_NumberXY.Items;
             vItems.Clear();
 
             int j = 0;
@@ -142,37 +142,37 @@ namespace Com.Solvaza.Odd
                 }
                 k += 120;
             }
-            bb.Text = vItems[0].ToString();
+            Cmb_NumberXY.Text = vItems[0].ToString();
         }
 
         #region 組合せ数が変更されたときの表示更新
-        private void ci(int combCount)
+        private void nmb_NumberXY_ShowMessage(int combCount)
         {
-            this.ca.Text = combCount.ToString();
+            this.selectNumberBox.Text = combCount.ToString();
             if (combCount > 0)
             {
-                // av is rebuilt from the current selection before ce runs.
-                this.av.Clear();
-                this.av = this.bq.GetCombNumber();
-                this.ce();
-                if (this.al == ClassConst.SikibetuType.Sanhuku || this.al == ClassConst.SikibetuType.Santan)
+                // m_CombinationWide is rebuilt from the current selection before SetTable runs.
+                this.m_CombinationWide.Clear();
+                this.m_CombinationWide = this.nmb_NumberXY.GetCombNumber();
+                this.SetTable();
+                if (this.m_dispShikibetu == ClassConst.SikibetuType.trio || this.m_dispShikibetu == ClassConst.SikibetuType.trifecta)
                 {
                     this.SetAxisHorseComboBox(combCount);
                     // A single page needs no page selector.
                     if (combCount <= 120)
                     {
-                        this.bb.Visible = false;
+                        this.Cmb_NumberXY.Visible = false;
                     }
                 }
                 else
                 {
-                    this.cj();
+                    this.ChangeDocument();
                 }
             }
             else
             {
                 // With no combinations, there are no pages to choose from.
-                this.bb.Visible = false;
+                this.Cmb_NumberXY.Visible = false;
             }
             // The table rows and columns are resized to match the new count whichever branch ran
             // above.
@@ -180,30 +180,30 @@ namespace Com.Solvaza.Odd
         }
         #endregion
 
-        private void cf(object sender, EventArgs e)
+        private void trioCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            this.bq.SetMulti(this.bc.Checked);
+            this.nmb_NumberXY.SetMulti(this.chk_ChoiceHolder.Checked);
         }
 
         #region ページをめくるとき以下のスクリプトを呼び出し
         private void cg(int count)
         {
-            int raceonecomb = (int)bz.webBrowser.Document.InvokeScript("GetKumiNum");
+            int raceonecomb = (int)m_Browser.webBrowser.Document.InvokeScript("GetKumiNum");
 
-            // Wide tables always have 3 rows. The other types use ar.
-            int rowCount = ((this.al == ClassConst.SikibetuType.Wide) ? 3 : ar);
-            if (this.al == ClassConst.SikibetuType.Sanhuku || this.al == ClassConst.SikibetuType.Santan)
+            // Wide tables always have 3 rows. The other types use m_Items.
+            int rowCount = ((this.m_dispShikibetu == ClassConst.SikibetuType.quiPlace) ? 3 : m_Items);
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.trio || this.m_dispShikibetu == ClassConst.SikibetuType.trifecta)
             {
                 // Sanhuku and Santan show at most one page of 120 at a time. The other rows are
                 // hidden here, and the page contents are written by cc.
                 count = (count > 120 ? 120 : count);
             }
-            HtmlElementCollection tdList = bz.webBrowser.Document.GetElementsByTagName("td");
-            HtmlElementCollection thList = bz.webBrowser.Document.GetElementsByTagName("th");
-            HtmlElementCollection trList = bz.webBrowser.Document.GetElementsByTagName("tr");
-            HtmlElementCollection tableList = bz.webBrowser.Document.GetElementsByTagName("table");
+            HtmlElementCollection tdList = m_Browser.webBrowser.Document.GetElementsByTagName("td");
+            HtmlElementCollection thList = m_Browser.webBrowser.Document.GetElementsByTagName("th");
+            HtmlElementCollection trList = m_Browser.webBrowser.Document.GetElementsByTagName("tr");
+            HtmlElementCollection tableList = m_Browser.webBrowser.Document.GetElementsByTagName("table");
 
-            int colCount = ((this.an == OddConst.OddHousikiType.popularity) ? this.at : this.au);
+            int colCount = ((this.m_dispType == OddConst.OddHousikiType.popularity) ? this.m_ItemLength : this.m_YoutoLine);
             // The table count is rounded up. For example, with colCount 3, rowCount 20 and count
             // 120, that is 120/60 = 2 tables. With count 121 it becomes 3.
             int tableCount = count / (colCount * rowCount);
@@ -223,7 +223,7 @@ namespace Com.Solvaza.Odd
             {
                 if (l >= tableCount)
                 {
-                    if (this.al == ClassConst.SikibetuType.Wide)
+                    if (this.m_dispShikibetu == ClassConst.SikibetuType.quiPlace)
                     {
                         tableList[l].Style = "DISPLAY:none;";
                     }
@@ -234,7 +234,7 @@ namespace Com.Solvaza.Odd
                 }
                 else
                 {
-                    if (this.al == ClassConst.SikibetuType.Wide)
+                    if (this.m_dispShikibetu == ClassConst.SikibetuType.quiPlace)
                     {
                         tableList[l].Style = "DISPLAY:inline;";
                     }
@@ -281,7 +281,7 @@ namespace Com.Solvaza.Odd
             }
             // Wide entries take 5 td cells because they show low odds, a separator and high odds.
             // The other types take 3.
-            int cellCount = (this.al == ClassConst.SikibetuType.Wide ? 5 : 3);
+            int cellCount = (this.m_dispShikibetu == ClassConst.SikibetuType.quiPlace ? 5 : 3);
 
             int m1 = 0, cntIndex = 1;
             int cntRow = 1;
@@ -343,7 +343,7 @@ namespace Com.Solvaza.Odd
                         float num2 = 0f;
                         if (float.TryParse(td.InnerText, out num2))
                         {
-                            if (this.al != ClassConst.SikibetuType.Santan)
+                            if (this.m_dispShikibetu != ClassConst.SikibetuType.trifecta)
                             {
                                 if (num2 < 10f)
                                 {
@@ -373,93 +373,93 @@ namespace Com.Solvaza.Odd
         #endregion
 
         #region ブラウザーのロード完了イベント
-        private void cb(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void m_Browser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            // The document is loaded, so cj may now write into it. Before this point cj returns
+            // The document is loaded, so ChangeDocument may now write into it. Before this point ChangeDocument returns
             // without doing anything.
-            this.az = true;
+            this.m_isTimerStop = true;
             int num = 0;
-            int.TryParse(this.ag.AllOddData.SyussoTosu, out num);
+            int.TryParse(this.m_Odd.AllOddData.SyussoTosu, out num);
             // Each bet type and mode pair sets up its layout first and then writes the data.
             // Popularity modes finish by hiding the cells beyond the total number of combinations.
-            if (this.al == ClassConst.SikibetuType.Tansyo && this.an == OddConst.OddHousikiType.popularity)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.win && this.m_dispType == OddConst.OddHousikiType.popularity)
             {
-                this.cv();
-                this.cj();
+                this.SetOddListLayout_Row();
+                this.ChangeDocument();
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Tansyo && this.an == OddConst.OddHousikiType.list)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.win && this.m_dispType == OddConst.OddHousikiType.list)
             {
-                this.cw();
-                this.cj();
+                this.SetOddListLayout_Sample();
+                this.ChangeDocument();
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Wakuren && this.an == OddConst.OddHousikiType.list)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.bracket && this.m_dispType == OddConst.OddHousikiType.list)
             {
                 this.MakeLayoutWakurenList();
-                this.cj();
+                this.ChangeDocument();
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Wakuren && this.an == OddConst.OddHousikiType.popularity)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.bracket && this.m_dispType == OddConst.OddHousikiType.popularity)
             {
-                cb(true);
-                cj();
-                cg(aw.Count);
+                MakeLayoutList(true);
+                ChangeDocument();
+                cg(m_DispContentsList.Count);
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Umaren && this.an == OddConst.OddHousikiType.list)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.quinella && this.m_dispType == OddConst.OddHousikiType.list)
             {
                 this.MakeLayoutUmarenList();
-                this.cj();
+                this.ChangeDocument();
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Umaren && this.an == OddConst.OddHousikiType.popularity)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.quinella && this.m_dispType == OddConst.OddHousikiType.popularity)
             {
-                cb(true);
-                cj();
+                MakeLayoutList(true);
+                ChangeDocument();
                 // Umaren and Wide pairs are unordered, n(n-1)/2. With 18 runners that is 153.
                 cg(num * (num - 1) / 2);
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Wide && this.an == OddConst.OddHousikiType.list)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.quiPlace && this.m_dispType == OddConst.OddHousikiType.list)
             {
                 this.MakeLayoutWideList();
-                this.cj();
+                this.ChangeDocument();
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Wide && this.an == OddConst.OddHousikiType.popularity)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.quiPlace && this.m_dispType == OddConst.OddHousikiType.popularity)
             {
-                cb(true);
-                cj();
+                MakeLayoutList(true);
+                ChangeDocument();
                 cg(num * (num - 1) / 2);
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Umatan && this.an == OddConst.OddHousikiType.list)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.exacta && this.m_dispType == OddConst.OddHousikiType.list)
             {
                 this.MakeLayoutUmatanList();
-                this.cj();
+                this.ChangeDocument();
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Umatan && this.an == OddConst.OddHousikiType.popularity)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.exacta && this.m_dispType == OddConst.OddHousikiType.popularity)
             {
-                cb(true);
-                cj();
+                MakeLayoutList(true);
+                ChangeDocument();
                 // Umatan pairs are ordered, n(n-1). With 18 runners that is 306.
                 cg(num * (num - 1));
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Sanhuku && this.an == OddConst.OddHousikiType.list)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.trio && this.m_dispType == OddConst.OddHousikiType.list)
             {
                 this.MakeLayoutSanhukuList();
-                this.cj();
+                this.ChangeDocument();
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Sanhuku && this.an == OddConst.OddHousikiType.popularity)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.trio && this.m_dispType == OddConst.OddHousikiType.popularity)
             {
-                cb(true);
+                MakeLayoutList(true);
                 // The selected page item looks like "1 ～ 120". int.Parse accepts the spaces around
                 // each half.
-                string[] array = ((string)this.bb.SelectedItem).Split(new char[]
+                string[] array = ((string)this.Cmb_NumberXY.SelectedItem).Split(new char[]
                 {
 					'～'
                 });
@@ -469,16 +469,16 @@ namespace Com.Solvaza.Odd
                 cg(num * (num - 1) * (num - 2) / 6);
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Sanhuku && (this.an == OddConst.OddHousikiType.form || this.an == OddConst.OddHousikiType.box || this.an == OddConst.OddHousikiType.nagasi))
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.trio && (this.m_dispType == OddConst.OddHousikiType.form || this.m_dispType == OddConst.OddHousikiType.box || this.m_dispType == OddConst.OddHousikiType.nagasi))
             {
-                cb(false);
+                MakeLayoutList(false);
                 int num4 = 0;
-                string[] array2 = ((string)this.bb.SelectedItem).Split(new char[]
+                string[] array2 = ((string)this.Cmb_NumberXY.SelectedItem).Split(new char[]
                 {
 					'～'
                 });
                 // A selected item without "～" does not parse as a range. In that case the entry
-                // numbering is reset through ce and only the first entry is written.
+                // numbering is reset through SetTable and only the first entry is written.
                 if (int.TryParse(array2[0], out num4))
                 {
                     int num5 = int.Parse(array2[1]);
@@ -486,58 +486,58 @@ namespace Com.Solvaza.Odd
                 }
                 else
                 {
-                    ((string)this.bb.SelectedItem).Substring(0, 2);
-                    this.ce();
+                    ((string)this.Cmb_NumberXY.SelectedItem).Substring(0, 2);
+                    this.SetTable();
                     this.cc(1, 1);
                 }
                 // A count of 0 hides every numbered entry cell at first.
                 cg(0);
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Santan && this.an == OddConst.OddHousikiType.list)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.trifecta && this.m_dispType == OddConst.OddHousikiType.list)
             {
                 this.MakeLayoutSantanList();
-                this.cj();
+                this.ChangeDocument();
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Santan && this.an == OddConst.OddHousikiType.popularity)
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.trifecta && this.m_dispType == OddConst.OddHousikiType.popularity)
             {
-                this.cb(true);
-                this.cj();
+                this.MakeLayoutList(true);
+                this.ChangeDocument();
                 this.cg(num * (num - 1) * (num - 2));
                 return;
             }
-            if (this.al == ClassConst.SikibetuType.Santan && (this.an == OddConst.OddHousikiType.form || this.an == OddConst.OddHousikiType.box || this.an == OddConst.OddHousikiType.nagasi))
+            if (this.m_dispShikibetu == ClassConst.SikibetuType.trifecta && (this.m_dispType == OddConst.OddHousikiType.form || this.m_dispType == OddConst.OddHousikiType.box || this.m_dispType == OddConst.OddHousikiType.nagasi))
             {
-                this.cb(false);
-                this.cj();
+                this.MakeLayoutList(false);
+                this.ChangeDocument();
                 this.cg(0);
                 return;
             }
-            this.cb(false);
-            this.cj();
+            this.MakeLayoutList(false);
+            this.ChangeDocument();
             this.cg(0);
         }
         #endregion
 
         #region データセットイベント
-        private void cj()
+        private void ChangeDocument()
         {
             // The browser document has not finished loading, so the element lookups below would
-            // find nothing. cb calls this again once loading completes.
-            if (!az)
+            // find nothing. m_Browser_DocumentCompleted calls this again once loading completes.
+            if (!m_isTimerStop)
             {//タイミング保留
                 return;
             }
 
-            switch (al)
+            switch (m_dispShikibetu)
             {
-                case ClassConst.SikibetuType.Tansyo:
+                case ClassConst.SikibetuType.win:
                     ck();
                     break;
 
-                case ClassConst.SikibetuType.Wakuren:
-                    if (an == OddConst.OddHousikiType.list)
+                case ClassConst.SikibetuType.bracket:
+                    if (m_dispType == OddConst.OddHousikiType.list)
                     {
                         cl();
                     }
@@ -547,8 +547,8 @@ namespace Com.Solvaza.Odd
                     }
                     break;
 
-                case ClassConst.SikibetuType.Umaren:
-                    if (an == OddConst.OddHousikiType.list)
+                case ClassConst.SikibetuType.quinella:
+                    if (m_dispType == OddConst.OddHousikiType.list)
                     {
                         cn();
                     }
@@ -558,8 +558,8 @@ namespace Com.Solvaza.Odd
                     }
                     break;
 
-                case ClassConst.SikibetuType.Wide:
-                    if (an == OddConst.OddHousikiType.list)
+                case ClassConst.SikibetuType.quiPlace:
+                    if (m_dispType == OddConst.OddHousikiType.list)
                     {
                         cp();
                     }
@@ -569,8 +569,8 @@ namespace Com.Solvaza.Odd
                     }
                     break;
 
-                case ClassConst.SikibetuType.Umatan:
-                    if (an == OddConst.OddHousikiType.list)
+                case ClassConst.SikibetuType.exacta:
+                    if (m_dispType == OddConst.OddHousikiType.list)
                     {
                         cr();
                     }
@@ -580,16 +580,16 @@ namespace Com.Solvaza.Odd
                     }
                     break;
 
-                case ClassConst.SikibetuType.Sanhuku:
-                    if (an == OddConst.OddHousikiType.list)
+                case ClassConst.SikibetuType.trio:
+                    if (m_dispType == OddConst.OddHousikiType.list)
                     {
                         SetDataSanhukuList();
                     }
-                    else if (an == OddConst.OddHousikiType.popularity || an == OddConst.OddHousikiType.nagasi
-                            || an == OddConst.OddHousikiType.box || an == OddConst.OddHousikiType.form)
+                    else if (m_dispType == OddConst.OddHousikiType.popularity || m_dispType == OddConst.OddHousikiType.nagasi
+                            || m_dispType == OddConst.OddHousikiType.box || m_dispType == OddConst.OddHousikiType.form)
                     {
                         int num;
-                        string[] array = ((string)this.bb.SelectedItem).Split(new char[]
+                        string[] array = ((string)this.Cmb_NumberXY.SelectedItem).Split(new char[]
                         {
                             '～'
                         });
@@ -605,16 +605,16 @@ namespace Com.Solvaza.Odd
                     }
                     break;
 
-                case ClassConst.SikibetuType.Santan:
-                    if (an == OddConst.OddHousikiType.list)
+                case ClassConst.SikibetuType.trifecta:
+                    if (m_dispType == OddConst.OddHousikiType.list)
                     {
                         SetDataSantanList();
                     }
-                    else if (an == OddConst.OddHousikiType.popularity || an == OddConst.OddHousikiType.nagasi
-                        || an == OddConst.OddHousikiType.box || an == OddConst.OddHousikiType.form)
+                    else if (m_dispType == OddConst.OddHousikiType.popularity || m_dispType == OddConst.OddHousikiType.nagasi
+                        || m_dispType == OddConst.OddHousikiType.box || m_dispType == OddConst.OddHousikiType.form)
                     {
                         int num;
-                        string[] array = ((string)this.bb.SelectedItem).Split(new char[]
+                        string[] array = ((string)this.Cmb_NumberXY.SelectedItem).Split(new char[]
                         {
                             '～'
                         });
@@ -636,48 +636,48 @@ namespace Com.Solvaza.Odd
         #region 軸馬コンボボックスが変更されたとき以下のスクリプトを呼び出し
         private void cc(int from, int to)
         {
-            if (this.al != ClassConst.SikibetuType.Sanhuku && this.al != ClassConst.SikibetuType.Santan)
+            if (this.m_dispShikibetu != ClassConst.SikibetuType.trio && this.m_dispShikibetu != ClassConst.SikibetuType.trifecta)
             {
                 return;
             }
 
-            if (an == OddConst.OddHousikiType.list)
+            if (m_dispType == OddConst.OddHousikiType.list)
             {
                 return;
             }
 
             // from and to are 1-based entry numbers from the selected page. j is the position on
             // the page, so the element ids always start at 0001. For example, page "121 ～ 240"
-            // writes aw[120..239] into ids 0001..0120.
-            for (int i = from - 1, j = 0; i < this.aw.Count && i < to; i++, j++)
+            // writes m_DispContentsList[120..239] into ids 0001..0120.
+            for (int i = from - 1, j = 0; i < this.m_DispContentsList.Count && i < to; i++, j++)
             {
                 HtmlElement element;
-                element = bz.webBrowser.Document.GetElementById("ninki" + (j + 1).ToString("0000"));
-                element.InnerText = cx(this.aw[i].Ninki);
-                element = bz.webBrowser.Document.GetElementById("SPAN" + (j + 1).ToString("0000"));
-                if (this.al == ClassConst.SikibetuType.Santan)
+                element = m_Browser.webBrowser.Document.GetElementById("ninki" + (j + 1).ToString("0000"));
+                element.InnerText = trimtext(this.m_DispContentsList[i].Ninki);
+                element = m_Browser.webBrowser.Document.GetElementById("SPAN" + (j + 1).ToString("0000"));
+                if (this.m_dispShikibetu == ClassConst.SikibetuType.trifecta)
                 {
                     // Umakumi holds three 2-digit horse numbers, so "010203" is shown as
                     // "01→02→03" for Santan. Sanhuku shows it as "01-02-03".
-                    element.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 2) + "→" + this.aw[i].Umakumi.Substring(2, 2) + "→" + this.aw[i].Umakumi.Substring(4, 2);
+                    element.Children[0].InnerText = this.m_DispContentsList[i].Umakumi.Substring(0, 2) + "→" + this.m_DispContentsList[i].Umakumi.Substring(2, 2) + "→" + this.m_DispContentsList[i].Umakumi.Substring(4, 2);
                 }
-                else if (this.al == ClassConst.SikibetuType.Sanhuku)
+                else if (this.m_dispShikibetu == ClassConst.SikibetuType.trio)
                 {
-                    element.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 2) + "-" + this.aw[i].Umakumi.Substring(2, 2) + "-" + this.aw[i].Umakumi.Substring(4, 2);
+                    element.Children[0].InnerText = this.m_DispContentsList[i].Umakumi.Substring(0, 2) + "-" + this.m_DispContentsList[i].Umakumi.Substring(2, 2) + "-" + this.m_DispContentsList[i].Umakumi.Substring(4, 2);
                 }
-                element.Children[1].InnerText = ci(this.aw[i].Odd);
-                element.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                element.Children[1].InnerText = createodds(this.m_DispContentsList[i].Odd);
+                element.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 // Appending to a null string produces just the appended text. This lets the
                 // background and colour rules combine in any order.
                 string text = null;
-                // ax holds the selected combinations, and these get the highlight background.
-                if (this.ax.Contains(this.aw[i].Umakumi))
+                // m_dispPages holds the selected combinations, and these get the highlight background.
+                if (this.m_dispPages.Contains(this.m_DispContentsList[i].Umakumi))
                 {
                     text += " background : #FFB299;";
                 }
                 element.Children[0].Style = text;
                 float num2 = 0f;
-                if (this.al == ClassConst.SikibetuType.Sanhuku)
+                if (this.m_dispShikibetu == ClassConst.SikibetuType.trio)
                 {
                     if (float.TryParse(element.Children[1].InnerText, out num2))
                     {
@@ -687,7 +687,7 @@ namespace Com.Solvaza.Odd
                         }
                     }
                 }
-                else if (this.al == ClassConst.SikibetuType.Santan && float.TryParse(element.Children[1].InnerText, out num2) && num2 < 50f)
+                else if (this.m_dispShikibetu == ClassConst.SikibetuType.trifecta && float.TryParse(element.Children[1].InnerText, out num2) && num2 < 50f)
                 {
                     text += " color : #FF3333;";
                 }
@@ -705,22 +705,22 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void ck()
         {
-            for (int i = 0; i < this.aw.Count; i++)
+            for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
                 string text = null;
                 // Single-win rows use 2-digit id suffixes, such as ninki01. Combination lists use
                 // 4-digit suffixes.
-                bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("00")).InnerText = cx(this.aw[i].Ninki);
-                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.umaban) + (i + 1).ToString("00"));
+                m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("00")).InnerText = trimtext(this.m_DispContentsList[i].Ninki);
+                HtmlElement htmlElement = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.umaban) + (i + 1).ToString("00"));
                 htmlElement.SetAttribute("width", "19");
-                htmlElement.InnerText = this.aw[i].Umakumi;
-                htmlElement.SetAttribute("classname", cb(int.Parse(this.aw[i].Umakumi)));
-                // ax marks selected win bets, and ay marks selected place bets.
-                bool flag = this.ax.Contains(this.aw[i].Umakumi);
-                bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.name) + (i + 1).ToString("00")).InnerText = this.aw[i].HorseName;
-                HtmlElement htmlElement2 = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.tan) + (i + 1).ToString("00"));
-                htmlElement2.InnerText = ci(this.aw[i].Odd);
-                htmlElement2.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                htmlElement.InnerText = this.m_DispContentsList[i].Umakumi;
+                htmlElement.SetAttribute("classname", chose_wide(int.Parse(this.m_DispContentsList[i].Umakumi)));
+                // m_dispPages marks selected win bets, and m_dispTimes marks selected place bets.
+                bool flag = this.m_dispPages.Contains(this.m_DispContentsList[i].Umakumi);
+                m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.name) + (i + 1).ToString("00")).InnerText = this.m_DispContentsList[i].HorseName;
+                HtmlElement htmlElement2 = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.tan) + (i + 1).ToString("00"));
+                htmlElement2.InnerText = createodds(this.m_DispContentsList[i].Odd);
+                htmlElement2.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 htmlElement2.SetAttribute("classname", "txt-r");
                 float num2 = 0f;
                 if (float.TryParse(htmlElement2.InnerText, out num2) && num2 < 10f)
@@ -732,11 +732,11 @@ namespace Com.Solvaza.Odd
                     text += " background : #FFB299;";
                 }
                 htmlElement2.Style = text;
-                HtmlElement htmlElement3 = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + (i + 1).ToString("00"));
-                htmlElement3.InnerText = ci(this.aw[i].LowOdd);
-                htmlElement3.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                HtmlElement htmlElement3 = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + (i + 1).ToString("00"));
+                htmlElement3.InnerText = createodds(this.m_DispContentsList[i].LowOdd);
+                htmlElement3.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 htmlElement3.SetAttribute("classname", "odds_noline txt-r");
-                flag = this.ay.Contains(this.aw[i].Umakumi);
+                flag = this.m_dispTimes.Contains(this.m_DispContentsList[i].Umakumi);
                 text = null;
                 num2 = 0f;
                 // Place odds are shown in red below 3, while win odds turn red below 10.
@@ -749,8 +749,8 @@ namespace Com.Solvaza.Odd
                     text += " background : #FFB299;";
                 }
                 htmlElement3.Style = text;
-                HtmlElement htmlElement4 = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + (i + 1).ToString("00"));
-                htmlElement4.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                HtmlElement htmlElement4 = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + (i + 1).ToString("00"));
+                htmlElement4.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 text = null;
 
                 // The separator between low and high place odds shares the place highlight, so the
@@ -760,9 +760,9 @@ namespace Com.Solvaza.Odd
                     text = " background : #FFB299;";
                 }
                 htmlElement4.Style = text;
-                HtmlElement htmlElement5 = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + (i + 1).ToString("00"));
-                htmlElement5.InnerText = ci(this.aw[i].HighOdd);
-                htmlElement5.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                HtmlElement htmlElement5 = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + (i + 1).ToString("00"));
+                htmlElement5.InnerText = createodds(this.m_DispContentsList[i].HighOdd);
+                htmlElement5.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 htmlElement5.SetAttribute("classname", "txt-r");
                 text = null;
                 num2 = 0f;
@@ -783,12 +783,12 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void cl()
         {
-            for (int i = 0; i < this.aw.Count; i++)
+            for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
                 // List cells are looked up by the combination itself, not by rank.
-                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.odds) + this.aw[i].Umakumi);
-                htmlElement.InnerText = ci(this.aw[i].Odd);
-                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                HtmlElement htmlElement = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.odds) + this.m_DispContentsList[i].Umakumi);
+                htmlElement.InnerText = createodds(this.m_DispContentsList[i].Odd);
+                htmlElement.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 string text = null;
                 float num2 = 0f;
                 // The style is written only when the text parses as a number. Otherwise the cell
@@ -799,7 +799,7 @@ namespace Com.Solvaza.Odd
                     {
                         text = " color : #FF3333;";
                     }
-                    if (this.ax.Contains(this.aw[i].Umakumi))
+                    if (this.m_dispPages.Contains(this.m_DispContentsList[i].Umakumi))
                     {
                         text += " background : #FFB299;";
                     }
@@ -813,16 +813,16 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void cm()
         {
-            for (int i = 0; i < this.aw.Count; i++)
+            for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
-                bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000")).InnerText = cx(this.aw[i].Ninki);
-                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
+                m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000")).InnerText = trimtext(this.m_DispContentsList[i].Ninki);
+                HtmlElement htmlElement = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
                 // Bracket (Wakuren) numbers are single digits, so "12" is shown as "1-2".
-                htmlElement.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 1) + "-" + this.aw[i].Umakumi.Substring(1, 1);
-                htmlElement.Children[1].InnerText = ci(this.aw[i].Odd);
-                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                htmlElement.Children[0].InnerText = this.m_DispContentsList[i].Umakumi.Substring(0, 1) + "-" + this.m_DispContentsList[i].Umakumi.Substring(1, 1);
+                htmlElement.Children[1].InnerText = createodds(this.m_DispContentsList[i].Odd);
+                htmlElement.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 string text = null;
-                if (this.ax.Contains(this.aw[i].Umakumi))
+                if (this.m_dispPages.Contains(this.m_DispContentsList[i].Umakumi))
                 {
                     text += " background : #FFB299;";
                 }
@@ -841,21 +841,21 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void cn()
         {
-            for (int i = 0; i < this.aw.Count; i++)
+            for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
-                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.odds) + this.aw[i].Umakumi);
+                HtmlElement htmlElement = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.odds) + this.m_DispContentsList[i].Umakumi);
                 // Combinations without a matching cell in the list layout are skipped.
                 if (!(htmlElement == null))
                 {
-                    htmlElement.InnerText = ci(this.aw[i].Odd);
-                    htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                    htmlElement.InnerText = createodds(this.m_DispContentsList[i].Odd);
+                    htmlElement.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                     string text = null;
                     float num2 = 0f;
                     if (float.TryParse(htmlElement.InnerText, out num2) && num2 < 10f)
                     {
                         text = " color : #FF3333;";
                     }
-                    if (this.ax.Contains(this.aw[i].Umakumi))
+                    if (this.m_dispPages.Contains(this.m_DispContentsList[i].Umakumi))
                     {
                         text += " background : #FFB299;";
                     }
@@ -869,17 +869,17 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void co()
         {
-            for (int i = 0; i < this.aw.Count; i++)
+            for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
 
-                bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000")).InnerText = cx(this.aw[i].Ninki);
-                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
+                m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000")).InnerText = trimtext(this.m_DispContentsList[i].Ninki);
+                HtmlElement htmlElement = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
                 // Horse numbers here are 2 digits, so "0102" is shown as "01-02".
-                htmlElement.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 2) + "-" + this.aw[i].Umakumi.Substring(2, 2);
-                htmlElement.Children[1].InnerText = ci(this.aw[i].Odd);
-                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                htmlElement.Children[0].InnerText = this.m_DispContentsList[i].Umakumi.Substring(0, 2) + "-" + this.m_DispContentsList[i].Umakumi.Substring(2, 2);
+                htmlElement.Children[1].InnerText = createodds(this.m_DispContentsList[i].Odd);
+                htmlElement.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 string text = null;
-                if (this.ax.Contains(this.aw[i].Umakumi))
+                if (this.m_dispPages.Contains(this.m_DispContentsList[i].Umakumi))
                 {
                     text += " background : #FFB299;";
                 }
@@ -898,17 +898,17 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void cp()
         {
-            for (int i = 0; i < this.aw.Count; i++)
+            for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
 
                 // Wide list spans have child 0 for low odds, child 1 for the separator and child 2
                 // for high odds.
-                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + this.aw[i].Umakumi);
-                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
-                htmlElement.Children[0].InnerText = ci(this.aw[i].LowOdd);
-                htmlElement.Children[2].InnerText = ci(this.aw[i].HighOdd);
+                HtmlElement htmlElement = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + this.m_DispContentsList[i].Umakumi);
+                htmlElement.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
+                htmlElement.Children[0].InnerText = createodds(this.m_DispContentsList[i].LowOdd);
+                htmlElement.Children[2].InnerText = createodds(this.m_DispContentsList[i].HighOdd);
                 string text = null;
-                if (this.ax.Contains(this.aw[i].Umakumi))
+                if (this.m_dispPages.Contains(this.m_DispContentsList[i].Umakumi))
                 {
                     text = " background : #FFB299;";
                 }
@@ -934,23 +934,23 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void cq()
         {
-            for (int i = 0; i < this.aw.Count; i++)
+            for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
-                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000"));
-                htmlElement.InnerText = cx(this.aw[i].Ninki);
-                htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
+                HtmlElement htmlElement = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000"));
+                htmlElement.InnerText = trimtext(this.m_DispContentsList[i].Ninki);
+                htmlElement = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
                 // This span has child 0 for the combination, child 1 for low odds, child 2 for the
                 // separator and child 3 for high odds.
-                htmlElement.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 2) + "-" + this.aw[i].Umakumi.Substring(2, 2);
-                htmlElement.Children[1].InnerText = ci(this.aw[i].LowOdd);
-                htmlElement.Children[3].InnerText = ci(this.aw[i].HighOdd);
-                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                htmlElement.Children[0].InnerText = this.m_DispContentsList[i].Umakumi.Substring(0, 2) + "-" + this.m_DispContentsList[i].Umakumi.Substring(2, 2);
+                htmlElement.Children[1].InnerText = createodds(this.m_DispContentsList[i].LowOdd);
+                htmlElement.Children[3].InnerText = createodds(this.m_DispContentsList[i].HighOdd);
+                htmlElement.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 string text = null;
                 // Each odds cell gets its own style string, so red on the low odds does not carry
                 // over to the high odds.
                 string text2 = null;
                 string text3 = null;
-                if (this.ax.Contains(this.aw[i].Umakumi))
+                if (this.m_dispPages.Contains(this.m_DispContentsList[i].Umakumi))
                 {
                     text += " background : #FFB299;";
                     text2 += " background : #FFB299;";
@@ -979,19 +979,19 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void cr()
         {
-            for (int i = 0; i < this.aw.Count; i++)
+            for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
 
-                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.odds) + this.aw[i].Umakumi);
-                htmlElement.InnerText = ci(this.aw[i].Odd);
-                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                HtmlElement htmlElement = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.odds) + this.m_DispContentsList[i].Umakumi);
+                htmlElement.InnerText = createodds(this.m_DispContentsList[i].Odd);
+                htmlElement.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 string text = null;
                 float num2 = 0f;
                 if (float.TryParse(htmlElement.InnerText, out num2) && num2 < 10f)
                 {
                     text = " color : #FF3333;";
                 }
-                if (this.ax.Contains(this.aw[i].Umakumi))
+                if (this.m_dispPages.Contains(this.m_DispContentsList[i].Umakumi))
                 {
                     text += " background : #FFB299;";
                 }
@@ -1004,16 +1004,16 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void cs()
         {
-            for (int i = 0; i < this.aw.Count; i++)
+            for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
-                bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000")).InnerText = cx(this.aw[i].Ninki);
-                HtmlElement htmlElement = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
+                m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000")).InnerText = trimtext(this.m_DispContentsList[i].Ninki);
+                HtmlElement htmlElement = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
                 // The arrow shows that the order matters, so "0201" becomes "02→01".
-                htmlElement.Children[0].InnerText = this.aw[i].Umakumi.Substring(0, 2) + "→" + this.aw[i].Umakumi.Substring(2, 2);
-                htmlElement.Children[1].InnerText = ci(this.aw[i].Odd);
-                htmlElement.SetAttribute("Mycomb", this.aw[i].Umakumi);
+                htmlElement.Children[0].InnerText = this.m_DispContentsList[i].Umakumi.Substring(0, 2) + "→" + this.m_DispContentsList[i].Umakumi.Substring(2, 2);
+                htmlElement.Children[1].InnerText = createodds(this.m_DispContentsList[i].Odd);
+                htmlElement.SetAttribute("Mycomb", this.m_DispContentsList[i].Umakumi);
                 string text = null;
-                if (this.ax.Contains(this.aw[i].Umakumi))
+                if (this.m_dispPages.Contains(this.m_DispContentsList[i].Umakumi))
                 {
                     // A selected combination gets the highlight on its combination cell. The odds
                     // cell then takes the same string and may add red.

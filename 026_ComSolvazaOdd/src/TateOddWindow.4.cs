@@ -16,21 +16,21 @@ namespace Com.Solvaza.Odd {
         /// </summary>
         public virtual void SetDataSanhukuList()
         {
-            // The axis horse is read from the first two characters of bb.Text, so that text must
+            // The axis horse is read from the first two characters of Cmb_NumberXY.Text, so that text must
             // start with a two-digit horse number or int.Parse throws.
-            int Axis_Torrelin = int.Parse(bb.Text.Substring(0, 2));
+            int Axis_Torrelin = int.Parse(Cmb_NumberXY.Text.Substring(0, 2));
             int HorseCount = 0;
             // A missing or unreadable field count leaves HorseCount at 0, and nothing here checks
             // for that before it is used as a divisor further down.
-            int.TryParse(ag.AllOddData.SyussoTosu, out HorseCount);
+            int.TryParse(m_Odd.AllOddData.SyussoTosu, out HorseCount);
             //軸馬
-            HtmlElement elem = bz.webBrowser.Document.GetElementById("TD_axis");
+            HtmlElement elem = m_Browser.webBrowser.Document.GetElementById("TD_axis");
             elem.InnerText = Axis_Torrelin.ToString();
-            string strClassname = GetColorString(Axis_Torrelin);
+            string strClassname = chose_wide(Axis_Torrelin);
             elem.SetAttribute("classname", strClassname + " b_left");
 
             //相手馬の設定
-            elem = bz.webBrowser.Document.GetElementById("TR_other");
+            elem = m_Browser.webBrowser.Document.GetElementById("TR_other");
             // InputTorrelin runs separately from i so the axis number can be skipped without leaving an
             // empty cell. With axis 3, the cells read 1, 2, 4, 5 and so on.
             for (int i = 0, InputTorrelin = 1; i < elem.Children.Count; i++)
@@ -43,7 +43,7 @@ namespace Com.Solvaza.Odd {
                 }
 
                 elem.Children[i].InnerText = InputTorrelin.ToString();
-                strClassname = GetColorString(InputTorrelin);
+                strClassname = chose_wide(InputTorrelin);
                 // Only the first cell gets the left border class, so the row lines up with the
                 // axis cell above it.
                 if (i == 0)
@@ -59,18 +59,18 @@ namespace Com.Solvaza.Odd {
             bool IsHead = false;            //行の頭 
             bool IsSetMidLabel = false;     //1行目はラベル無し、2行目はラベルあり
             // AheadSetCount grows by one each time a second-row block starts. It shrinks both the
-            // label number and the start index into aw for the next block.
+            // label number and the start index into m_DispContentsList for the next block.
             int AheadSetCount = 0;          //2行目設定時に使用する1行目の使用済みの個数
             // PreElem is the span seen one pass earlier. The second-row label is written into it,
             // so it must not be null when the first second-row span is reached.
             HtmlElement PreElem = null;                 //現在の要素の一個前の要素を保持している
 
-            // CNT counts spans in the page, and i counts entries used from aw. They drift apart
+            // CNT counts spans in the page, and i counts entries used from m_DispContentsList. They drift apart
             // because header spans and second-row spans do not use up an i.
             int CNT = 0;                    //調べたデータの数
-            // InputCnt indexes aw for second-row cells on its own track. Its start of aw.Count is
+            // InputCnt indexes m_DispContentsList for second-row cells on its own track. Its start of m_DispContentsList.Count is
             // adjusted down by AheadSetCount before any use.
-            for(int i = 0, InputCnt = aw.Count; i < aw.Count; i++)
+            for(int i = 0, InputCnt = m_DispContentsList.Count; i < m_DispContentsList.Count; i++)
             {
                 //１行の中でリセットする
                 if (CNT % HorseCount == 0)
@@ -80,10 +80,10 @@ namespace Com.Solvaza.Odd {
                 }
 
                 //3連のスパンエレメントを取得
-                elem = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (CNT + 1).ToString("0000"));
+                elem = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (CNT + 1).ToString("0000"));
 
                 // The spans are numbered from 0001 with no gaps, so the first missing ID ends the
-                // fill even if aw has entries left over.
+                // fill even if m_DispContentsList has entries left over.
                 if (elem == null)
                 {
                     //未設定なら抜ける
@@ -126,9 +126,9 @@ namespace Com.Solvaza.Odd {
                         int t1, t2, t3;
                         // Umakumi is read as three two-digit horse numbers back to back, so it
                         // must be at least six characters long.
-                        t1 = int.Parse(aw[i].Umakumi.Substring(0, 2));
-                        t2 = int.Parse(aw[i].Umakumi.Substring(2, 2));
-                        t3 = int.Parse(aw[i].Umakumi.Substring(4, 2));
+                        t1 = int.Parse(m_DispContentsList[i].Umakumi.Substring(0, 2));
+                        t2 = int.Parse(m_DispContentsList[i].Umakumi.Substring(2, 2));
+                        t3 = int.Parse(m_DispContentsList[i].Umakumi.Substring(4, 2));
                         string disp = null;
                         // The cell shows only the larger of the two partner horses. If none of the
                         // three numbers equals the axis, disp stays null and the cell is left
@@ -151,8 +151,8 @@ namespace Com.Solvaza.Odd {
                         elem.Children[0].InnerText = disp;
 
 
-                        elem.Children[1].InnerText = CStr(aw[i].Odd);
-                        elem.Children[1].SetAttribute("Mycomb", aw[i].Umakumi);
+                        elem.Children[1].InnerText = createodds(m_DispContentsList[i].Odd);
+                        elem.Children[1].SetAttribute("Mycomb", m_DispContentsList[i].Umakumi);
                         string Style = null;
                         float fOdd = 0;
                         // Odds under 10 are shown in red here. The trifecta grids below use 50 as
@@ -164,9 +164,9 @@ namespace Com.Solvaza.Odd {
                             // so the += below works whether or not the red colour was set.
                             Style = " color : #FF3333;";
                         }
-                        // ax holds the marked combinations. A match adds the highlight background
+                        // m_dispPages holds the marked combinations. A match adds the highlight background
                         // on top of any red text.
-                        if (ax.Contains(aw[i].Umakumi))
+                        if (m_dispPages.Contains(m_DispContentsList[i].Umakumi))
                         {
                             Style += " background : #FFB299;";
                         }
@@ -190,7 +190,7 @@ namespace Com.Solvaza.Odd {
                             PreElem.Children[0].InnerText = LabelStr;
                          
                             // InputCnt is moved back by the block offset and then by the new
-                            // count, which places it at the first aw entry of this second-row
+                            // count, which places it at the first m_DispContentsList entry of this second-row
                             // block.
                             InputCnt -= AheadSetCount;
 
@@ -205,11 +205,11 @@ namespace Com.Solvaza.Odd {
                         //2行目データ
                         int t1, t2, t3;
 
-                        // Second-row cells read aw[InputCnt], not aw[i]. InputCnt must therefore
-                        // stay inside 0..aw.Count-1, or the indexer throws.
-                        t1 = int.Parse(aw[InputCnt].Umakumi.Substring(0, 2));
-                        t2 = int.Parse(aw[InputCnt].Umakumi.Substring(2, 2));
-                        t3 = int.Parse(aw[InputCnt].Umakumi.Substring(4, 2));
+                        // Second-row cells read m_DispContentsList[InputCnt], not m_DispContentsList[i]. InputCnt must therefore
+                        // stay inside 0..m_DispContentsList.Count-1, or the indexer throws.
+                        t1 = int.Parse(m_DispContentsList[InputCnt].Umakumi.Substring(0, 2));
+                        t2 = int.Parse(m_DispContentsList[InputCnt].Umakumi.Substring(2, 2));
+                        t3 = int.Parse(m_DispContentsList[InputCnt].Umakumi.Substring(4, 2));
                         string disp = null;
                         if (t1 == Axis_Torrelin)
                         {
@@ -230,8 +230,8 @@ namespace Com.Solvaza.Odd {
                         elem.Children[0].InnerText = disp;
 
 
-                        elem.Children[1].InnerText = CStr(aw[InputCnt].Odd);
-                        elem.Children[1].SetAttribute("Mycomb", aw[InputCnt].Umakumi);
+                        elem.Children[1].InnerText = createodds(m_DispContentsList[InputCnt].Odd);
+                        elem.Children[1].SetAttribute("Mycomb", m_DispContentsList[InputCnt].Umakumi);
                         string Style =null;
                         float fOdd = 0;
                         if (float.TryParse(elem.Children[1].InnerText, out fOdd)
@@ -239,7 +239,7 @@ namespace Com.Solvaza.Odd {
                         {
                             Style = " color : #FF3333;";
                         }
-                        if (ax.Contains(aw[InputCnt].Umakumi))
+                        if (m_dispPages.Contains(m_DispContentsList[InputCnt].Umakumi))
                         {
                             Style += " background : #FFB299;";
                         }
@@ -274,24 +274,24 @@ namespace Com.Solvaza.Odd {
         private void SetOddListLayout()
         {
             //人気、馬連の組み合わせ、オッズの設定
-            for (int i = 0; i < aw.Count && i < 120; i++)
+            for (int i = 0; i < m_DispContentsList.Count && i < 120; i++)
             {
                 // IDs are the type prefix plus a four-digit number from 1, matching No in
                 // MakeLayoutList. A missing element makes this line throw.
-                HtmlElement elem = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000"));
-                elem.InnerText = addChar(aw[i].Ninki);
-                elem = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
-                elem.SetAttribute("Mycomb", aw[i].Umakumi);
+                HtmlElement elem = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000"));
+                elem.InnerText = trimtext(m_DispContentsList[i].Ninki);
+                elem = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
+                elem.SetAttribute("Mycomb", m_DispContentsList[i].Umakumi);
                 // Shown as "aa-bb-cc" from the six-digit Umakumi, with hyphens because trio order
                 // does not matter.
-                elem.Children[0].InnerText = aw[i].Umakumi.Substring(0, 2)
+                elem.Children[0].InnerText = m_DispContentsList[i].Umakumi.Substring(0, 2)
                     + "-"
-                    + aw[i].Umakumi.Substring(2, 2)
+                    + m_DispContentsList[i].Umakumi.Substring(2, 2)
                     + "-"
-                    + aw[i].Umakumi.Substring(4, 2);
-                elem.Children[1].InnerText = CStr(aw[i].Odd);
+                    + m_DispContentsList[i].Umakumi.Substring(4, 2);
+                elem.Children[1].InnerText = createodds(m_DispContentsList[i].Odd);
                 string Style = null;
-                if (ax.Contains(aw[i].Umakumi))
+                if (m_dispPages.Contains(m_DispContentsList[i].Umakumi))
                 {
                     Style += " background : #FFB299;";
                 }
@@ -322,14 +322,14 @@ namespace Com.Solvaza.Odd {
         /// </summary>
         public virtual void SetDataSantanList() { 
                                                 //1着の馬を取得する
-            int Place = int.Parse( Common.CMN.vrWtoS( bw.Text.Substring(0, 1)));
+            int Place = int.Parse( Common.CMN.vrWtoS( Cmb_NumberX.Text.Substring(0, 1)));
             /*
                 軸（変化しない値）
                  */
-            int Axis_Torrelin = int.Parse(bb.Text.Substring(0, 2));
+            int Axis_Torrelin = int.Parse(Cmb_NumberXY.Text.Substring(0, 2));
             // As in the trio grid, an unreadable field count leaves HorseCount at 0.
             int HorseCount = 0;
-            int.TryParse(ag.AllOddData.SyussoTosu, out HorseCount);
+            int.TryParse(m_Odd.AllOddData.SyussoTosu, out HorseCount);
 
             // One block is drawn for every 11 horses, rounded down, plus one. So 10 horses give 1
             // block, and 18 horses give 2 blocks (range 0 and 1).
@@ -337,7 +337,7 @@ namespace Com.Solvaza.Odd {
             {
                 // The row IDs are suffixed with a two-digit block number, so the page must hold
                 // TR_rank_axis00, 01 and so on for each block.
-                HtmlElement elem = bz.webBrowser.Document.GetElementById("TR_rank_axis" + range.ToString("00"));
+                HtmlElement elem = m_Browser.webBrowser.Document.GetElementById("TR_rank_axis" + range.ToString("00"));
                
                 // 1着または、２着の表示
                 for (int i = 0; i < elem.Children.Count; i++)
@@ -356,7 +356,7 @@ namespace Com.Solvaza.Odd {
                         //軸の表示
                         elem.Children[i].InnerText = Axis_Torrelin.ToString();
 
-                        string strClassname = GetColorString(Axis_Torrelin);
+                        string strClassname = chose_wide(Axis_Torrelin);
                         elem.Children[i].SetAttribute("classname", strClassname);
                     }
                 }
@@ -383,7 +383,7 @@ namespace Com.Solvaza.Odd {
                         skipAxis_Torrelin_Cnt = 10;
                     }
                 }
-                elem = bz.webBrowser.Document.GetElementById("TR_other" + range.ToString("00"));
+                elem = m_Browser.webBrowser.Document.GetElementById("TR_other" + range.ToString("00"));
                 //2着に表示する人気
                 for (int i = 0, set = skipAxis_Torrelin_Cnt; i < elem.Children.Count; i++)
                 {
@@ -412,7 +412,7 @@ namespace Com.Solvaza.Odd {
                         elem.Children[i].InnerText = set.ToString();
 
                         //2着または、1着の人気背景設定
-                        string strClassname = GetColorString(set);
+                        string strClassname = chose_wide(set);
                         elem.Children[i].SetAttribute("classname", strClassname);
                     }
                    
@@ -431,7 +431,7 @@ namespace Com.Solvaza.Odd {
                 {
                     // Row IDs join the two-digit block and the two-digit row number, for example
                     // TR_odds0103 for block 1, row 3.
-                    elem = bz.webBrowser.Document.GetElementById("TR_odds" + range.ToString("00") + NinkiCNT.ToString("00"));
+                    elem = m_Browser.webBrowser.Document.GetElementById("TR_odds" + range.ToString("00") + NinkiCNT.ToString("00"));
                     //1列目
                     if (NinkiCNT == 1)
                     {
@@ -502,11 +502,11 @@ namespace Com.Solvaza.Odd {
                                     }
                                     else
                                     {
-                                        // aw must hold every index reached here. With a stride of
+                                        // m_DispContentsList must hold every index reached here. With a stride of
                                         // HorseCount - 2, the last column reaches about
                                         // (HorseCount - 2) times the column count.
-                                        elem.Children[i].SetAttribute("Mycomb", aw[UmabanCNT].Umakumi);
-                                        elem.Children[i].InnerText = CStr(aw[UmabanCNT].Odd);
+                                        elem.Children[i].SetAttribute("Mycomb", m_DispContentsList[UmabanCNT].Umakumi);
+                                        elem.Children[i].InnerText = createodds(m_DispContentsList[UmabanCNT].Odd);
 
                                         string Style = null;
                                         float fOdd = 0;
@@ -517,7 +517,7 @@ namespace Com.Solvaza.Odd {
                                         {
                                             Style += " color : #FF3333;";
                                         }
-                                        if (ax.Contains(aw[UmabanCNT].Umakumi))
+                                        if (m_dispPages.Contains(m_DispContentsList[UmabanCNT].Umakumi))
                                         {
                                             Style += " background : #FFB299;";
                                         }
@@ -525,7 +525,7 @@ namespace Com.Solvaza.Odd {
                                     }
 
                                     // One column to the right is HorseCount - 2 entries further on
-                                    // in aw.
+                                    // in m_DispContentsList.
                                     UmabanCNT += HorseCount - 2;
 
                                     YUmabanCount++;
@@ -563,11 +563,11 @@ namespace Com.Solvaza.Odd {
                                 else
                                 {
                                     //奇数の時に値の表示
-                                    elem.Children[i].InnerText = CStr(aw[UmabanCNT].Odd);
-                                    elem.Children[i].SetAttribute("Mycomb", aw[UmabanCNT].Umakumi);
+                                    elem.Children[i].InnerText = createodds(m_DispContentsList[UmabanCNT].Odd);
+                                    elem.Children[i].SetAttribute("Mycomb", m_DispContentsList[UmabanCNT].Umakumi);
 
                                     string Style = null;
-                                    if (ax.Contains(aw[UmabanCNT].Umakumi))
+                                    if (m_dispPages.Contains(m_DispContentsList[UmabanCNT].Umakumi))
                                     {
                                         Style += " background : #FFB299;";
                                     }
@@ -604,25 +604,25 @@ namespace Com.Solvaza.Odd {
         private void SetOddListLayout_Sanren()
         {
             //人気、馬連の組み合わせ、オッズの設定
-            for (int i = 0; i < aw.Count && i < 120; i++)
+            for (int i = 0; i < m_DispContentsList.Count && i < 120; i++)
             {
-                HtmlElement elem = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000"));
-                elem.InnerText = addChar(aw[i].Ninki);
-                elem = bz.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
+                HtmlElement elem = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + (i + 1).ToString("0000"));
+                elem.InnerText = trimtext(m_DispContentsList[i].Ninki);
+                elem = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (i + 1).ToString("0000"));
                 // Shown as "aa→bb→cc" because trifecta order matters. The fill is otherwise the
                 // same as the trio list, except that the red limit is 50.
-                elem.Children[0].InnerText = aw[i].Umakumi.Substring(0, 2)
+                elem.Children[0].InnerText = m_DispContentsList[i].Umakumi.Substring(0, 2)
                     + "→"
-                    + aw[i].Umakumi.Substring(2, 2)
+                    + m_DispContentsList[i].Umakumi.Substring(2, 2)
                     + "→"
-                    + aw[i].Umakumi.Substring(4, 2);
-                elem.Children[1].InnerText = CStr(aw[i].Odd);
+                    + m_DispContentsList[i].Umakumi.Substring(4, 2);
+                elem.Children[1].InnerText = createodds(m_DispContentsList[i].Odd);
                 // Here Mycomb goes on the span itself, while SetOddListLayout sets it on the span
                 // too, so odds_Click reads it from the same place in both.
-                elem.SetAttribute("Mycomb", aw[i].Umakumi);
+                elem.SetAttribute("Mycomb", m_DispContentsList[i].Umakumi);
 
                 string Style = null;
-                if (ax.Contains(aw[i].Umakumi))
+                if (m_dispPages.Contains(m_DispContentsList[i].Umakumi))
                 {
                     Style += " background : #FFB299;";
                 }
@@ -647,7 +647,7 @@ namespace Com.Solvaza.Odd {
         {
             // Zero or unreadable field counts give no rows.
             int HorseCount = 0;
-            int.TryParse(ag.AllOddData.SyussoTosu, out HorseCount);
+            int.TryParse(m_Odd.AllOddData.SyussoTosu, out HorseCount);
 
 
             for (int i = 1; i <= HorseCount; i++)
@@ -660,18 +660,18 @@ namespace Com.Solvaza.Odd {
                 {
                     if (i <= 12)
                     {
-                        elements = bz.webBrowser.Document.GetElementById("odds1");
+                        elements = m_Browser.webBrowser.Document.GetElementById("odds1");
                     }
                     else
                     {
-                        elements = bz.webBrowser.Document.GetElementById("odds2");
+                        elements = m_Browser.webBrowser.Document.GetElementById("odds2");
                         elements.Style = "display:inline;";
                     }
 
                 }
                 else
                 {
-                    elements = bz.webBrowser.Document.GetElementById("odds1");
+                    elements = m_Browser.webBrowser.Document.GetElementById("odds1");
 
                 }
                 //人気、馬連の組み合わせ、オッズの設定
@@ -679,64 +679,64 @@ namespace Com.Solvaza.Odd {
 
                     // Each row is keyed TR00 plus the two-digit horse number. The cells use type
                     // prefix plus two digits, not the four digits of the popularity lists.
-                    HtmlElement temp0 = bz.webBrowser.Document.CreateElement("tr");
+                    HtmlElement temp0 = m_Browser.webBrowser.Document.CreateElement("tr");
                     temp0.Id = TRstr;
 
-                    HtmlElement temp = bz.webBrowser.Document.CreateElement("td");
+                    HtmlElement temp = m_Browser.webBrowser.Document.CreateElement("td");
                     temp.Id = OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + i.ToString("00");
                     temp.SetAttribute("classname", "th2");
                     temp.SetAttribute("width", "28");
                     temp0.AppendChild(temp);
 
-                    HtmlElement temp1 = bz.webBrowser.Document.CreateElement("td");
+                    HtmlElement temp1 = m_Browser.webBrowser.Document.CreateElement("td");
                     temp1.Id = OddConst.getOddTagID(OddConst.OddTagIDType.umaban) + i.ToString("00");
                     temp0.AppendChild(temp1);
 
-                    HtmlElement temp2 = bz.webBrowser.Document.CreateElement("td");
+                    HtmlElement temp2 = m_Browser.webBrowser.Document.CreateElement("td");
                     temp2.Name = i.ToString("00");
                     temp2.Id = OddConst.getOddTagID(OddConst.OddTagIDType.name) + i.ToString("00");
                     temp2.SetAttribute("classname", "txt-l");
                     temp0.AppendChild(temp2);
 
-                    HtmlElement temp3 = bz.webBrowser.Document.CreateElement("td");
+                    HtmlElement temp3 = m_Browser.webBrowser.Document.CreateElement("td");
                     temp3.Name = i.ToString("00");
                     temp3.Id = OddConst.getOddTagID(OddConst.OddTagIDType.tan) + i.ToString("00");
                     temp3.SetAttribute("classname", "txt-r");
                     // Win and place cells each get a click handler. The place span covers the low
                     // value, the hyphen and the high value, so all three open the same place view.
                     temp3.Click += new HtmlElementEventHandler(tan_Click);
-                    HtmlElement span = bz.webBrowser.Document.CreateElement("span");
+                    HtmlElement span = m_Browser.webBrowser.Document.CreateElement("span");
                     temp3.AppendChild(span);
                     temp0.AppendChild(temp3);
 
-                    HtmlElement temp4 = bz.webBrowser.Document.CreateElement("td");
+                    HtmlElement temp4 = m_Browser.webBrowser.Document.CreateElement("td");
                     temp4.Name = i.ToString("00");
                     temp4.Id = OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + i.ToString("00");
                     temp4.SetAttribute("classname", "odds_noline txt-r");
                     temp4.SetAttribute("width", "66");
                     temp4.Click += new HtmlElementEventHandler(fukuOdds_Click);
-                    span = bz.webBrowser.Document.CreateElement("span");
+                    span = m_Browser.webBrowser.Document.CreateElement("span");
                     temp4.AppendChild(span);
                     temp0.AppendChild(temp4);
 
-                    HtmlElement temp5 = bz.webBrowser.Document.CreateElement("td");
+                    HtmlElement temp5 = m_Browser.webBrowser.Document.CreateElement("td");
                     temp5.Name = i.ToString("00");
                     temp5.InnerText = "-";
                     temp5.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + i.ToString("00");
                     temp5.SetAttribute("classname", "odds_noline");
                     temp5.SetAttribute("width", "8");
                     temp5.Click += new HtmlElementEventHandler(fukuOdds_Click);
-                    span = bz.webBrowser.Document.CreateElement("span");
+                    span = m_Browser.webBrowser.Document.CreateElement("span");
                     temp5.AppendChild(span);
                     temp0.AppendChild(temp5);
 
-                    HtmlElement temp6 = bz.webBrowser.Document.CreateElement("td");
+                    HtmlElement temp6 = m_Browser.webBrowser.Document.CreateElement("td");
                     temp6.Name = i.ToString("00");
                     temp6.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + i.ToString("00");
                     temp6.SetAttribute("classname", "txt-r");
                     temp6.SetAttribute("width", "66");
                     temp6.Click += new HtmlElementEventHandler(fukuOdds_Click);
-                    span = bz.webBrowser.Document.CreateElement("span");
+                    span = m_Browser.webBrowser.Document.CreateElement("span");
                     temp6.AppendChild(span);
                     temp0.AppendChild(temp6);
 
@@ -758,29 +758,29 @@ namespace Com.Solvaza.Odd {
             int ListCount = 0;
             int TableCount = 0;
             int LastColumn = 0;
-            // isTtan picks the row count; it is at when true and au when false. Wide always uses 3
+            // isTtan picks the row count; it is m_ItemLength when true and m_YoutoLine when false. Wide always uses 3
             // columns, since each of its odds cells is wider.
-            int RowCount = isTtan ? at : au;
-            int ColCount = al == Common.ClassConst.SikibetuType.Wide ? 3 : ar;
+            int RowCount = isTtan ? m_ItemLength : m_YoutoLine;
+            int ColCount = m_dispShikibetu == Common.ClassConst.SikibetuType.quiPlace ? 3 : m_Items;
 
             //式別ごとの組み合わせ数
-            if (al == Common.ClassConst.SikibetuType.Wakuren)
+            if (m_dispShikibetu == Common.ClassConst.SikibetuType.bracket)
             {
                 ListCount = 36;
             }
-            else if (al == Common.ClassConst.SikibetuType.Umaren || al == Common.ClassConst.SikibetuType.Wide)
+            else if (m_dispShikibetu == Common.ClassConst.SikibetuType.quinella || m_dispShikibetu == Common.ClassConst.SikibetuType.quiPlace)
             {
                 ListCount = 153;
             }
-            else if (al == Common.ClassConst.SikibetuType.Umatan)
+            else if (m_dispShikibetu == Common.ClassConst.SikibetuType.exacta)
             {
                 ListCount = 306;
             }
-            else if (al == Common.ClassConst.SikibetuType.Sanhuku)
+            else if (m_dispShikibetu == Common.ClassConst.SikibetuType.trio)
             {
                 ListCount = 120;
             }
-            else if (al == Common.ClassConst.SikibetuType.Santan)
+            else if (m_dispShikibetu == Common.ClassConst.SikibetuType.trifecta)
             {
                 ListCount = 120;
             }
@@ -795,13 +795,13 @@ namespace Com.Solvaza.Odd {
 
             for (int t = 0; t < TableCount; t++)
             {
-                HtmlElement table = bz.webBrowser.Document.CreateElement("table");
+                HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
                 table.SetAttribute("border", "0");
                 table.SetAttribute("cellpadding", "0");
                 table.SetAttribute("cellspacing", "0");
                 table.Style = "table-layout: fixed;";
-                HtmlElement tbody = bz.webBrowser.Document.CreateElement("tbody");
-                HtmlElement tr = bz.webBrowser.Document.CreateElement("tr");
+                HtmlElement tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
+                HtmlElement tr = m_Browser.webBrowser.Document.CreateElement("tr");
                 tbody.AppendChild(tr);
                 HtmlElement para;
 
@@ -809,17 +809,17 @@ namespace Com.Solvaza.Odd {
                 for (int c = t * ColCount; c < ColCount + t * ColCount && c <= LastColumn; c++)
                 {
                     HtmlElement th;
-                    if (al == Common.ClassConst.SikibetuType.Wide)
+                    if (m_dispShikibetu == Common.ClassConst.SikibetuType.quiPlace)
                     {
-                        th = bz.webBrowser.Document.CreateElement("th");
+                        th = m_Browser.webBrowser.Document.CreateElement("th");
                         th.InnerText = "人気";
                         th.SetAttribute("width", "25");
                         tr.AppendChild(th);
-                        th = bz.webBrowser.Document.CreateElement("th");
+                        th = m_Browser.webBrowser.Document.CreateElement("th");
                         th.InnerText = "組合せ";
                         th.SetAttribute("width", "73");
                         tr.AppendChild(th);
-                        th = bz.webBrowser.Document.CreateElement("th");
+                        th = m_Browser.webBrowser.Document.CreateElement("th");
                         th.InnerText = "オッズ";
                         th.SetAttribute("width", "86");
                         th.SetAttribute("colspan", "3");
@@ -827,30 +827,30 @@ namespace Com.Solvaza.Odd {
                     }
                     else
                     {
-                        th = bz.webBrowser.Document.CreateElement("th");
+                        th = m_Browser.webBrowser.Document.CreateElement("th");
                         th.InnerText = "人気";
                         th.SetAttribute("width", "30");
                         tr.AppendChild(th);
-                        th = bz.webBrowser.Document.CreateElement("th");
+                        th = m_Browser.webBrowser.Document.CreateElement("th");
                         th.InnerText = "組合せ";
                         th.SetAttribute("width", "77");
                         tr.AppendChild(th);
-                        th = bz.webBrowser.Document.CreateElement("th");
+                        th = m_Browser.webBrowser.Document.CreateElement("th");
                         th.InnerText = "オッズ";
                         th.SetAttribute("width", "55");
                         tr.AppendChild(th);
                     }
                 }
                 table.AppendChild(tbody);
-                bz.webBrowser.Document.Body.AppendChild(table);
-                para = bz.webBrowser.Document.CreateElement("p");
+                m_Browser.webBrowser.Document.Body.AppendChild(table);
+                para = m_Browser.webBrowser.Document.CreateElement("p");
                 // A paragraph after each table spaces the tables apart.
-                bz.webBrowser.Document.Body.AppendChild(para);
+                m_Browser.webBrowser.Document.Body.AppendChild(para);
 
                 //データ行
                 for (int r = 0; r < RowCount; r++)
                 {
-                    tr = bz.webBrowser.Document.CreateElement("tr");
+                    tr = m_Browser.webBrowser.Document.CreateElement("tr");
                     // Row IDs run without gaps across tables, so table 1 continues from where
                     // table 0 stopped.
                     tr.Id = "TR" + (t * RowCount + (r + 1)).ToString("0000");
@@ -859,12 +859,12 @@ namespace Com.Solvaza.Odd {
                         // Numbering runs down a column first. With 20 rows and 3 columns, table 1
                         // column 0 starts at 61, and column 1 of table 0 starts at 21.
                         int No = t * (RowCount * ColCount) + r + c * RowCount + 1;
-                        HtmlElement span = bz.webBrowser.Document.CreateElement("span");
+                        HtmlElement span = m_Browser.webBrowser.Document.CreateElement("span");
                         span.Name = No.ToString("0000");
                         span.Id = OddConst.getOddTagID(OddConst.OddTagIDType.span) + No.ToString("0000");
                         span.Click += new HtmlElementEventHandler(odds_Click);
 
-                        HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + No.ToString("0000");
                         // Placeholder text stays until the fill methods replace it.
                         td.InnerText = "人";
@@ -876,7 +876,7 @@ namespace Com.Solvaza.Odd {
                         }
                         tr.AppendChild(td);
 
-                        td = bz.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.comb) + No.ToString("0000");
                         td.InnerText = "組" + No.ToString("0000");
                         if (No > ListCount)
@@ -887,9 +887,9 @@ namespace Com.Solvaza.Odd {
                         // span covers the whole entry while the popularity cell is left out.
                         span.AppendChild(td);
 
-                        if (al == Common.ClassConst.SikibetuType.Wide)
+                        if (m_dispShikibetu == Common.ClassConst.SikibetuType.quiPlace)
                         {
-                            td = bz.webBrowser.Document.CreateElement("td");
+                            td = m_Browser.webBrowser.Document.CreateElement("td");
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + No.ToString("0000");
                             td.SetAttribute("classname", "b_none_r txt-r");
                             td.SetAttribute("width", "39");
@@ -900,7 +900,7 @@ namespace Com.Solvaza.Odd {
                             }
                             span.AppendChild(td);
 
-                            td = bz.webBrowser.Document.CreateElement("td");
+                            td = m_Browser.webBrowser.Document.CreateElement("td");
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + No.ToString("0000");
                             td.SetAttribute("classname", "b_none_r");
                             td.SetAttribute("width", "8");
@@ -911,7 +911,7 @@ namespace Com.Solvaza.Odd {
                             }
                             span.AppendChild(td);
 
-                            td = bz.webBrowser.Document.CreateElement("td");
+                            td = m_Browser.webBrowser.Document.CreateElement("td");
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + No.ToString("0000");
                             td.SetAttribute("classname", "txt-r");
                             td.SetAttribute("width", "39");
@@ -924,7 +924,7 @@ namespace Com.Solvaza.Odd {
                         }
                         else
                         {
-                            td = bz.webBrowser.Document.CreateElement("td");
+                            td = m_Browser.webBrowser.Document.CreateElement("td");
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + No.ToString("0000");
                             td.InnerText = No.ToString("0000");
                             td.SetAttribute("classname", "txt-r");
@@ -949,7 +949,7 @@ namespace Com.Solvaza.Odd {
             // Same layout as SetOddListLayout_Row, but the column order differs: horse number,
             // then name, then popularity. Every cell gets placeholder text.
             int HorseCount = 0;
-            int.TryParse(ag.AllOddData.SyussoTosu, out HorseCount);
+            int.TryParse(m_Odd.AllOddData.SyussoTosu, out HorseCount);
 
             for (int i = 1; i <= HorseCount; i++)
             {
@@ -959,80 +959,80 @@ namespace Com.Solvaza.Odd {
                 {
                     if (i <= 12)
                     {
-                        elements = bz.webBrowser.Document.GetElementById("odds1");
+                        elements = m_Browser.webBrowser.Document.GetElementById("odds1");
                     }
                     else
                     {
-                        elements = bz.webBrowser.Document.GetElementById("odds2");
+                        elements = m_Browser.webBrowser.Document.GetElementById("odds2");
                         elements.Style = "display:inline;";
                     }
                 }
                 else
                 {
-                    elements = bz.webBrowser.Document.GetElementById("odds1");
+                    elements = m_Browser.webBrowser.Document.GetElementById("odds1");
                 }
 
-                HtmlElement temp0 = bz.webBrowser.Document.CreateElement("tr");
+                HtmlElement temp0 = m_Browser.webBrowser.Document.CreateElement("tr");
                 temp0.Id = TRstr;
 
-                HtmlElement temp = bz.webBrowser.Document.CreateElement("td");
+                HtmlElement temp = m_Browser.webBrowser.Document.CreateElement("td");
                 temp.Id = OddConst.getOddTagID(OddConst.OddTagIDType.umaban) + i.ToString("00");
                 temp.InnerText = i.ToString("00");
                 temp0.AppendChild(temp);
 
-                temp = bz.webBrowser.Document.CreateElement("td");
+                temp = m_Browser.webBrowser.Document.CreateElement("td");
                 temp.Name = i.ToString("00");
                 temp.Id = OddConst.getOddTagID(OddConst.OddTagIDType.name) + i.ToString("00");
                 temp.InnerText = "TestName" + i.ToString("00");
                 temp.SetAttribute("classname", "txt-l");
                 temp0.AppendChild(temp);
 
-                temp = bz.webBrowser.Document.CreateElement("td");
+                temp = m_Browser.webBrowser.Document.CreateElement("td");
                 temp.Id = OddConst.getOddTagID(OddConst.OddTagIDType.ninki) + i.ToString("00");
                 temp.InnerText = "人" + i.ToString("00");
                 temp.SetAttribute("width", "28");
                 temp0.AppendChild(temp);
 
-                temp = bz.webBrowser.Document.CreateElement("td");
+                temp = m_Browser.webBrowser.Document.CreateElement("td");
                 temp.Name = i.ToString("00");
                 temp.Id = OddConst.getOddTagID(OddConst.OddTagIDType.tan) + i.ToString("00");
                 temp.InnerText = "Tan" + i.ToString("00");
                 temp.SetAttribute("classname", "txt-r");
                 temp.Click += new HtmlElementEventHandler(tan_Click);
-                HtmlElement span = bz.webBrowser.Document.CreateElement("span");
+                HtmlElement span = m_Browser.webBrowser.Document.CreateElement("span");
                 temp.AppendChild(span);
                 temp0.AppendChild(temp);
 
-                temp = bz.webBrowser.Document.CreateElement("td");
+                temp = m_Browser.webBrowser.Document.CreateElement("td");
                 temp.Name = i.ToString("00");
                 temp.Id = OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + i.ToString("00");
                 temp.InnerText = "低" + i.ToString("00");
                 temp.SetAttribute("classname", "odds_noline txt-r");
                 temp.SetAttribute("width", "66");
                 temp.Click += new HtmlElementEventHandler(fukuOdds_Click);
-                span = bz.webBrowser.Document.CreateElement("span");
+                span = m_Browser.webBrowser.Document.CreateElement("span");
                 temp.AppendChild(span);
                 temp0.AppendChild(temp);
 
-                temp = bz.webBrowser.Document.CreateElement("td");
+                temp = m_Browser.webBrowser.Document.CreateElement("td");
                 temp.Name = i.ToString("00");
                 temp.InnerText = "-";
                 temp.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + i.ToString("00");
                 temp.SetAttribute("classname", "odds_noline");
                 temp.SetAttribute("width", "8");
                 temp.Click += new HtmlElementEventHandler(fukuOdds_Click);
-                span = bz.webBrowser.Document.CreateElement("span");
+                span = m_Browser.webBrowser.Document.CreateElement("span");
                 temp.AppendChild(span);
                 temp0.AppendChild(temp);
 
-                temp = bz.webBrowser.Document.CreateElement("td");
+                temp = m_Browser.webBrowser.Document.CreateElement("td");
                 temp.Name = i.ToString("00");
                 temp.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + i.ToString("00");
                 temp.InnerText = "高" + i.ToString("00");
                 temp.SetAttribute("classname", "txt-r");
                 temp.SetAttribute("width", "66");
                 temp.Click += new HtmlElementEventHandler(fukuOdds_Click);
-                span = bz.webBrowser.Document.CreateElement("span");
+                span = m_Browser.webBrowser.Document.CreateElement("span");
                 temp.AppendChild(span);
                 temp0.AppendChild(temp);
 
@@ -1043,7 +1043,7 @@ namespace Com.Solvaza.Odd {
         public virtual void MakeLayoutWakurenList()
         {
             int HorseCount = 0;
-            int.TryParse(ag.AllOddData.SyussoTosu, out HorseCount);
+            int.TryParse(m_Odd.AllOddData.SyussoTosu, out HorseCount);
 
             // Frames are capped at 8, and races with fewer than 8 horses use one frame per horse.
             int cnt = 8;
@@ -1052,16 +1052,16 @@ namespace Com.Solvaza.Odd {
                 cnt = HorseCount;
             }
 
-            HtmlElement temp = bz.webBrowser.Document.CreateElement("table");
+            HtmlElement temp = m_Browser.webBrowser.Document.CreateElement("table");
             temp.Id = "odds";
             temp.SetAttribute("border", "0");
             temp.SetAttribute("cellpadding", "0");
             temp.SetAttribute("cellspacing", "0");
 
-            HtmlElement temps = bz.webBrowser.Document.CreateElement("tbody");
-            HtmlElement temp0 = bz.webBrowser.Document.CreateElement("tr");
+            HtmlElement temps = m_Browser.webBrowser.Document.CreateElement("tbody");
+            HtmlElement temp0 = m_Browser.webBrowser.Document.CreateElement("tr");
             //１行目
-            HtmlElement tempsHead = bz.webBrowser.Document.CreateElement("th");
+            HtmlElement tempsHead = m_Browser.webBrowser.Document.CreateElement("th");
             tempsHead.InnerText = "枠連";
             // The title spans two cells per frame: a label cell and an odds cell.
             tempsHead.SetAttribute("colspan", (cnt*2).ToString());
@@ -1070,15 +1070,15 @@ namespace Com.Solvaza.Odd {
             temp0.AppendChild(tempsHead);
             temps.AppendChild(temp0);
             temp.AppendChild(temps);
-            bz.webBrowser.Document.Body.AppendChild(temp);
+            m_Browser.webBrowser.Document.Body.AppendChild(temp);
 
 
             //2行目 列単位の枠数
-            temp0 = bz.webBrowser.Document.CreateElement("tr");
+            temp0 = m_Browser.webBrowser.Document.CreateElement("tr");
 
             for (int i = 1; i <= cnt; i++)
             {
-                HtmlElement temps2 = bz.webBrowser.Document.CreateElement("td");
+                HtmlElement temps2 = m_Browser.webBrowser.Document.CreateElement("td");
                 temps2.SetAttribute("width", "71");
                 temps2.SetAttribute("colspan", "2");
                 
@@ -1092,7 +1092,7 @@ namespace Com.Solvaza.Odd {
                 }
                 else
                 {
-                    temps2.SetAttribute("classname", GetWakuColorString(i));
+                    temps2.SetAttribute("classname", chose_rank(i));
                 }
 
 
@@ -1105,13 +1105,13 @@ namespace Com.Solvaza.Odd {
             for (int i = 0; i < cnt; i++)
             {
                 //1行の表示
-                HtmlElement temps_m = bz.webBrowser.Document.CreateElement("tr");
+                HtmlElement temps_m = m_Browser.webBrowser.Document.CreateElement("tr");
 
                 for (int j = 0; j < cnt; j++)
                 {
                     if ((j + i + 1) <= cnt)
                     {
-                        HtmlElement temps_m2 = bz.webBrowser.Document.CreateElement("td");
+                        HtmlElement temps_m2 = m_Browser.webBrowser.Document.CreateElement("td");
                         temps_m2.InnerText = (i + j + 1).ToString();
                         temps_m2.SetAttribute("width", "19");
                         if (j == 0)
@@ -1126,7 +1126,7 @@ namespace Com.Solvaza.Odd {
                         temps_m.AppendChild(temps_m2);
 
                         //オッズ
-                        temps_m2 = bz.webBrowser.Document.CreateElement("td");
+                        temps_m2 = m_Browser.webBrowser.Document.CreateElement("td");
                         // Name and ID join the two frame numbers with no separator, for example
                         // row 2, column 0 gives "13". Since frames never go above 8, each number
                         // is a single digit and the key cannot be misread.
@@ -1143,7 +1143,7 @@ namespace Com.Solvaza.Odd {
                     {
                         // Cells past the triangle are empty, borderless, double-width cells, so
                         // every row keeps the same number of columns.
-                        HtmlElement temps_m2 = bz.webBrowser.Document.CreateElement("td");
+                        HtmlElement temps_m2 = m_Browser.webBrowser.Document.CreateElement("td");
                         temps_m2.SetAttribute("width", "71px");
                         temps_m2.SetAttribute("colspan", "2");
                         temps_m2.SetAttribute("classname", "b_none_r b_none_b");

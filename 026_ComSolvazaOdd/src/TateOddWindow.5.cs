@@ -22,19 +22,19 @@ namespace Com.Solvaza.Odd
             int   NumOfHorse    = 0;
             //--------------------------
             
-            int.TryParse(ag.AllOddData.SyussoTosu,out NumOfHorse);
+            int.TryParse(m_Odd.AllOddData.SyussoTosu,out NumOfHorse);
 
-            HtmlElement table = bz.webBrowser.Document.CreateElement("table");
+            HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "odds";
             table.SetAttribute("border","0");
             table.SetAttribute("cellpadding", "0");
             table.SetAttribute("cellspacing", "0");
 
-            HtmlElement tbody = bz.webBrowser.Document.CreateElement("tbody");
+            HtmlElement tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
 
-            HtmlElement tr1 = bz.webBrowser.Document.CreateElement("tr");
+            HtmlElement tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
 
-            HtmlElement th = bz.webBrowser.Document.CreateElement("th");
+            HtmlElement th = m_Browser.webBrowser.Document.CreateElement("th");
             th.InnerText = "馬連";
 
             // The top header covers at most 10 runners of two columns each, so the title spans 20
@@ -54,9 +54,9 @@ namespace Com.Solvaza.Odd
             table.AppendChild(tbody);
             // The table goes into the document before its rows are filled, so the later
             // AppendChild calls on tbody change the live page.
-            bz.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
-            tr1 = bz.webBrowser.Document.CreateElement("tr");
+            tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
 
             int x2;
             
@@ -68,7 +68,7 @@ namespace Com.Solvaza.Odd
             for (int i = 1; i <= x2; i++)
             {
 				// 馬番
-                HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "71");
                 td.SetAttribute("colspan", "2");
                 td.InnerText = (i).ToString();
@@ -76,7 +76,7 @@ namespace Com.Solvaza.Odd
                 if (i == 1)
                     td.SetAttribute("classname", "b_left");
                 else
-                    td.SetAttribute("classname",cb(i));
+                    td.SetAttribute("classname",chose_wide(i));
 
                 tr1.AppendChild(td);
             }
@@ -92,14 +92,14 @@ namespace Com.Solvaza.Odd
             for (int i = 0; i < NumOfHorse; i++)
             {
                 int jjj = 0;
-                HtmlElement tr = bz.webBrowser.Document.CreateElement("tr");
+                HtmlElement tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
                 for (int j = 0; j < x2; j++)
                 {
                     // 11番（枠は12枠まで？）か？
                     if (j+i+1 < NumOfHorse)
                     {
-                        HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         // The row label is the second runner of the pair: row i, column j pairs
                         // runner j+1 with runner i+j+2. Example: i = 0, j = 0 pairs 1 with 2.
                         td.InnerText = (j + 1 + i+1).ToString();
@@ -112,7 +112,7 @@ namespace Com.Solvaza.Odd
 
                         tr.AppendChild(td);
 
-                        td = bz.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         // Cell Name and Id are the two runner numbers as two-digit strings joined,
                         // lower first. Example: j = 0, i = 2 gives "01" + "04" = "0104". The click
                         // handler and the code that fills in odds find cells by this key, so the
@@ -123,12 +123,12 @@ namespace Com.Solvaza.Odd
                         td.SetAttribute("classname", "txt-r");
                         td.SetAttribute("width", "52");
 
-                        td.Click += new HtmlElementEventHandler(cb);
+                        td.Click += new HtmlElementEventHandler(odds_Click);
                         tr.AppendChild(td);
                     }
                     else
                     {
-                        HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.SetAttribute("width", "71px");
                         td.SetAttribute("colspan", "2");
 
@@ -159,7 +159,7 @@ namespace Com.Solvaza.Odd
                             {
                                 if (NumOfHorse != 11)
                                 {
-                                    td.SetAttribute("classname", cb(low));
+                                    td.SetAttribute("classname", chose_wide(low));
                                     td.InnerText = low.ToString();
                                 }
                                 else
@@ -184,7 +184,7 @@ namespace Com.Solvaza.Odd
                                 // A new td replaces the colspan cell made above, so the label cell
                                 // and the odds cell each take one column in place of the empty
                                 // two-column cell.
-                                td = bz.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 td.InnerText = (low - 1).ToString();
                                 td.SetAttribute("width", "19");
 
@@ -196,7 +196,7 @@ namespace Com.Solvaza.Odd
                                 tr.AppendChild(td);
                                 //--------------------
 
-                                td = bz.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 // Lower-block pair: the row label is low-1, and jjj counts the
                                 // pair cells already made in this row. It walks the first runner
                                 // down from low-jjj-2. Example: low = 13, jjj = 0 gives "11" +
@@ -207,7 +207,7 @@ namespace Com.Solvaza.Odd
                                 td.SetAttribute("classname", "txt-r");
                                 td.SetAttribute("width", "52");
 
-                                td.Click += new HtmlElementEventHandler(cb);
+                                td.Click += new HtmlElementEventHandler(odds_Click);
                                 jjj++;
                             }
                         }
@@ -228,20 +228,20 @@ namespace Com.Solvaza.Odd
         public virtual void MakeLayoutWideList()
         {
             int   NumOfHorse = 0;
-            int.TryParse(ag.AllOddData.SyussoTosu, out NumOfHorse);
+            int.TryParse(m_Odd.AllOddData.SyussoTosu, out NumOfHorse);
 
-            HtmlElement table = bz.webBrowser.Document.CreateElement("table");
+            HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "odds";
 
             table.SetAttribute("border"    , "0");
             table.SetAttribute("cellpadding", "0");
             table.SetAttribute("cellspacing", "0");
 
-            HtmlElement tbody = bz.webBrowser.Document.CreateElement("tbody");
+            HtmlElement tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
 
-            HtmlElement tr1 = bz.webBrowser.Document.CreateElement("tr");
+            HtmlElement tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
 
-            HtmlElement th = bz.webBrowser.Document.CreateElement("th");
+            HtmlElement th = m_Browser.webBrowser.Document.CreateElement("th");
             th.InnerText = "ワイド";
             // Wide cells span four columns each, and at most 6 runners fit across: the title is 24
             // columns wide, or NumOfHorse * 4 when there are fewer runners.
@@ -259,9 +259,9 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr1);
             table.AppendChild(tbody);
 
-            bz.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
-            tr1 = bz.webBrowser.Document.CreateElement("tr");
+            tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
 
             int x2;
             // ？枠超えてる場合
@@ -277,7 +277,7 @@ namespace Com.Solvaza.Odd
             // 馬番号
             for (int i = 1; i <= x2; i++)
             {
-                HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "119");
                 td.SetAttribute("colspan", "4");
                 td.InnerText = (i).ToString();
@@ -285,7 +285,7 @@ namespace Com.Solvaza.Odd
                 if (i == 1)
                     td.SetAttribute("classname", "b_left");
                 else
-                    td.SetAttribute("classname", cb(i));
+                    td.SetAttribute("classname", chose_wide(i));
 
                 tr1.AppendChild(td);
             }
@@ -312,7 +312,7 @@ namespace Com.Solvaza.Odd
                     //--------------------
                     //１行ずつ書く
 
-                    tr1 = bz.webBrowser.Document.CreateElement("tr");
+                    tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
 
                     // tatekyori starts at 12 and drops by one per column whether or not a cell is
                     // written. In lower-block cells it is used as the first runner of the pair
@@ -325,7 +325,7 @@ namespace Com.Solvaza.Odd
                         if (j+i+1 < NumOfHorse)
                         {
                             // 枠番号
-                            HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                            HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
 
                             td.SetAttribute("width", "19");
                             td.InnerText = (j + 1 + i+1).ToString();
@@ -340,14 +340,14 @@ namespace Com.Solvaza.Odd
                             // １個隣
                             //------------
                             // オッズの区切線(interval)
-                            HtmlElement td2 = bz.webBrowser.Document.CreateElement("span");
+                            HtmlElement td2 = m_Browser.webBrowser.Document.CreateElement("span");
 
                             // オッズ
                             td2.Id = OddConst.getOddTagID(OddConst.OddTagIDType.span) + (j + 1).ToString("00") + (i + j + 2).ToString("00");
                             td2.Name = (j + 1).ToString("00") + (i + j + 2).ToString("00");
-                            td2.Click += new HtmlElementEventHandler(this.cb);
+                            td2.Click += new HtmlElementEventHandler(this.odds_Click);
         
-                            td = bz.webBrowser.Document.CreateElement("td");
+                            td = m_Browser.webBrowser.Document.CreateElement("td");
                             // The lodds, hyphen and hodds ids all share the same four-digit pair
                             // key as the span. Code that writes the low and high odds values must
                             // build matching ids.
@@ -357,14 +357,14 @@ namespace Com.Solvaza.Odd
                             td.SetAttribute("classname", "txt-r b_none_r");
                             td2.AppendChild(td);
 
-                            td = bz.webBrowser.Document.CreateElement("td");
+                            td = m_Browser.webBrowser.Document.CreateElement("td");
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + (j + 1).ToString("00") + (i + j + 2).ToString("00");
                             td.InnerText = "-";
                             td.SetAttribute("width", "8");
                             td.SetAttribute("classname", "b_none_r");
                             td2.AppendChild(td);
 
-                            td = bz.webBrowser.Document.CreateElement("td");
+                            td = m_Browser.webBrowser.Document.CreateElement("td");
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + (j + 1).ToString("00") + (i + j + 2).ToString("00");
                             td.InnerText = "test";
                             td.SetAttribute("classname", "txt-r");
@@ -376,7 +376,7 @@ namespace Com.Solvaza.Odd
                         }
                         else
                         {
-                            HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                            HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                             td.SetAttribute("width", "119px");
                             td.SetAttribute("colspan", "4");
 
@@ -408,7 +408,7 @@ namespace Com.Solvaza.Odd
                                 {
                                     if (NumOfHorse != 7)
                                     {
-                                        td.SetAttribute("classname", cb(low2) + " b_left");
+                                        td.SetAttribute("classname", chose_wide(low2) + " b_left");
                                         td.InnerText = low2.ToString();
                                     }
                                     else
@@ -433,7 +433,7 @@ namespace Com.Solvaza.Odd
                                 }
                                 else
                                 {
-                                    td = bz.webBrowser.Document.CreateElement("td");
+                                    td = m_Browser.webBrowser.Document.CreateElement("td");
 
                                     // In the lower block, low2 moves up on the first column of
                                     // each row as well as in the header branch above. The label
@@ -451,19 +451,19 @@ namespace Com.Solvaza.Odd
                                     tr1.AppendChild(td);
 
                                     // ポップアップイベント
-                                    HtmlElement td2 = bz.webBrowser.Document.CreateElement("span");
+                                    HtmlElement td2 = m_Browser.webBrowser.Document.CreateElement("span");
                                     td2.Id = OddConst.getOddTagID(OddConst.OddTagIDType.span) + tatekyori.ToString("00") + (low2 - 1).ToString("00");
                                     td2.Name = tatekyori.ToString("00") + (low2 - 1).ToString("00");
-                                    td2.Click += new HtmlElementEventHandler(this.cb);
+                                    td2.Click += new HtmlElementEventHandler(this.odds_Click);
 
-                                    td = bz.webBrowser.Document.CreateElement("td");
+                                    td = m_Browser.webBrowser.Document.CreateElement("td");
                                     td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + tatekyori.ToString("00") + (low2 - 1).ToString("00");
                                     td.InnerText = tatekyori.ToString("00") + (low2 - 1).ToString("00");
                                     td.SetAttribute("width", "39");
                                     td.SetAttribute("classname", "txt-r b_none_r");
                                     td2.AppendChild(td);
 
-                                    td = bz.webBrowser.Document.CreateElement("td");
+                                    td = m_Browser.webBrowser.Document.CreateElement("td");
                                     td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + tatekyori.ToString("00") + (low2 - 1).ToString("00");           
 
                                     td.InnerText = "-";
@@ -471,7 +471,7 @@ namespace Com.Solvaza.Odd
                                     td.SetAttribute("classname", "b_none_r");
                                     td2.AppendChild(td);
 
-                                    td = bz.webBrowser.Document.CreateElement("td");
+                                    td = m_Browser.webBrowser.Document.CreateElement("td");
                                     td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + tatekyori.ToString("00") + (low2 - 1).ToString("00");           
 
                                     td.InnerText = "test";
@@ -503,8 +503,8 @@ namespace Com.Solvaza.Odd
                 //----
                 // 線引いて、
                 // 13枠目を表示
-                tr1 = bz.webBrowser.Document.CreateElement("tr");
-                HtmlElement td01 = bz.webBrowser.Document.CreateElement("td");
+                tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
+                HtmlElement td01 = m_Browser.webBrowser.Document.CreateElement("td");
                 td01.InnerText = " ";
 
                 td01.SetAttribute("colspan", "24");
@@ -512,8 +512,8 @@ namespace Com.Solvaza.Odd
                 tr1.AppendChild(td01);
                 tbody.AppendChild(tr1);
 
-                tr1 = bz.webBrowser.Document.CreateElement("tr");
-                td01 = bz.webBrowser.Document.CreateElement("td");
+                tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
+                td01 = m_Browser.webBrowser.Document.CreateElement("td");
                 td01.InnerText = " ";
                 // The offset cell spans four columns for each runner above 12. Example: 15 runners
                 // gives colspan 12.
@@ -523,14 +523,14 @@ namespace Com.Solvaza.Odd
                 tr1.AppendChild(td01);
                 tbody.AppendChild(tr1);
 
-                tr1 = bz.webBrowser.Document.CreateElement("tr");
+                tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
                 for (int i = 13; i <= NumOfHorse; i++)
                 {
-                    HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                    HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                     td.SetAttribute("width", "119");
                     td.SetAttribute("colspan", "4");
                     td.InnerText = (i).ToString();
-                    string strBorderTable = cb(i);
+                    string strBorderTable = chose_wide(i);
                     if (i == 13)
                         td.SetAttribute("classname", "b_left " + strBorderTable);
                     else
@@ -542,14 +542,14 @@ namespace Com.Solvaza.Odd
 
                 for (int i = 12; i < NumOfHorse; i++)
                 {
-                    tr1 = bz.webBrowser.Document.CreateElement("tr");
+                    tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
 
                     for (int j = 0; j < 6; j++){
                         // X枠はあるか？
                         if (j+i+1 < NumOfHorse)
                         {
                             // 枠番号
-                            HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                            HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
 
                             td.SetAttribute("width", "19");
                             td.InnerText = (j + 1 + i+1).ToString();
@@ -564,28 +564,28 @@ namespace Com.Solvaza.Odd
                             // １個隣
                             //------------
                             // オッズの区切線(interval)
-                            HtmlElement td2 = bz.webBrowser.Document.CreateElement("span");
+                            HtmlElement td2 = m_Browser.webBrowser.Document.CreateElement("span");
 
                             // オッズ
                             td2.Id   = OddConst.getOddTagID(OddConst.OddTagIDType.span) + (j + 13).ToString("00") + (i + j + 2).ToString("00");
                             td2.Name = (j + 13).ToString("00") + (i + j + 2).ToString("00");
-                            td2.Click += new HtmlElementEventHandler(this.cb);
+                            td2.Click += new HtmlElementEventHandler(this.odds_Click);
         
-                            td = bz.webBrowser.Document.CreateElement("td");
+                            td = m_Browser.webBrowser.Document.CreateElement("td");
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + (j + 13).ToString("00") + (i + j + 2).ToString("00");
                             td.InnerText = (j + 13).ToString("00") + (i + j + 2).ToString("00");
                             td.SetAttribute("width", "39");
                             td.SetAttribute("classname", "txt-r b_none_r");
                             td2.AppendChild(td);
 
-                            td = bz.webBrowser.Document.CreateElement("td");
+                            td = m_Browser.webBrowser.Document.CreateElement("td");
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + (j + 13).ToString("00") + (i + j + 2).ToString("00");
                             td.InnerText = "-";
                             td.SetAttribute("width", "8");
                             td.SetAttribute("classname", "b_none_r");
                             td2.AppendChild(td);
 
-                            td = bz.webBrowser.Document.CreateElement("td");
+                            td = m_Browser.webBrowser.Document.CreateElement("td");
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + (j + 13).ToString("00") + (i + j + 2).ToString("00");
                             td.InnerText = "test";
                             td.SetAttribute("classname", "txt-r");
@@ -610,9 +610,9 @@ namespace Com.Solvaza.Odd
             int   NumOfHorse    = 0;
             //--------------------------
             
-            int.TryParse(ag.AllOddData.SyussoTosu,out NumOfHorse);
+            int.TryParse(m_Odd.AllOddData.SyussoTosu,out NumOfHorse);
 
-            HtmlElement table = bz.webBrowser.Document.CreateElement("table");
+            HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
 
             table.Id = "odds";
             table.SetAttribute("border","0");
@@ -635,11 +635,11 @@ namespace Com.Solvaza.Odd
 
             int x2 = x1 * 2;            
 
-            HtmlElement tbody  = bz.webBrowser.Document.CreateElement("tbody");
+            HtmlElement tbody  = m_Browser.webBrowser.Document.CreateElement("tbody");
 
-            HtmlElement tr1    = bz.webBrowser.Document.CreateElement("tr");
+            HtmlElement tr1    = m_Browser.webBrowser.Document.CreateElement("tr");
 
-            HtmlElement th     = bz.webBrowser.Document.CreateElement("th");
+            HtmlElement th     = m_Browser.webBrowser.Document.CreateElement("th");
             th.InnerText       = "馬単";
             th.SetAttribute("classname", "txt-l b_left");
             th.SetAttribute("colspan", x2.ToString());
@@ -649,18 +649,18 @@ namespace Com.Solvaza.Odd
 
             table.AppendChild(tbody);
 
-            bz.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
-            tr1 = bz.webBrowser.Document.CreateElement("tr");
+            tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
 
             for (int i = 1; i <= x1;i++ )
             {
 				// タテの馬番
-                HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width","71");
                 td.SetAttribute("colspan","2");
                 td.InnerText = (i).ToString();
-                string strBorderTable = cb(i);
+                string strBorderTable = chose_wide(i);
                 if (i == 1)
                     strBorderTable += " b_left";
                 td.SetAttribute("classname",strBorderTable);
@@ -671,11 +671,11 @@ namespace Com.Solvaza.Odd
 
             for (int hn = 1; hn <= NumOfHorse; hn++)
             {
-                tr1 = bz.webBrowser.Document.CreateElement("tr");
+                tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
                 //  この馬の横の馬
                 for (int hno = 1; hno<=x2; hno++)                
                 {
-					HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+					HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
 					// Odd hno is the row-label cell and even hno is the odds cell for column
 					// runner hno/2. The row runner hn is the second runner in the key. Example:
 					// hno = 4, hn = 7 gives "0407".
@@ -695,7 +695,7 @@ namespace Com.Solvaza.Odd
                             // The Name holds the pair key the click handler reads, so clickable
                             // cells must keep it.
                             td.Name = (hno / 2).ToString("00") + hn.ToString("00");       // Name属性が必要
-                            td.Click += new HtmlElementEventHandler(cb);
+                            td.Click += new HtmlElementEventHandler(odds_Click);
                         }
 					}
 					tr1.AppendChild(td);
@@ -706,24 +706,24 @@ namespace Com.Solvaza.Odd
             if (zz == 1)
             {
 
-                tr1 = bz.webBrowser.Document.CreateElement("tr");
+                tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
                 tr1.SetAttribute("border","0");
                 tr1.SetAttribute("classname", "b_none_r b_none_l b_none_t b_none_b");
-                HtmlElement td2 = bz.webBrowser.Document.CreateElement("td");
+                HtmlElement td2 = m_Browser.webBrowser.Document.CreateElement("td");
                 td2.SetAttribute("border", "0");
                 td2.SetAttribute("classname", "b_none_r b_none_l b_none_t b_none_b");
                 td2.InnerText = " ";
                 tr1.AppendChild(td2);
                 tbody.AppendChild(tr1);
 
-                HtmlElement tr11 = bz.webBrowser.Document.CreateElement("tr");
+                HtmlElement tr11 = m_Browser.webBrowser.Document.CreateElement("tr");
                 for (int i = 11; i <= NumOfHorse; i++)
                 {
-                    HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                    HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                     td.SetAttribute("width", "71");
                     td.SetAttribute("colspan", "2");
                     td.InnerText = (i).ToString();
-                    string strBorderTable = cb(i);
+                    string strBorderTable = chose_wide(i);
                     td.SetAttribute("classname", strBorderTable + " b_left b_top");
                     tr11.AppendChild(td);
                 }
@@ -732,11 +732,11 @@ namespace Com.Solvaza.Odd
 
                 for (int hn = 1; hn <= NumOfHorse; hn++)
                 {
-                    tr1 = bz.webBrowser.Document.CreateElement("tr");
+                    tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
                     //  この馬の横の馬
                     for (int hno = 1; hno <= (NumOfHorse - 10) * 2; hno ++)
                     {
-						HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+						HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
 						if (hno % 2 == 1) {
 							td.SetAttribute ("width", "19");
 							td.SetAttribute ("classname", "b_left th2");
@@ -751,7 +751,7 @@ namespace Com.Solvaza.Odd
                                 td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + (hno / 2 + 10).ToString("00") + hn.ToString("00");
                                 td.SetAttribute("classname", "txt-r");
                                 td.Name = ((int)(hno / 2) + 10).ToString("00") + hn.ToString("00");       // Name属性が必要
-                                td.Click += new HtmlElementEventHandler(cb);
+                                td.Click += new HtmlElementEventHandler(odds_Click);
                             }
 						}
 						tr1.AppendChild(td);
@@ -772,19 +772,19 @@ namespace Com.Solvaza.Odd
             int   intWide = 0;
             //--------------------------
             
-            int.TryParse(ag.AllOddData.SyussoTosu,out NumOfHorse);
+            int.TryParse(m_Odd.AllOddData.SyussoTosu,out NumOfHorse);
 
-            HtmlElement table = bz.webBrowser.Document.CreateElement("table");
+            HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "odds";
             table.SetAttribute("border","0");
             table.SetAttribute("cellpadding", "0");
             table.SetAttribute("cellspacing", "0");
 
-            HtmlElement tbody = bz.webBrowser.Document.CreateElement("tbody");
+            HtmlElement tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
 
-            HtmlElement tr1 = bz.webBrowser.Document.CreateElement("tr");
+            HtmlElement tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
 
-            HtmlElement th = bz.webBrowser.Document.CreateElement("th");
+            HtmlElement th = m_Browser.webBrowser.Document.CreateElement("th");
             th.InnerText = "3連複";
 
             // Trio columns run from axis 1 to at most 10. With 11 or fewer runners there are
@@ -803,12 +803,12 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr1);
             table.AppendChild(tbody);
 
-            bz.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
             // 軸番号
-            tr1 = bz.webBrowser.Document.CreateElement("tr");
+            tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
 
-            HtmlElement td0 = bz.webBrowser.Document.CreateElement("td");
+            HtmlElement td0 = m_Browser.webBrowser.Document.CreateElement("td");
             td0.Id = "TD_axis";
             td0.InnerText = "軸番号";
 
@@ -831,11 +831,11 @@ namespace Com.Solvaza.Odd
             else
                 x2 = NumOfHorse;
 
-            tr1 = bz.webBrowser.Document.CreateElement("tr");
+            tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
             tr1.Id = "TR_other";
             for (int i = 1; i <= x2-1 ;i++ )
             {
-                HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "71");
                 td.SetAttribute("colspan", "2");
                 td.InnerText = "@" + (i).ToString();
@@ -860,7 +860,7 @@ namespace Com.Solvaza.Odd
                 //１行ずつ書く
 
                 int jjj = 0;
-                tr1 = bz.webBrowser.Document.CreateElement("tr");
+                tr1 = m_Browser.webBrowser.Document.CreateElement("tr");
 
                 int x1;
 
@@ -879,7 +879,7 @@ namespace Com.Solvaza.Odd
                         // １個隣
                         //------------
                         // オッズの区切線(interval)
-                        HtmlElement td2 = bz.webBrowser.Document.CreateElement("span");
+                        HtmlElement td2 = m_Browser.webBrowser.Document.CreateElement("span");
 
                         // オッズ
                         if (j == 0)
@@ -896,7 +896,7 @@ namespace Com.Solvaza.Odd
                             intWide = intWide + NumOfHorse;
                         }
 
-                        HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.SetAttribute("width", "19");
                         td.InnerText = (j + 2 + i).ToString();
                         // 列-1 <- 一列目か
@@ -907,7 +907,7 @@ namespace Com.Solvaza.Odd
 
                         td2.AppendChild(td);
 
-                        td = bz.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Name = (j + 1).ToString("00") + (i + j + 2).ToString("00");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + (j + 1).ToString("00") + (i + j + 2).ToString("00");
                         // The placeholder text starts with "@", not "odds" as in the other tables.
@@ -916,7 +916,7 @@ namespace Com.Solvaza.Odd
                         td.SetAttribute("classname", "txt-r");
                         td.SetAttribute("width", "52");
 
-                        td.Click += new HtmlElementEventHandler(cb);
+                        td.Click += new HtmlElementEventHandler(odds_Click);
 
                         td2.AppendChild(td);
                         
@@ -926,7 +926,7 @@ namespace Com.Solvaza.Odd
                     else
                     {
                         // オッズの区切線(interval)
-                        HtmlElement td2 = bz.webBrowser.Document.CreateElement("span");
+                        HtmlElement td2 = m_Browser.webBrowser.Document.CreateElement("span");
 
                         // オッズ
                         if (j == 0)
@@ -940,7 +940,7 @@ namespace Com.Solvaza.Odd
                             intWide = intWide + NumOfHorse;
                         }
 
-                        HtmlElement td = bz.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
 
                         td.SetAttribute("width", "71px");
                         td.SetAttribute("colspan", "2");
@@ -974,7 +974,7 @@ namespace Com.Solvaza.Odd
                             {
                                 if (NumOfHorse != 12)
                                 {
-                                    td.SetAttribute("classname", cb(low2));
+                                    td.SetAttribute("classname", chose_wide(low2));
                                     // isHeader marks the lower-block header cells that sit inside
                                     // the odds grid.
                                     td.SetAttribute("isHeader", "true");
@@ -997,7 +997,7 @@ namespace Com.Solvaza.Odd
                             }
                             else
                             {
-                                td = bz.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 td.InnerText = (low2 - 1).ToString();
                                 td.SetAttribute("width", "19");
 
@@ -1009,7 +1009,7 @@ namespace Com.Solvaza.Odd
 
                                 td2.AppendChild(td);
 
-                                td = bz.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 // Lower-block trio key: the same low2/jjj walk as the quinella
                                 // lower block, with low2 starting at 12.
                                 td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + (low2 - jjj - 2).ToString("00") + (low2 - 1).ToString("00");
@@ -1018,7 +1018,7 @@ namespace Com.Solvaza.Odd
                                 td.SetAttribute("classname", "txt-r");
                                 td.SetAttribute("width", "52");
 
-                                td.Click += new HtmlElementEventHandler(cb);
+                                td.Click += new HtmlElementEventHandler(odds_Click);
 
                                 //----------------
                                 jjj++;

@@ -23,10 +23,10 @@ namespace Com.Solvaza.Odd {
       int columncount;
       int rowcount;
       int SyussoTosu = 0;
-      int.TryParse( this.ag.AllOddData.SyussoTosu, out SyussoTosu );
+      int.TryParse( this.m_Odd.AllOddData.SyussoTosu, out SyussoTosu );
 
       //// 主テーブル
-      HtmlElement item = this.bz.webBrowser.Document.CreateElement( "table" );
+      HtmlElement item = this.m_Browser.webBrowser.Document.CreateElement( "table" );
       item.Id = "RenTanOdds00";
       item.SetAttribute( "border", "0" );
       item.SetAttribute( "cellpadding", "0" );
@@ -48,10 +48,10 @@ namespace Com.Solvaza.Odd {
       columncount = ((checkrack) * 2 ) + 1;
 
       //// ヘッダー
-      HtmlElement tbody = this.bz.webBrowser.Document.CreateElement( "tbody" );
-      HtmlElement target = this.bz.webBrowser.Document.CreateElement( "tr" );
+      HtmlElement tbody = this.m_Browser.webBrowser.Document.CreateElement( "tbody" );
+      HtmlElement target = this.m_Browser.webBrowser.Document.CreateElement( "tr" );
       
-      HtmlElement header = this.bz.webBrowser.Document.CreateElement( "th" );
+      HtmlElement header = this.m_Browser.webBrowser.Document.CreateElement( "th" );
       header.InnerText = "３連単";
       header.SetAttribute( "classname", "txt-l b_left" );
       header.SetAttribute( "colspan", columncount.ToString() );
@@ -62,17 +62,17 @@ namespace Com.Solvaza.Odd {
       item.AppendChild( tbody );
 
       //// テーブルを追加を追加
-      this.bz.webBrowser.Document.Body.AppendChild( item );
+      this.m_Browser.webBrowser.Document.Body.AppendChild( item );
 
       //// より小さい
       //// 頭
-      target = this.bz.webBrowser.Document.CreateElement( "tr" );
+      target = this.m_Browser.webBrowser.Document.CreateElement( "tr" );
       target.Id = "TR_rank_axis00";
 
       // The first cell is the narrow label column. Every other cell spans two columns so it sits
       // over one VS/odds pair below it.
       for ( int i = 0; i < rowcount; i++ ) {
-        item = this.bz.webBrowser.Document.CreateElement( "td" );
+        item = this.m_Browser.webBrowser.Document.CreateElement( "td" );
         if ( i == 0 ) {
           item.SetAttribute( "width", "25" );
           item.SetAttribute( "classname", "b_left" );
@@ -87,11 +87,11 @@ namespace Com.Solvaza.Odd {
       tbody.AppendChild( target );
 
       //// 内部
-      target = this.bz.webBrowser.Document.CreateElement( "tr" );
+      target = this.m_Browser.webBrowser.Document.CreateElement( "tr" );
       target.Id = "TR_other00";
 
       for ( int i = 0; i < rowcount; i++ ) {
-        item = this.bz.webBrowser.Document.CreateElement( "td" );
+        item = this.m_Browser.webBrowser.Document.CreateElement( "td" );
         item.SetAttribute( "width", "71" );
 
         if ( i == 0 ) {
@@ -111,13 +111,13 @@ namespace Com.Solvaza.Odd {
       //// よりも小さいだから0-9
       for ( int i = 1; i <= SyussoTosu - 1; i++ ) {
         //// 行
-        target = this.bz.webBrowser.Document.CreateElement( "tr" );
+        target = this.m_Browser.webBrowser.Document.CreateElement( "tr" );
         target.Id = "TR_odds00" + i.ToString( "00" );
 
         //// 先頭のみ
         //// 組番を作成
         if ( i == 1 ) {
-          item = this.bz.webBrowser.Document.CreateElement( "td" );
+          item = this.m_Browser.webBrowser.Document.CreateElement( "td" );
           item.SetAttribute( "width", "25" );
           // This label cell spans every odds row in the table, so it is added only on the first
           // row. Later rows start directly with the pairs.
@@ -128,7 +128,7 @@ namespace Com.Solvaza.Odd {
         }
 
         for ( int j = 0; j < checkrack * 2; j++ ) {
-          item = this.bz.webBrowser.Document.CreateElement( "td" );
+          item = this.m_Browser.webBrowser.Document.CreateElement( "td" );
           
           if ( j % 2 == 0 ) {
             ////  ＶＳ
@@ -139,14 +139,14 @@ namespace Com.Solvaza.Odd {
             //// オッズ
             item.SetAttribute( "width", "52" );
             item.SetAttribute( "classname", "txt-r" );
-            // The Id is always "odds" followed by Name, and cb looks the cell up again with "odds"
+            // The Id is always "odds" followed by Name, and odds_Click looks the cell up again with "odds"
             // + Name. If the Id or Name format changes, both must change together.
             item.Id = "odds00" + i.ToString( "00" ) + ( j / 2 ).ToString( "00" );
             // Placeholder text that encodes the block, the column and the row. It is a marker cell
             // and not an odds value.
             item.InnerText = "od00" + ( j/2 ).ToString( "00" ) + i.ToString( "00" );
             item.Name = "00" + i.ToString( "00" ) + ( j/2 ).ToString ("00");
-            item.Click += new HtmlElementEventHandler( cb );
+            item.Click += new HtmlElementEventHandler( odds_Click );
           }
 
           target.AppendChild( item );
@@ -161,34 +161,34 @@ namespace Com.Solvaza.Odd {
       }
 
       //// 改行を入れる
-      HtmlElement element = this.bz.webBrowser.Document.CreateElement( "br" );
-      this.bz.webBrowser.Document.Body.AppendChild( element );
+      HtmlElement element = this.m_Browser.webBrowser.Document.CreateElement( "br" );
+      this.m_Browser.webBrowser.Document.Body.AppendChild( element );
 
       ////変わるのはこの部分
       //// 2個目以降のテーブル作成
       //// もっと大きいのは１
-      item = this.bz.webBrowser.Document.CreateElement( "table" );
+      item = this.m_Browser.webBrowser.Document.CreateElement( "table" );
       item.Id = "RenTanOdds01";
       item.SetAttribute( "border", "0" );
       item.SetAttribute( "cellpadding", "0" );
       item.SetAttribute( "cellspacing", "0" );
 
       //// 改行を入れるかもしれないからtbodyを確保
-      tbody = this.bz.webBrowser.Document.CreateElement( "tbody" );
+      tbody = this.m_Browser.webBrowser.Document.CreateElement( "tbody" );
       item.AppendChild( tbody );
       
       //// マージ
-      this.bz.webBrowser.Document.Body.AppendChild( item );
+      this.m_Browser.webBrowser.Document.Body.AppendChild( item );
 
       //// より大きい
       //// 頭
-      target = this.bz.webBrowser.Document.CreateElement( "tr" );
+      target = this.m_Browser.webBrowser.Document.CreateElement( "tr" );
       target.Id = "TR_rank_axis01";
 
       // The head cells are one label plus one cell per remaining runner. For example, 18 runners
       // gives 18 - 10 + 1 = 9 cells.
       for ( int i = 0; i < SyussoTosu - 10 + 1; i++ ) {
-        item = this.bz.webBrowser.Document.CreateElement( "td" );
+        item = this.m_Browser.webBrowser.Document.CreateElement( "td" );
         if ( i == 0 ) {
           item.SetAttribute( "width", "25" );
           item.SetAttribute( "classname", "b_left" );
@@ -203,11 +203,11 @@ namespace Com.Solvaza.Odd {
       tbody.AppendChild( target );
 
       //// 内部
-      target = this.bz.webBrowser.Document.CreateElement( "tr" );
+      target = this.m_Browser.webBrowser.Document.CreateElement( "tr" );
       target.Id = "TR_other01";
 
       for ( int i = 0; i < SyussoTosu - 10 + 1; i++ ) {
-        item = this.bz.webBrowser.Document.CreateElement( "td" );
+        item = this.m_Browser.webBrowser.Document.CreateElement( "td" );
         item.SetAttribute( "width", "71" );
 
         if ( i == 0 ) {
@@ -226,13 +226,13 @@ namespace Com.Solvaza.Odd {
       //// 組み合わせ作成
       for ( int i = 1; i <= SyussoTosu-1; i++ ) {
         //// 行
-        target = this.bz.webBrowser.Document.CreateElement( "tr" );
+        target = this.m_Browser.webBrowser.Document.CreateElement( "tr" );
         target.Id = "TR_odds01" + i.ToString( "00" );
 
         //// 先頭のみ
         //// 組番を作成
         if ( i == 1 ) {
-          item = this.bz.webBrowser.Document.CreateElement( "td" );
+          item = this.m_Browser.webBrowser.Document.CreateElement( "td" );
           item.SetAttribute( "width", "25" );
           item.SetAttribute( "rowspan", ( SyussoTosu - 1 ).ToString() );
           item.SetAttribute( "classname", "b_left" );
@@ -243,7 +243,7 @@ namespace Com.Solvaza.Odd {
         // There are two cells per column past the tenth runner. For example, 18 runners gives 8
         // pairs, which is 16 cells.
         for ( int j = 0; j < ( SyussoTosu - 10 ) * 2; j++ ) {
-          item = this.bz.webBrowser.Document.CreateElement( "td" );
+          item = this.m_Browser.webBrowser.Document.CreateElement( "td" );
 
           if ( j % 2 == 0 ) {
             ////  ＶＳ
@@ -257,7 +257,7 @@ namespace Com.Solvaza.Odd {
             item.Id = "odds01" + i.ToString( "00" ) + ( j / 2 ).ToString( "00" );
             item.InnerText = "od01" + ( j / 2 ).ToString( "00" ) + i.ToString( "00" );
             item.Name = "01" + i.ToString( "00" ) + ( j / 2 ).ToString ("00");
-            item.Click += new HtmlElementEventHandler( cb );
+            item.Click += new HtmlElementEventHandler( odds_Click );
           }
 
           target.AppendChild( item );
@@ -270,7 +270,7 @@ namespace Com.Solvaza.Odd {
     //// 小さい方見て取得
     protected string chose_wide( int number ) {
       int SyussoTosu = 0;
-      int.TryParse( this.ag.AllOddData.SyussoTosu, out SyussoTosu );
+      int.TryParse( this.m_Odd.AllOddData.SyussoTosu, out SyussoTosu );
 
       string[] returns = new string [ 18 ];
 
@@ -676,23 +676,23 @@ namespace Com.Solvaza.Odd {
     /// </summary>
     protected void basecollect()
     {
-      if ( this.ag.AllOddData.Tansyo == null ) {
-        this.bx.Text = "未発表";
+      if ( this.m_Odd.AllOddData.Tansyo == null ) {
+        this.timeLabel.Text = "未発表";
         return;
       }
 
       //// 最終オッズ
-      if ( this.ag.raceState.Equals( "50" ) ) {
-        this.bx.Text = "確定";
+      if ( this.m_Odd.raceState.Equals( "50" ) ) {
+        this.timeLabel.Text = "確定";
         return;
       }
 
-      this.bx.Text = this.ag.AllOddData.OfficialDateTime.Ji + ":" +
-                     this.ag.AllOddData.OfficialDateTime.Fun + "時点";
+      this.timeLabel.Text = this.m_Odd.AllOddData.OfficialDateTime.Ji + ":" +
+                     this.m_Odd.AllOddData.OfficialDateTime.Fun + "時点";
     }
 
     //// 各チェックボックスに対応するアクション
-    protected void cb(object sender, HtmlElementEventArgs e) {
+    protected void odds_Click(object sender, HtmlElementEventArgs e) {
       object[] countdata = new object[1];
       HtmlElement item = (HtmlElement)sender;
       if ( item == null || string.IsNullOrEmpty( item.InnerText ) || item.InnerText.Contains( "取消" ) ) {
@@ -707,8 +707,8 @@ namespace Com.Solvaza.Odd {
       }
 
       // For frame quinella in list mode, only cells holding a number can be picked.
-      if ( this.al == ClassConst.SikibetuType.ＷＡＫＵＲＥＮ && 
-           this.an == OddConst.OddHousikiType.list ) {
+      if ( this.m_dispShikibetu == ClassConst.SikibetuType.bracket && 
+           this.m_dispType == OddConst.OddHousikiType.list ) {
 
         float target = 0;
         if ( float.TryParse( item.InnerText, out target ) == false ) {
@@ -721,22 +721,22 @@ namespace Com.Solvaza.Odd {
       // For quinella place the lower-bound cell "lowodds" + Name must have text. For every other
       // bet type the cell "odds" + Name must have text. In both cases the page script is called
       // only after that check passes.
-      if ( this.al == ClassConst.SikibetuType.ＷＩＤＥ ) {
+      if ( this.m_dispShikibetu == ClassConst.SikibetuType.quiPlace ) {
         //// こちらの条件は下側のオッズが存在しなければ動かない
-        if ( string.IsNullOrEmpty( this.bz.webBrowser.Document.GetElementById( "lowodds" + item.Name ).InnerText.Trim() ) ) {
+        if ( string.IsNullOrEmpty( this.m_Browser.webBrowser.Document.GetElementById( "lowodds" + item.Name ).InnerText.Trim() ) ) {
           ////ここでこのメソッド抜きかつ終了
           return;
         }
 
-        this.bz.webBrowser.Document.InvokeScript( "WideSelected", countdata );
+        this.m_Browser.webBrowser.Document.InvokeScript( "WideSelected", countdata );
       }
       else {
-        if ( string.IsNullOrEmpty( this.bz.webBrowser.Document.GetElementById( "odds" + item.Name ).InnerText.Trim() ) ) {
+        if ( string.IsNullOrEmpty( this.m_Browser.webBrowser.Document.GetElementById( "odds" + item.Name ).InnerText.Trim() ) ) {
           ////ここでこのメソッド抜きかつ終了
           return;
         }
 
-        this.bz.webBrowser.Document.InvokeScript( "Selected", countdata );
+        this.m_Browser.webBrowser.Document.InvokeScript( "Selected", countdata );
       }
 
       //// 識別
@@ -744,26 +744,26 @@ namespace Com.Solvaza.Odd {
 
       // Clicking the same combination twice removes it, so each combination is stored in the list
       // at most once.
-      if ( this.ax.Contains( strWareKumi ) ) {
-        this.ax.Remove( strWareKumi );
+      if ( this.m_dispPages.Contains( strWareKumi ) ) {
+        this.m_dispPages.Remove( strWareKumi );
       }
       else {
-        this.ax.Add( strWareKumi );
+        this.m_dispPages.Add( strWareKumi );
       }
 
       // The purchase button is enabled only while at least one win or place pick exists.
-      if ( this.ax.Count == 0 && this.ay.Count == 0 ) {
-        this.D.Enabled = false;
+      if ( this.m_dispPages.Count == 0 && this.m_dispTimes.Count == 0 ) {
+        this.rad_Combination.Enabled = false;
       }
       else {
-        this.D.Enabled = true;
+        this.rad_Combination.Enabled = true;
       }
     }
 
     /// <summary>
-    /// Win cell click. Picks are kept in ax, the same list used for ordinary combinations.
+    /// Win cell click. Picks are kept in m_dispPages, the same list used for ordinary combinations.
     /// </summary>
-    private void cf(object sender, HtmlElementEventArgs e) {
+    private void tan_Click(object sender, HtmlElementEventArgs e) {
       object[] countdata = new object [ 1 ];
       HtmlElement item = (HtmlElement)sender;
       if ( item == null || string.IsNullOrEmpty( item.InnerText ) || item.InnerText.Contains( "取消" ) ) {
@@ -779,30 +779,30 @@ namespace Com.Solvaza.Odd {
 
       //// 動作
       countdata[0] = (object)item.Name;
-      this.bz.webBrowser.Document.InvokeScript( "TansyoSelected", countdata );
+      this.m_Browser.webBrowser.Document.InvokeScript( "TansyoSelected", countdata );
 
       //// 識別
       string strWareKumi = item.GetAttribute( "Mycomb" );
 
-      if ( this.ax.Contains( strWareKumi ) ) {
-        this.ax.Remove( strWareKumi );
+      if ( this.m_dispPages.Contains( strWareKumi ) ) {
+        this.m_dispPages.Remove( strWareKumi );
       }
       else {
-        this.ax.Add( strWareKumi );
+        this.m_dispPages.Add( strWareKumi );
       }
 
-      if ( this.ax.Count == 0 && this.ay.Count == 0 ) {
-        this.D.Enabled = false;
+      if ( this.m_dispPages.Count == 0 && this.m_dispTimes.Count == 0 ) {
+        this.rad_Combination.Enabled = false;
       }
       else {
-        this.D.Enabled = true;
+        this.rad_Combination.Enabled = true;
       }
     }
 
     /// <summary>
-    /// Place cell click. Picks are kept in ay so that db can submit them as place bets.
+    /// Place cell click. Picks are kept in m_dispTimes so that HandlePurchaseButtonMouseClick can submit them as place bets.
     /// </summary>
-    private void cc(object sender, HtmlElementEventArgs e) {
+    private void fukuOdds_Click(object sender, HtmlElementEventArgs e) {
       object[] countdata = new object[1];
       HtmlElement item = (HtmlElement)sender;
       if ( item == null ||             
@@ -821,7 +821,7 @@ namespace Com.Solvaza.Odd {
 
       //// 複勝-でのパターンかつ取消
       if ( item.InnerText.Contains( "-" ) ) {
-        HtmlElement hikyaku = this.bz.webBrowser.Document.GetElementById( "lowodds" + item.Name );
+        HtmlElement hikyaku = this.m_Browser.webBrowser.Document.GetElementById( "lowodds" + item.Name );
 
         if ( string.IsNullOrEmpty( hikyaku.InnerText ) || hikyaku.InnerText.Contains( "取消" ) ) {
           ////ここでこのメソッド抜きかつ終了
@@ -837,23 +837,23 @@ namespace Com.Solvaza.Odd {
 
       //// 動作
       countdata[0] = (object)item.Name;
-      this.bz.webBrowser.Document.InvokeScript( "HukusyoSelected", countdata );
+      this.m_Browser.webBrowser.Document.InvokeScript( "HukusyoSelected", countdata );
 
       //// 識別
       string strWareKumi = item.GetAttribute( "Mycomb" );
 
-      if ( this.ay.Contains( strWareKumi ) ) {
-        this.ay.Remove( strWareKumi );
+      if ( this.m_dispTimes.Contains( strWareKumi ) ) {
+        this.m_dispTimes.Remove( strWareKumi );
       }
       else {
-        this.ay.Add( strWareKumi );
+        this.m_dispTimes.Add( strWareKumi );
       }
 
-      if ( this.ax.Count == 0 && this.ay.Count == 0 ) {
-        this.D.Enabled = false;
+      if ( this.m_dispPages.Count == 0 && this.m_dispTimes.Count == 0 ) {
+        this.rad_Combination.Enabled = false;
       }
       else {
-        this.D.Enabled = true;
+        this.rad_Combination.Enabled = true;
       }
     }
 
@@ -861,40 +861,40 @@ namespace Com.Solvaza.Odd {
     /// The first two characters of the selected combo text are read as a rank number. In range mode
     /// the text must look like "low～high".
     /// </summary>
-    private void cc(object sender, EventArgs e) {
+    private void AxisHorseComboBox_SelectedIndexChanged(object sender, EventArgs e) {
       ComboBox fixedItem = (ComboBox)sender;
 
-      if ( this.al == ClassConst.SikibetuType.ＳＡＮＲＥＮＰＵＫＵ &&
-           this.an == OddConst.OddHousikiType.list ) {
+      if ( this.m_dispShikibetu == ClassConst.SikibetuType.trio &&
+           this.m_dispType == OddConst.OddHousikiType.list ) {
 
         //// 順位取得
         string lowText = ( (string)fixedItem.SelectedItem ).Substring( 0, 2 );
 
-        this.cc( int.Parse( lowText ) );
+        this.SetSanrenpukuTable( int.Parse( lowText ) );
       }
-      else if ( this.al == ClassConst.SikibetuType.ＳＡＮＲＥＮＴＡＮ &&
-                this.an == OddConst.OddHousikiType.list ) {
+      else if ( this.m_dispShikibetu == ClassConst.SikibetuType.trifecta &&
+                this.m_dispType == OddConst.OddHousikiType.list ) {
 
         //// 順位取得
         string highText = ( (string)fixedItem.SelectedItem ).Substring( 0, 2 );
 
         //// 枠取得
-        string lowText = ( (string)this.bw.SelectedItem ).Substring( 0, 1 );
+        string lowText = ( (string)this.Cmb_NumberX.SelectedItem ).Substring( 0, 1 );
 
         //// 枠ごとは上記の枠設定初期化を読む
-        this.cf( int.Parse( highText ), int.Parse( CMN.vrWtoS( lowText ) ) );
+        this.SetSanrentanTable( int.Parse( highText ), int.Parse( CMN.vrWtoS( lowText ) ) );
       }
       else {
         ////人気指定初期化
-        this.ce();
+        this.SetTable();
       }
 
       ////// テーブルを差し替える
-      if ( this.az ) {
-        this.cj();
+      if ( this.m_isTimerStop ) {
+        this.ChangeDocument();
 
         //// 動作エリア
-        if ( this.an != OddConst.OddHousikiType.list ) {
+        if ( this.m_dispType != OddConst.OddHousikiType.list ) {
           string[] temp = ((string)fixedItem.SelectedItem).Split('～');
           int low = int.Parse(temp[0]);
           int high = int.Parse(temp[1]);
@@ -906,16 +906,16 @@ namespace Com.Solvaza.Odd {
     }
 
     /// <summary>
-    /// Frame selector change. It acts only for trifecta in list mode, and it reads the rank from bb
+    /// Frame selector change. It acts only for trifecta in list mode, and it reads the rank from Cmb_NumberXY
     /// and the frame from the first character of the selected item.
     /// </summary>
-    private void ci(object sender, EventArgs e) {
+    private void RankComboBox_SelectedIndexChanged(object sender, EventArgs e) {
       //// ここは３連単の一覧じゃない場合は処理なし
-      if ( this.al != ClassConst.SikibetuType.ＳＡＮＲＥＮＴＡＮ ) {
+      if ( this.m_dispShikibetu != ClassConst.SikibetuType.trifecta ) {
         return;
       }
 
-      if ( this.an != OddConst.OddHousikiType.list ) {
+      if ( this.m_dispType != OddConst.OddHousikiType.list ) {
         return;
       }
 
@@ -923,16 +923,16 @@ namespace Com.Solvaza.Odd {
       ComboBox fixedItem = (ComboBox)sender;
 
       //// 順位取得
-      string highText = ((string)this.bb.SelectedItem).Substring(0, 2);
+      string highText = ((string)this.Cmb_NumberXY.SelectedItem).Substring(0, 2);
 
       //// 枠取得
       string lowText = ((string)fixedItem.SelectedItem).Substring(0, 1);
 
       //// 枠ごとは上記の枠設定初期化を読む
-      this.cf( int.Parse( highText ), int.Parse( CMN.vrWtoS( lowText ) ) );
+      this.SetSanrentanTable( int.Parse( highText ), int.Parse( CMN.vrWtoS( lowText ) ) );
 
       ////// テーブルを差し替える
-      this.cj();
+      this.ChangeDocument();
     }
 
     //// ボタン監視
@@ -976,110 +976,110 @@ namespace Com.Solvaza.Odd {
     /// <summary>
     /// Reloads the odds. It does nothing while d.Limit is set.
     /// </summary>
-    private void cz(object sender, MouseEventArgs e) {
-      if ( d.Limit ) {
+    private void OddReNewButton_MouseClick(object sender, MouseEventArgs e) {
+      if ( rad_Fuku.Limit ) {
         return;
       }
 
       //// BGW停止を入れておかないと同期関連でバグる
-      if ( this.ai != null && this.ai.IsBusy ) {
-        this.ai.CancelAsync();
+      if ( this.m_bkDisp != null && this.m_bkDisp.IsBusy ) {
+        this.m_bkDisp.CancelAsync();
       }
       
       //// データがからだったら飛ばす
-      OddDataClass chk = this.cb();
+      OddDataClass chk = this.getData();
       // When the loaded data is null, the current data and display are left as they are.
       if ( chk == null ) {
         return;
       }
       
       //// 差し替え
-      this.ag = chk;
+      this.m_Odd = chk;
 
       //// 存在するなら再描画
-      this.Z();
+      this.SetOddsTable();
     }
 
-    private void cg(object sender, EventArgs e) {
-      this.d.Checked = false;
+    private void OddReNewButton_CheckedChanged(object sender, EventArgs e) {
+      this.rad_Fuku.Checked = false;
     }
 
-    private void cx(object sender, EventArgs e) {
+    private void OddReNewButton_MouseEnter(object sender, EventArgs e) {
       //// マウス位置にちょびっとづれた場所に表示
-      if ( d.Limit ) {
+      if ( rad_Fuku.Limit ) {
         // Shows the popup horizontally centred on the cursor and 24 px below it. It is then
         // clamped to 6 px inside the left and right edges of the primary screen, and moved above
         // the cursor if it would run off the bottom.
-        ak.Location = new System.Drawing.Point( Cursor.Position.X - ak.Width/ 2, Cursor.Position.Y + 24 );
+        m_Alert.Location = new System.Drawing.Point( Cursor.Position.X - m_Alert.Width/ 2, Cursor.Position.Y + 24 );
 
         //// マウス位置が左側のモニタでおかしくなるから補正
-        if ( ak.Left < 0 ) {
-          ak.Left = 6;
+        if ( m_Alert.Left < 0 ) {
+          m_Alert.Left = 6;
         }
 
         //// マウス位置が一番右側で右だけ足らなくなったときを補正
-        if ( ak.Left + ak.Width > Screen.PrimaryScreen.WorkingArea.Width ) {
-          ak.Left = Screen.PrimaryScreen.WorkingArea.Width - ak.Width - 6;
+        if ( m_Alert.Left + m_Alert.Width > Screen.PrimaryScreen.WorkingArea.Width ) {
+          m_Alert.Left = Screen.PrimaryScreen.WorkingArea.Width - m_Alert.Width - 6;
         }
 
         //// マウス位置が一番下側でしたが足らなくなったときを補正
-        if ( ak.Top + ak.Height > Screen.PrimaryScreen.WorkingArea.Height ) {
-          ak.Top = Cursor.Position.Y - ak.Height - 24;
+        if ( m_Alert.Top + m_Alert.Height > Screen.PrimaryScreen.WorkingArea.Height ) {
+          m_Alert.Top = Cursor.Position.Y - m_Alert.Height - 24;
         }
 
         //// 位置はマニュアル
-        ak.StartPosition = FormStartPosition.Manual;
+        m_Alert.StartPosition = FormStartPosition.Manual;
 
         //// 表示
-        ak.Show( this );
+        m_Alert.Show( this );
       }
     }
 
     //// フォーム外に出たら隠す
-    private void da(object sender, EventArgs e) {
-      if ( this.ak != null && this.ak.IsDisposed == false ) {
-        this.ak.Hide();
+    private void AnyMouseLeaveHander(object sender, EventArgs e) {
+      if ( this.m_Alert != null && this.m_Alert.IsDisposed == false ) {
+        this.m_Alert.Hide();
       }
     }
 
     /// <summary>
-    /// Builds the purchase list. Each entry in ax is split into legs of two-digit horse numbers, so
+    /// Builds the purchase list. Each entry in m_dispPages is split into legs of two-digit horse numbers, so
     /// "010203" gives 01, 02 and 03. For frame quinella the entry is split into single-digit frames
     /// instead. There can be at most three legs.
     /// </summary>
-    private void db(object sender, MouseEventArgs e) {
+    private void HandlePurchaseButtonMouseClick(object sender, MouseEventArgs e) {
       List<CommonKaimeData> combList = new List<CommonKaimeData>();
 
-      for ( int i = 0; i < this.ax.Count; i ++ ) {
+      for ( int i = 0; i < this.m_dispPages.Count; i ++ ) {
         //// 配列を用意
         List<string>[] tempst = new List<string>[3];
         tempst[0] = new List<string>();
         tempst[1] = new List<string>();
         tempst[2] = new List<string>();
         
-        if ( this.al != ClassConst.SikibetuType.ＷＡＫＵＲＥＮ ) {
+        if ( this.m_dispShikibetu != ClassConst.SikibetuType.bracket ) {
           //// 馬番にかかる字句含めて解析
-          for ( int j = 0, k = 0; j < this.ax[i].Length; j+=2, k++ ) {
-            tempst[k].Add( this.ax[i].Substring( j, 2 ) );
+          for ( int j = 0, k = 0; j < this.m_dispPages[i].Length; j+=2, k++ ) {
+            tempst[k].Add( this.m_dispPages[i].Substring( j, 2 ) );
           }
         }
         else {
           //// 枠順だったら
-          for ( int j = 0, k = 0; j < this.ax[i].Length; j++, k++ ) {
-            tempst[k].Add( this.ax[i].Substring( j, 1 ) );
+          for ( int j = 0, k = 0; j < this.m_dispPages[i].Length; j++, k++ ) {
+            tempst[k].Add( this.m_dispPages[i].Substring( j, 1 ) );
           }
         }
         
         ////完成
-        CommonKaimeData tempck = new CommonKaimeData( this.al, ClassConst.HousikiType.normal, ClassConst.NagasiType.nomal, tempst  );
+        CommonKaimeData tempck = new CommonKaimeData( this.m_dispShikibetu, ClassConst.HousikiType.normal, ClassConst.NagasiType.none, tempst  );
         
         ////リストアップ
         combList.Add( tempck );
       }
 
       //// 単勝のときは複勝分も加算
-      if ( this.al == ClassConst.SikibetuType.ＴＡＮＳＹＯ ) {
-        for ( int i = 0; i < this.ay.Count; i++ ) {
+      if ( this.m_dispShikibetu == ClassConst.SikibetuType.win ) {
+        for ( int i = 0; i < this.m_dispTimes.Count; i++ ) {
           //// 配列を用意
           List<string>[] tempst = new List<string>[3];
           tempst[0] = new List<string>();
@@ -1087,10 +1087,10 @@ namespace Com.Solvaza.Odd {
           tempst[2] = new List<string>();
 
           //// ここは１頭のみの扱い
-          tempst[0].Add( this.ay[i] );
+          tempst[0].Add( this.m_dispTimes[i] );
 
           ////完成
-          CommonKaimeData tempck = new CommonKaimeData( ClassConst.SikibetuType.ＨＵＫＵＳＹＯ, ClassConst.HousikiType.normal, ClassConst.NagasiType.nomal, tempst );
+          CommonKaimeData tempck = new CommonKaimeData( ClassConst.SikibetuType.show, ClassConst.HousikiType.normal, ClassConst.NagasiType.none, tempst );
 
           ////リストアップ
           combList.Add( tempck );
@@ -1101,16 +1101,16 @@ namespace Com.Solvaza.Odd {
       ICreateWindow cw = CreatePurchaseWindow.GetInstance(new PurchaseSearchCondition(CMN.GmemRaceId, combList));
 
       ////生成
-      this.ah.CreateWindow(cw);
+      this.m_TotalControl.CreateWindow(cw);
     }
 
-    private void cd(object sender, EventArgs e) {
-      this.D.Checked = false;
+    private void PurchaseButton_CheckedChanged(object sender, EventArgs e) {
+      this.rad_Combination.Checked = false;
     }
 
     protected override void Dispose(bool disposing) {
-      if (disposing && (ba != null)) {
-        ba.Dispose();
+      if (disposing && (components != null)) {
+        components.Dispose();
       }
       base.Dispose(disposing);
     }

@@ -4,499 +4,499 @@ namespace Com.Solvaza.Odd
     {
         private void InitializeComponent()
         {
-            this.multiCheckBox = new System.Windows.Forms.CheckBox();
-            this.nagasiGroup = new System.Windows.Forms.Panel();
-            this.place2_3Button = new OddRadioButton();
-            this.place1_3Button = new OddRadioButton();
-            this.axisTwoButton = new OddRadioButton();
-            this.thirdButton = new OddRadioButton();
-            this.secondButton = new OddRadioButton();
-            this.place1_2Button = new OddRadioButton();
-            this.axisOneButton = new OddRadioButton();
-            this.firstButton = new OddRadioButton();
-            this.housikiGroup = new System.Windows.Forms.Panel();
-            this.listButton = new OddRadioButton();
-            this.formButton = new OddRadioButton();
-            this.popularityButton = new OddRadioButton();
-            this.boxButton = new OddRadioButton();
-            this.nagasiButton = new OddRadioButton();
-            this.panel3 = new System.Windows.Forms.Panel();
-            this.trifectaButton = new OddRadioButton();
-            this.quiPlaceButton = new OddRadioButton();
-            this.exactaButton = new OddRadioButton();
-            this.bracketButton = new OddRadioButton();
-            this.trioButton = new OddRadioButton();
-            this.quinellaButton = new OddRadioButton();
-            this.winButton = new OddRadioButton();
+            this.chk_ChoiceHolder = new System.Windows.Forms.CheckBox();
+            this.rad_panelNagashi = new System.Windows.Forms.Panel();
+            this.rad_NagashiPlace23 = new OddRadioButton();
+            this.rad_NagashiPlace13 = new OddRadioButton();
+            this.rad_NagashiJikuTwo = new OddRadioButton();
+            this.rad_NagashiThree = new OddRadioButton();
+            this.rad_NagashiTwo = new OddRadioButton();
+            this.rad_NagashiPlace12 = new OddRadioButton();
+            this.rad_NagashiJikuOne = new OddRadioButton();
+            this.rad_NagashiOne = new OddRadioButton();
+            this.rad_panelBox = new System.Windows.Forms.Panel();
+            this.rad_ListHyouji = new OddRadioButton();
+            this.rad_Formation = new OddRadioButton();
+            this.rad_PopularityHyouji = new OddRadioButton();
+            this.rad_Box = new OddRadioButton();
+            this.rad_Nagashi = new OddRadioButton();
+            this.rad_Panel4 = new System.Windows.Forms.Panel();
+            this.rad_SanrenTan = new OddRadioButton();
+            this.rad_Wide = new OddRadioButton();
+            this.rad_Umatan = new OddRadioButton();
+            this.rad_Wakuren = new OddRadioButton();
+            this.rad_SanrenPuku = new OddRadioButton();
+            this.rad_Umaren = new OddRadioButton();
+            this.rad_Tan = new OddRadioButton();
             this.selectNumberLabel = new System.Windows.Forms.Label();
             this.timeLabel = new System.Windows.Forms.Label();
             this.betCountTotalLabel1 = new System.Windows.Forms.Label();
             this.betCountTotalLabel2 = new System.Windows.Forms.Label();
-            this.axisHorseLabel = new System.Windows.Forms.Label();
-            this.axisHorseComboBox = new System.Windows.Forms.ComboBox();
-            this.rankLabel = new System.Windows.Forms.Label();
-            this.rankComboBox = new System.Windows.Forms.ComboBox();
-            this.numberButtons1 = new Com.Solvaza.Common.NumberButtons();
-            this.purchaseButton = new OddRadioButton();
-            this.oddReNewButton = new OddRadioButton();
-            this.webBrowserPanel = new OddCustomFrameBrowser();
+            this.lbl_XY = new System.Windows.Forms.Label();
+            this.Cmb_NumberXY = new System.Windows.Forms.ComboBox();
+            this.lbl_X = new System.Windows.Forms.Label();
+            this.Cmb_NumberX = new System.Windows.Forms.ComboBox();
+            this.nmb_NumberXY = new Com.Solvaza.Common.NumberButtons();
+            this.rad_Combination = new OddRadioButton();
+            this.rad_Fuku = new OddRadioButton();
+            this.m_Browser = new OddCustomFrameBrowser();
             this.selectNumberBox = new System.Windows.Forms.Label();
-            this.nagasiGroup.SuspendLayout();
-            this.housikiGroup.SuspendLayout();
-            this.panel3.SuspendLayout();
+            this.rad_panelNagashi.SuspendLayout();
+            this.rad_panelBox.SuspendLayout();
+            this.rad_Panel4.SuspendLayout();
             this.SuspendLayout();
             // 
-            // multiCheckBox
+            // chk_ChoiceHolder
             // 
-            this.multiCheckBox.AutoSize = true;
-            this.multiCheckBox.Location = new System.Drawing.Point(923, 258);
-            this.multiCheckBox.Name = "multiCheckBox";
-            this.multiCheckBox.Size = new System.Drawing.Size(84, 16);
-            this.multiCheckBox.TabIndex = 43;
-            this.multiCheckBox.Text = "マルチあり";
-            this.multiCheckBox.UseVisualStyleBackColor = true;
-            this.multiCheckBox.CheckedChanged += new System.EventHandler(this.trioCheckBox_CheckedChanged);
+            this.chk_ChoiceHolder.AutoSize = true;
+            this.chk_ChoiceHolder.Location = new System.Drawing.Point(923, 258);
+            this.chk_ChoiceHolder.Name = "multiCheckBox";
+            this.chk_ChoiceHolder.Size = new System.Drawing.Size(84, 16);
+            this.chk_ChoiceHolder.TabIndex = 43;
+            this.chk_ChoiceHolder.Text = "マルチあり";
+            this.chk_ChoiceHolder.UseVisualStyleBackColor = true;
+            this.chk_ChoiceHolder.CheckedChanged += new System.EventHandler(this.trioCheckBox_CheckedChanged);
             // 
-            // nagasiGroup
+            // rad_panelNagashi
             // 
-            this.nagasiGroup.Controls.Add(this.place2_3Button);
-            this.nagasiGroup.Controls.Add(this.place1_3Button);
-            this.nagasiGroup.Controls.Add(this.axisTwoButton);
-            this.nagasiGroup.Controls.Add(this.thirdButton);
-            this.nagasiGroup.Controls.Add(this.secondButton);
-            this.nagasiGroup.Controls.Add(this.place1_2Button);
-            this.nagasiGroup.Controls.Add(this.axisOneButton);
-            this.nagasiGroup.Controls.Add(this.firstButton);
-            this.nagasiGroup.Location = new System.Drawing.Point(868, 181);
-            this.nagasiGroup.Name = "nagasiGroup";
-            this.nagasiGroup.Size = new System.Drawing.Size(136, 70);
-            this.nagasiGroup.TabIndex = 50;
+            this.rad_panelNagashi.Controls.Add(this.rad_NagashiPlace23);
+            this.rad_panelNagashi.Controls.Add(this.rad_NagashiPlace13);
+            this.rad_panelNagashi.Controls.Add(this.rad_NagashiJikuTwo);
+            this.rad_panelNagashi.Controls.Add(this.rad_NagashiThree);
+            this.rad_panelNagashi.Controls.Add(this.rad_NagashiTwo);
+            this.rad_panelNagashi.Controls.Add(this.rad_NagashiPlace12);
+            this.rad_panelNagashi.Controls.Add(this.rad_NagashiJikuOne);
+            this.rad_panelNagashi.Controls.Add(this.rad_NagashiOne);
+            this.rad_panelNagashi.Location = new System.Drawing.Point(868, 181);
+            this.rad_panelNagashi.Name = "nagasiGroup";
+            this.rad_panelNagashi.Size = new System.Drawing.Size(136, 70);
+            this.rad_panelNagashi.TabIndex = 50;
             // 
-            // place2_3Button
+            // rad_NagashiPlace23
             // 
-            this.place2_3Button.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2_3chaku_2;
-            this.place2_3Button.Appearance = System.Windows.Forms.Appearance.Button;
-            this.place2_3Button.ButtonID = OddConst.OddButtonType.place2_3;
-            this.place2_3Button.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2_3chaku_3;
-            this.place2_3Button.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2_3chaku_none;
-            this.place2_3Button.FlatAppearance.BorderSize = 0;
-            this.place2_3Button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.place2_3Button.Image = global::Com.Solvaza.Odd.Properties.Resources.button_2_3chaku_1;
-            this.place2_3Button.Location = new System.Drawing.Point(90, 48);
-            this.place2_3Button.Margin = new System.Windows.Forms.Padding(0);
-            this.place2_3Button.Name = "place2_3Button";
-            this.place2_3Button.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2_3chaku_1;
-            this.place2_3Button.Size = new System.Drawing.Size(45, 21);
-            this.place2_3Button.TabIndex = 52;
-            this.place2_3Button.TabStop = true;
-            this.place2_3Button.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.place2_3Button.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_NagashiPlace23.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2_3chaku_2;
+            this.rad_NagashiPlace23.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_NagashiPlace23.ButtonID = OddConst.OddButtonType.place2_3;
+            this.rad_NagashiPlace23.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2_3chaku_3;
+            this.rad_NagashiPlace23.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2_3chaku_none;
+            this.rad_NagashiPlace23.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiPlace23.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_NagashiPlace23.Image = global::Com.Solvaza.Odd.Properties.Resources.button_2_3chaku_1;
+            this.rad_NagashiPlace23.Location = new System.Drawing.Point(90, 48);
+            this.rad_NagashiPlace23.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_NagashiPlace23.Name = "place2_3Button";
+            this.rad_NagashiPlace23.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2_3chaku_1;
+            this.rad_NagashiPlace23.Size = new System.Drawing.Size(45, 21);
+            this.rad_NagashiPlace23.TabIndex = 52;
+            this.rad_NagashiPlace23.TabStop = true;
+            this.rad_NagashiPlace23.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_NagashiPlace23.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // place1_3Button
+            // rad_NagashiPlace13
             // 
-            this.place1_3Button.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_3chaku_2;
-            this.place1_3Button.Appearance = System.Windows.Forms.Appearance.Button;
-            this.place1_3Button.ButtonID = OddConst.OddButtonType.place1_3;
-            this.place1_3Button.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_3chaku_3;
-            this.place1_3Button.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_3chaku_none;
-            this.place1_3Button.FlatAppearance.BorderSize = 0;
-            this.place1_3Button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.place1_3Button.Image = global::Com.Solvaza.Odd.Properties.Resources.button_1_3chaku_1;
-            this.place1_3Button.Location = new System.Drawing.Point(45, 48);
-            this.place1_3Button.Margin = new System.Windows.Forms.Padding(0);
-            this.place1_3Button.Name = "place1_3Button";
-            this.place1_3Button.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_3chaku_1;
-            this.place1_3Button.Size = new System.Drawing.Size(45, 21);
-            this.place1_3Button.TabIndex = 52;
-            this.place1_3Button.TabStop = true;
-            this.place1_3Button.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.place1_3Button.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_NagashiPlace13.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_3chaku_2;
+            this.rad_NagashiPlace13.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_NagashiPlace13.ButtonID = OddConst.OddButtonType.place1_3;
+            this.rad_NagashiPlace13.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_3chaku_3;
+            this.rad_NagashiPlace13.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_3chaku_none;
+            this.rad_NagashiPlace13.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiPlace13.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_NagashiPlace13.Image = global::Com.Solvaza.Odd.Properties.Resources.button_1_3chaku_1;
+            this.rad_NagashiPlace13.Location = new System.Drawing.Point(45, 48);
+            this.rad_NagashiPlace13.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_NagashiPlace13.Name = "place1_3Button";
+            this.rad_NagashiPlace13.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_3chaku_1;
+            this.rad_NagashiPlace13.Size = new System.Drawing.Size(45, 21);
+            this.rad_NagashiPlace13.TabIndex = 52;
+            this.rad_NagashiPlace13.TabStop = true;
+            this.rad_NagashiPlace13.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_NagashiPlace13.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // axisTwoButton
+            // rad_NagashiJikuTwo
             // 
-            this.axisTwoButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku2_2;
-            this.axisTwoButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.axisTwoButton.ButtonID = OddConst.OddButtonType.axisTwo;
-            this.axisTwoButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku2_3;
-            this.axisTwoButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku2_none;
-            this.axisTwoButton.FlatAppearance.BorderSize = 0;
-            this.axisTwoButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.axisTwoButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_jiku2_1;
-            this.axisTwoButton.Location = new System.Drawing.Point(45, 24);
-            this.axisTwoButton.Margin = new System.Windows.Forms.Padding(0);
-            this.axisTwoButton.Name = "axisTwoButton";
-            this.axisTwoButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku2_1;
-            this.axisTwoButton.Size = new System.Drawing.Size(45, 21);
-            this.axisTwoButton.TabIndex = 52;
-            this.axisTwoButton.TabStop = true;
-            this.axisTwoButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.axisTwoButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_NagashiJikuTwo.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku2_2;
+            this.rad_NagashiJikuTwo.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_NagashiJikuTwo.ButtonID = OddConst.OddButtonType.axisTwo;
+            this.rad_NagashiJikuTwo.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku2_3;
+            this.rad_NagashiJikuTwo.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku2_none;
+            this.rad_NagashiJikuTwo.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiJikuTwo.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_NagashiJikuTwo.Image = global::Com.Solvaza.Odd.Properties.Resources.button_jiku2_1;
+            this.rad_NagashiJikuTwo.Location = new System.Drawing.Point(45, 24);
+            this.rad_NagashiJikuTwo.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_NagashiJikuTwo.Name = "axisTwoButton";
+            this.rad_NagashiJikuTwo.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku2_1;
+            this.rad_NagashiJikuTwo.Size = new System.Drawing.Size(45, 21);
+            this.rad_NagashiJikuTwo.TabIndex = 52;
+            this.rad_NagashiJikuTwo.TabStop = true;
+            this.rad_NagashiJikuTwo.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_NagashiJikuTwo.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // thirdButton
+            // rad_NagashiThree
             // 
-            this.thirdButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_3chaku_2;
-            this.thirdButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.thirdButton.ButtonID = OddConst.OddButtonType.third;
-            this.thirdButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_3chaku_3;
-            this.thirdButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_3chaku_none;
-            this.thirdButton.FlatAppearance.BorderSize = 0;
-            this.thirdButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.thirdButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_3chaku_1;
-            this.thirdButton.Location = new System.Drawing.Point(90, 0);
-            this.thirdButton.Margin = new System.Windows.Forms.Padding(0);
-            this.thirdButton.Name = "thirdButton";
-            this.thirdButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_3chaku_1;
-            this.thirdButton.Size = new System.Drawing.Size(45, 21);
-            this.thirdButton.TabIndex = 52;
-            this.thirdButton.TabStop = true;
-            this.thirdButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.thirdButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_NagashiThree.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_3chaku_2;
+            this.rad_NagashiThree.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_NagashiThree.ButtonID = OddConst.OddButtonType.third;
+            this.rad_NagashiThree.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_3chaku_3;
+            this.rad_NagashiThree.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_3chaku_none;
+            this.rad_NagashiThree.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiThree.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_NagashiThree.Image = global::Com.Solvaza.Odd.Properties.Resources.button_3chaku_1;
+            this.rad_NagashiThree.Location = new System.Drawing.Point(90, 0);
+            this.rad_NagashiThree.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_NagashiThree.Name = "thirdButton";
+            this.rad_NagashiThree.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_3chaku_1;
+            this.rad_NagashiThree.Size = new System.Drawing.Size(45, 21);
+            this.rad_NagashiThree.TabIndex = 52;
+            this.rad_NagashiThree.TabStop = true;
+            this.rad_NagashiThree.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_NagashiThree.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // secondButton
+            // rad_NagashiTwo
             // 
-            this.secondButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2chaku_2;
-            this.secondButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.secondButton.ButtonID = OddConst.OddButtonType.second;
-            this.secondButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2chaku_3;
-            this.secondButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2chaku_none;
-            this.secondButton.FlatAppearance.BorderSize = 0;
-            this.secondButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.secondButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_2chaku_1;
-            this.secondButton.Location = new System.Drawing.Point(45, 0);
-            this.secondButton.Margin = new System.Windows.Forms.Padding(0);
-            this.secondButton.Name = "secondButton";
-            this.secondButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2chaku_1;
-            this.secondButton.Size = new System.Drawing.Size(45, 21);
-            this.secondButton.TabIndex = 52;
-            this.secondButton.TabStop = true;
-            this.secondButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.secondButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_NagashiTwo.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2chaku_2;
+            this.rad_NagashiTwo.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_NagashiTwo.ButtonID = OddConst.OddButtonType.second;
+            this.rad_NagashiTwo.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2chaku_3;
+            this.rad_NagashiTwo.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2chaku_none;
+            this.rad_NagashiTwo.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiTwo.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_NagashiTwo.Image = global::Com.Solvaza.Odd.Properties.Resources.button_2chaku_1;
+            this.rad_NagashiTwo.Location = new System.Drawing.Point(45, 0);
+            this.rad_NagashiTwo.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_NagashiTwo.Name = "secondButton";
+            this.rad_NagashiTwo.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_2chaku_1;
+            this.rad_NagashiTwo.Size = new System.Drawing.Size(45, 21);
+            this.rad_NagashiTwo.TabIndex = 52;
+            this.rad_NagashiTwo.TabStop = true;
+            this.rad_NagashiTwo.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_NagashiTwo.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // place1_2Button
+            // rad_NagashiPlace12
             // 
-            this.place1_2Button.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_2chaku_2;
-            this.place1_2Button.Appearance = System.Windows.Forms.Appearance.Button;
-            this.place1_2Button.ButtonID = OddConst.OddButtonType.place1_2;
-            this.place1_2Button.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_2chaku_3;
-            this.place1_2Button.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_2none_1;
-            this.place1_2Button.FlatAppearance.BorderSize = 0;
-            this.place1_2Button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.place1_2Button.Image = global::Com.Solvaza.Odd.Properties.Resources.button_1_2chaku_1;
-            this.place1_2Button.Location = new System.Drawing.Point(0, 48);
-            this.place1_2Button.Margin = new System.Windows.Forms.Padding(0);
-            this.place1_2Button.Name = "place1_2Button";
-            this.place1_2Button.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_2chaku_1;
-            this.place1_2Button.Size = new System.Drawing.Size(45, 21);
-            this.place1_2Button.TabIndex = 51;
-            this.place1_2Button.TabStop = true;
-            this.place1_2Button.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.place1_2Button.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_NagashiPlace12.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_2chaku_2;
+            this.rad_NagashiPlace12.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_NagashiPlace12.ButtonID = OddConst.OddButtonType.place1_2;
+            this.rad_NagashiPlace12.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_2chaku_3;
+            this.rad_NagashiPlace12.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_2none_1;
+            this.rad_NagashiPlace12.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiPlace12.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_NagashiPlace12.Image = global::Com.Solvaza.Odd.Properties.Resources.button_1_2chaku_1;
+            this.rad_NagashiPlace12.Location = new System.Drawing.Point(0, 48);
+            this.rad_NagashiPlace12.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_NagashiPlace12.Name = "place1_2Button";
+            this.rad_NagashiPlace12.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1_2chaku_1;
+            this.rad_NagashiPlace12.Size = new System.Drawing.Size(45, 21);
+            this.rad_NagashiPlace12.TabIndex = 51;
+            this.rad_NagashiPlace12.TabStop = true;
+            this.rad_NagashiPlace12.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_NagashiPlace12.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // axisOneButton
+            // rad_NagashiJikuOne
             // 
-            this.axisOneButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku1_2;
-            this.axisOneButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.axisOneButton.ButtonID = OddConst.OddButtonType.axisOne;
-            this.axisOneButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku1_3;
-            this.axisOneButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku1_none;
-            this.axisOneButton.FlatAppearance.BorderSize = 0;
-            this.axisOneButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.axisOneButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_jiku1_1;
-            this.axisOneButton.Location = new System.Drawing.Point(0, 24);
-            this.axisOneButton.Margin = new System.Windows.Forms.Padding(0);
-            this.axisOneButton.Name = "axisOneButton";
-            this.axisOneButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku1_1;
-            this.axisOneButton.Size = new System.Drawing.Size(45, 21);
-            this.axisOneButton.TabIndex = 51;
-            this.axisOneButton.TabStop = true;
-            this.axisOneButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.axisOneButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_NagashiJikuOne.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku1_2;
+            this.rad_NagashiJikuOne.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_NagashiJikuOne.ButtonID = OddConst.OddButtonType.axisOne;
+            this.rad_NagashiJikuOne.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku1_3;
+            this.rad_NagashiJikuOne.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku1_none;
+            this.rad_NagashiJikuOne.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiJikuOne.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_NagashiJikuOne.Image = global::Com.Solvaza.Odd.Properties.Resources.button_jiku1_1;
+            this.rad_NagashiJikuOne.Location = new System.Drawing.Point(0, 24);
+            this.rad_NagashiJikuOne.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_NagashiJikuOne.Name = "axisOneButton";
+            this.rad_NagashiJikuOne.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_jiku1_1;
+            this.rad_NagashiJikuOne.Size = new System.Drawing.Size(45, 21);
+            this.rad_NagashiJikuOne.TabIndex = 51;
+            this.rad_NagashiJikuOne.TabStop = true;
+            this.rad_NagashiJikuOne.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_NagashiJikuOne.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // firstButton
+            // rad_NagashiOne
             // 
-            this.firstButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1chaku_2;
-            this.firstButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.firstButton.ButtonID = OddConst.OddButtonType.first;
-            this.firstButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1chaku_3;
-            this.firstButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1chaku_none;
-            this.firstButton.FlatAppearance.BorderSize = 0;
-            this.firstButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.firstButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_1chaku_1;
-            this.firstButton.Location = new System.Drawing.Point(0, 0);
-            this.firstButton.Margin = new System.Windows.Forms.Padding(0);
-            this.firstButton.Name = "firstButton";
-            this.firstButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1chaku_1;
-            this.firstButton.Size = new System.Drawing.Size(45, 21);
-            this.firstButton.TabIndex = 51;
-            this.firstButton.TabStop = true;
-            this.firstButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.firstButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_NagashiOne.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1chaku_2;
+            this.rad_NagashiOne.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_NagashiOne.ButtonID = OddConst.OddButtonType.first;
+            this.rad_NagashiOne.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1chaku_3;
+            this.rad_NagashiOne.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1chaku_none;
+            this.rad_NagashiOne.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiOne.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_NagashiOne.Image = global::Com.Solvaza.Odd.Properties.Resources.button_1chaku_1;
+            this.rad_NagashiOne.Location = new System.Drawing.Point(0, 0);
+            this.rad_NagashiOne.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_NagashiOne.Name = "firstButton";
+            this.rad_NagashiOne.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_1chaku_1;
+            this.rad_NagashiOne.Size = new System.Drawing.Size(45, 21);
+            this.rad_NagashiOne.TabIndex = 51;
+            this.rad_NagashiOne.TabStop = true;
+            this.rad_NagashiOne.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_NagashiOne.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // housikiGroup
+            // rad_panelBox
             // 
-            this.housikiGroup.Controls.Add(this.listButton);
-            this.housikiGroup.Controls.Add(this.formButton);
-            this.housikiGroup.Controls.Add(this.popularityButton);
-            this.housikiGroup.Controls.Add(this.boxButton);
-            this.housikiGroup.Controls.Add(this.nagasiButton);
-            this.housikiGroup.Location = new System.Drawing.Point(868, 102);
-            this.housikiGroup.Name = "housikiGroup";
-            this.housikiGroup.Size = new System.Drawing.Size(136, 70);
-            this.housikiGroup.TabIndex = 51;
+            this.rad_panelBox.Controls.Add(this.rad_ListHyouji);
+            this.rad_panelBox.Controls.Add(this.rad_Formation);
+            this.rad_panelBox.Controls.Add(this.rad_PopularityHyouji);
+            this.rad_panelBox.Controls.Add(this.rad_Box);
+            this.rad_panelBox.Controls.Add(this.rad_Nagashi);
+            this.rad_panelBox.Location = new System.Drawing.Point(868, 102);
+            this.rad_panelBox.Name = "housikiGroup";
+            this.rad_panelBox.Size = new System.Drawing.Size(136, 70);
+            this.rad_panelBox.TabIndex = 51;
             // 
-            // listButton
+            // rad_ListHyouji
             // 
-            this.listButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ichiran_2;
-            this.listButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.listButton.ButtonID = OddConst.OddButtonType.list;
-            this.listButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ichiran_3;
-            this.listButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ichiran_none;
-            this.listButton.FlatAppearance.BorderSize = 0;
-            this.listButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.listButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_ichiran_1;
-            this.listButton.Location = new System.Drawing.Point(0, 0);
-            this.listButton.Margin = new System.Windows.Forms.Padding(0);
-            this.listButton.Name = "listButton";
-            this.listButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ichiran_1;
-            this.listButton.Size = new System.Drawing.Size(66, 21);
-            this.listButton.TabIndex = 48;
-            this.listButton.TabStop = true;
-            this.listButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.listButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_ListHyouji.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ichiran_2;
+            this.rad_ListHyouji.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_ListHyouji.ButtonID = OddConst.OddButtonType.list;
+            this.rad_ListHyouji.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ichiran_3;
+            this.rad_ListHyouji.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ichiran_none;
+            this.rad_ListHyouji.FlatAppearance.BorderSize = 0;
+            this.rad_ListHyouji.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_ListHyouji.Image = global::Com.Solvaza.Odd.Properties.Resources.button_ichiran_1;
+            this.rad_ListHyouji.Location = new System.Drawing.Point(0, 0);
+            this.rad_ListHyouji.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_ListHyouji.Name = "listButton";
+            this.rad_ListHyouji.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ichiran_1;
+            this.rad_ListHyouji.Size = new System.Drawing.Size(66, 21);
+            this.rad_ListHyouji.TabIndex = 48;
+            this.rad_ListHyouji.TabStop = true;
+            this.rad_ListHyouji.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_ListHyouji.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // formButton
+            // rad_Formation
             // 
-            this.formButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_formation_2;
-            this.formButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.formButton.ButtonID = OddConst.OddButtonType.formation;
-            this.formButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_formation_3;
-            this.formButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_formation_none;
-            this.formButton.FlatAppearance.BorderSize = 0;
-            this.formButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.formButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_formation_1;
-            this.formButton.Location = new System.Drawing.Point(0, 48);
-            this.formButton.Margin = new System.Windows.Forms.Padding(0);
-            this.formButton.Name = "formButton";
-            this.formButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_formation_1;
-            this.formButton.Size = new System.Drawing.Size(134, 21);
-            this.formButton.TabIndex = 55;
-            this.formButton.TabStop = true;
-            this.formButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.formButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_Formation.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_formation_2;
+            this.rad_Formation.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_Formation.ButtonID = OddConst.OddButtonType.formation;
+            this.rad_Formation.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_formation_3;
+            this.rad_Formation.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_formation_none;
+            this.rad_Formation.FlatAppearance.BorderSize = 0;
+            this.rad_Formation.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_Formation.Image = global::Com.Solvaza.Odd.Properties.Resources.button_formation_1;
+            this.rad_Formation.Location = new System.Drawing.Point(0, 48);
+            this.rad_Formation.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_Formation.Name = "formButton";
+            this.rad_Formation.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_formation_1;
+            this.rad_Formation.Size = new System.Drawing.Size(134, 21);
+            this.rad_Formation.TabIndex = 55;
+            this.rad_Formation.TabStop = true;
+            this.rad_Formation.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_Formation.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // popularityButton
+            // rad_PopularityHyouji
             // 
-            this.popularityButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ninki_2;
-            this.popularityButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.popularityButton.ButtonID = OddConst.OddButtonType.popularity;
-            this.popularityButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ninki_3;
-            this.popularityButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ninki_none;
-            this.popularityButton.FlatAppearance.BorderSize = 0;
-            this.popularityButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.popularityButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_ninki_1;
-            this.popularityButton.Location = new System.Drawing.Point(67, 0);
-            this.popularityButton.Margin = new System.Windows.Forms.Padding(0);
-            this.popularityButton.Name = "popularityButton";
-            this.popularityButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ninki_1;
-            this.popularityButton.Size = new System.Drawing.Size(66, 21);
-            this.popularityButton.TabIndex = 49;
-            this.popularityButton.TabStop = true;
-            this.popularityButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.popularityButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_PopularityHyouji.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ninki_2;
+            this.rad_PopularityHyouji.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_PopularityHyouji.ButtonID = OddConst.OddButtonType.popularity;
+            this.rad_PopularityHyouji.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ninki_3;
+            this.rad_PopularityHyouji.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ninki_none;
+            this.rad_PopularityHyouji.FlatAppearance.BorderSize = 0;
+            this.rad_PopularityHyouji.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_PopularityHyouji.Image = global::Com.Solvaza.Odd.Properties.Resources.button_ninki_1;
+            this.rad_PopularityHyouji.Location = new System.Drawing.Point(67, 0);
+            this.rad_PopularityHyouji.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_PopularityHyouji.Name = "popularityButton";
+            this.rad_PopularityHyouji.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_ninki_1;
+            this.rad_PopularityHyouji.Size = new System.Drawing.Size(66, 21);
+            this.rad_PopularityHyouji.TabIndex = 49;
+            this.rad_PopularityHyouji.TabStop = true;
+            this.rad_PopularityHyouji.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_PopularityHyouji.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // boxButton
+            // rad_Box
             // 
-            this.boxButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_box_2;
-            this.boxButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.boxButton.ButtonID = OddConst.OddButtonType.box;
-            this.boxButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_box_3;
-            this.boxButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_box_none;
-            this.boxButton.FlatAppearance.BorderSize = 0;
-            this.boxButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.boxButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_box_1;
-            this.boxButton.Location = new System.Drawing.Point(67, 24);
-            this.boxButton.Margin = new System.Windows.Forms.Padding(0);
-            this.boxButton.Name = "boxButton";
-            this.boxButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_box_1;
-            this.boxButton.Size = new System.Drawing.Size(67, 21);
-            this.boxButton.TabIndex = 54;
-            this.boxButton.TabStop = true;
-            this.boxButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.boxButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_Box.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_box_2;
+            this.rad_Box.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_Box.ButtonID = OddConst.OddButtonType.box;
+            this.rad_Box.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_box_3;
+            this.rad_Box.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_box_none;
+            this.rad_Box.FlatAppearance.BorderSize = 0;
+            this.rad_Box.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_Box.Image = global::Com.Solvaza.Odd.Properties.Resources.button_box_1;
+            this.rad_Box.Location = new System.Drawing.Point(67, 24);
+            this.rad_Box.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_Box.Name = "boxButton";
+            this.rad_Box.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_box_1;
+            this.rad_Box.Size = new System.Drawing.Size(67, 21);
+            this.rad_Box.TabIndex = 54;
+            this.rad_Box.TabStop = true;
+            this.rad_Box.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_Box.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // nagasiButton
+            // rad_Nagashi
             // 
-            this.nagasiButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_nagashi_2;
-            this.nagasiButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.nagasiButton.ButtonID = OddConst.OddButtonType.nagasi;
-            this.nagasiButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_nagashi_3;
-            this.nagasiButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_nagashi_none;
-            this.nagasiButton.FlatAppearance.BorderSize = 0;
-            this.nagasiButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.nagasiButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_nagashi_1;
-            this.nagasiButton.Location = new System.Drawing.Point(0, 24);
-            this.nagasiButton.Margin = new System.Windows.Forms.Padding(0);
-            this.nagasiButton.Name = "nagasiButton";
-            this.nagasiButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_nagashi_1;
-            this.nagasiButton.Size = new System.Drawing.Size(67, 21);
-            this.nagasiButton.TabIndex = 53;
-            this.nagasiButton.TabStop = true;
-            this.nagasiButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.nagasiButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_Nagashi.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_nagashi_2;
+            this.rad_Nagashi.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_Nagashi.ButtonID = OddConst.OddButtonType.nagasi;
+            this.rad_Nagashi.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_nagashi_3;
+            this.rad_Nagashi.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_nagashi_none;
+            this.rad_Nagashi.FlatAppearance.BorderSize = 0;
+            this.rad_Nagashi.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_Nagashi.Image = global::Com.Solvaza.Odd.Properties.Resources.button_nagashi_1;
+            this.rad_Nagashi.Location = new System.Drawing.Point(0, 24);
+            this.rad_Nagashi.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_Nagashi.Name = "nagasiButton";
+            this.rad_Nagashi.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_nagashi_1;
+            this.rad_Nagashi.Size = new System.Drawing.Size(67, 21);
+            this.rad_Nagashi.TabIndex = 53;
+            this.rad_Nagashi.TabStop = true;
+            this.rad_Nagashi.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_Nagashi.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // panel3
+            // rad_Panel4
             // 
-            this.panel3.Controls.Add(this.trifectaButton);
-            this.panel3.Controls.Add(this.quiPlaceButton);
-            this.panel3.Controls.Add(this.exactaButton);
-            this.panel3.Controls.Add(this.bracketButton);
-            this.panel3.Controls.Add(this.trioButton);
-            this.panel3.Controls.Add(this.quinellaButton);
-            this.panel3.Controls.Add(this.winButton);
-            this.panel3.Location = new System.Drawing.Point(868, 23);
-            this.panel3.Name = "panel3";
-            this.panel3.Size = new System.Drawing.Size(136, 70);
-            this.panel3.TabIndex = 52;
+            this.rad_Panel4.Controls.Add(this.rad_SanrenTan);
+            this.rad_Panel4.Controls.Add(this.rad_Wide);
+            this.rad_Panel4.Controls.Add(this.rad_Umatan);
+            this.rad_Panel4.Controls.Add(this.rad_Wakuren);
+            this.rad_Panel4.Controls.Add(this.rad_SanrenPuku);
+            this.rad_Panel4.Controls.Add(this.rad_Umaren);
+            this.rad_Panel4.Controls.Add(this.rad_Tan);
+            this.rad_Panel4.Location = new System.Drawing.Point(868, 23);
+            this.rad_Panel4.Name = "panel3";
+            this.rad_Panel4.Size = new System.Drawing.Size(136, 70);
+            this.rad_Panel4.TabIndex = 52;
             // 
-            // trifectaButton
+            // rad_SanrenTan
             // 
-            this.trifectaButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrentan_2;
-            this.trifectaButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.trifectaButton.ButtonID = OddConst.OddButtonType.sanrentan;
-            this.trifectaButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrentan_3;
-            this.trifectaButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrentan_none;
-            this.trifectaButton.FlatAppearance.BorderSize = 0;
-            this.trifectaButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.trifectaButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_sanrentan_1;
-            this.trifectaButton.Location = new System.Drawing.Point(45, 48);
-            this.trifectaButton.Margin = new System.Windows.Forms.Padding(0);
-            this.trifectaButton.Name = "trifectaButton";
-            this.trifectaButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrentan_1;
-            this.trifectaButton.Size = new System.Drawing.Size(45, 21);
-            this.trifectaButton.TabIndex = 56;
-            this.trifectaButton.TabStop = true;
-            this.trifectaButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.trifectaButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_SanrenTan.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrentan_2;
+            this.rad_SanrenTan.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_SanrenTan.ButtonID = OddConst.OddButtonType.sanrentan;
+            this.rad_SanrenTan.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrentan_3;
+            this.rad_SanrenTan.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrentan_none;
+            this.rad_SanrenTan.FlatAppearance.BorderSize = 0;
+            this.rad_SanrenTan.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_SanrenTan.Image = global::Com.Solvaza.Odd.Properties.Resources.button_sanrentan_1;
+            this.rad_SanrenTan.Location = new System.Drawing.Point(45, 48);
+            this.rad_SanrenTan.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_SanrenTan.Name = "trifectaButton";
+            this.rad_SanrenTan.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrentan_1;
+            this.rad_SanrenTan.Size = new System.Drawing.Size(45, 21);
+            this.rad_SanrenTan.TabIndex = 56;
+            this.rad_SanrenTan.TabStop = true;
+            this.rad_SanrenTan.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_SanrenTan.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // quiPlaceButton
+            // rad_Wide
             // 
-            this.quiPlaceButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wide_2;
-            this.quiPlaceButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.quiPlaceButton.ButtonID = OddConst.OddButtonType.wide;
-            this.quiPlaceButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wide_3;
-            this.quiPlaceButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wide_none;
-            this.quiPlaceButton.FlatAppearance.BorderSize = 0;
-            this.quiPlaceButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.quiPlaceButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_wide_1;
-            this.quiPlaceButton.Location = new System.Drawing.Point(45, 24);
-            this.quiPlaceButton.Margin = new System.Windows.Forms.Padding(0);
-            this.quiPlaceButton.Name = "quiPlaceButton";
-            this.quiPlaceButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wide_1;
-            this.quiPlaceButton.Size = new System.Drawing.Size(45, 21);
-            this.quiPlaceButton.TabIndex = 58;
-            this.quiPlaceButton.TabStop = true;
-            this.quiPlaceButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.quiPlaceButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_Wide.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wide_2;
+            this.rad_Wide.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_Wide.ButtonID = OddConst.OddButtonType.wide;
+            this.rad_Wide.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wide_3;
+            this.rad_Wide.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wide_none;
+            this.rad_Wide.FlatAppearance.BorderSize = 0;
+            this.rad_Wide.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_Wide.Image = global::Com.Solvaza.Odd.Properties.Resources.button_wide_1;
+            this.rad_Wide.Location = new System.Drawing.Point(45, 24);
+            this.rad_Wide.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_Wide.Name = "quiPlaceButton";
+            this.rad_Wide.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wide_1;
+            this.rad_Wide.Size = new System.Drawing.Size(45, 21);
+            this.rad_Wide.TabIndex = 58;
+            this.rad_Wide.TabStop = true;
+            this.rad_Wide.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_Wide.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // exactaButton
+            // rad_Umatan
             // 
-            this.exactaButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umatan_2;
-            this.exactaButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.exactaButton.ButtonID = OddConst.OddButtonType.umatan;
-            this.exactaButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umatan_3;
-            this.exactaButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umatan_none;
-            this.exactaButton.FlatAppearance.BorderSize = 0;
-            this.exactaButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.exactaButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_umatan_1;
-            this.exactaButton.Location = new System.Drawing.Point(90, 24);
-            this.exactaButton.Margin = new System.Windows.Forms.Padding(0);
-            this.exactaButton.Name = "exactaButton";
-            this.exactaButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umatan_1;
-            this.exactaButton.Size = new System.Drawing.Size(45, 21);
-            this.exactaButton.TabIndex = 59;
-            this.exactaButton.TabStop = true;
-            this.exactaButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.exactaButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_Umatan.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umatan_2;
+            this.rad_Umatan.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_Umatan.ButtonID = OddConst.OddButtonType.umatan;
+            this.rad_Umatan.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umatan_3;
+            this.rad_Umatan.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umatan_none;
+            this.rad_Umatan.FlatAppearance.BorderSize = 0;
+            this.rad_Umatan.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_Umatan.Image = global::Com.Solvaza.Odd.Properties.Resources.button_umatan_1;
+            this.rad_Umatan.Location = new System.Drawing.Point(90, 24);
+            this.rad_Umatan.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_Umatan.Name = "exactaButton";
+            this.rad_Umatan.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umatan_1;
+            this.rad_Umatan.Size = new System.Drawing.Size(45, 21);
+            this.rad_Umatan.TabIndex = 59;
+            this.rad_Umatan.TabStop = true;
+            this.rad_Umatan.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_Umatan.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // bracketButton
+            // rad_Wakuren
             // 
-            this.bracketButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wakuren_2;
-            this.bracketButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.bracketButton.ButtonID = OddConst.OddButtonType.wakuren;
-            this.bracketButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wakuren_3;
-            this.bracketButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wakuren_none;
-            this.bracketButton.FlatAppearance.BorderSize = 0;
-            this.bracketButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.bracketButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_wakuren_1;
-            this.bracketButton.Location = new System.Drawing.Point(90, 0);
-            this.bracketButton.Margin = new System.Windows.Forms.Padding(0);
-            this.bracketButton.Name = "bracketButton";
-            this.bracketButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wakuren_1;
-            this.bracketButton.Size = new System.Drawing.Size(45, 21);
-            this.bracketButton.TabIndex = 60;
-            this.bracketButton.TabStop = true;
-            this.bracketButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.bracketButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_Wakuren.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wakuren_2;
+            this.rad_Wakuren.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_Wakuren.ButtonID = OddConst.OddButtonType.wakuren;
+            this.rad_Wakuren.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wakuren_3;
+            this.rad_Wakuren.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wakuren_none;
+            this.rad_Wakuren.FlatAppearance.BorderSize = 0;
+            this.rad_Wakuren.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_Wakuren.Image = global::Com.Solvaza.Odd.Properties.Resources.button_wakuren_1;
+            this.rad_Wakuren.Location = new System.Drawing.Point(90, 0);
+            this.rad_Wakuren.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_Wakuren.Name = "bracketButton";
+            this.rad_Wakuren.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_wakuren_1;
+            this.rad_Wakuren.Size = new System.Drawing.Size(45, 21);
+            this.rad_Wakuren.TabIndex = 60;
+            this.rad_Wakuren.TabStop = true;
+            this.rad_Wakuren.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_Wakuren.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // trioButton
+            // rad_SanrenPuku
             // 
-            this.trioButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrenpuku_2;
-            this.trioButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.trioButton.ButtonID = OddConst.OddButtonType.sanrenpuku;
-            this.trioButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrenpuku_3;
-            this.trioButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrenpuku_none;
-            this.trioButton.FlatAppearance.BorderSize = 0;
-            this.trioButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.trioButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_sanrenpuku_1;
-            this.trioButton.Location = new System.Drawing.Point(0, 48);
-            this.trioButton.Margin = new System.Windows.Forms.Padding(0);
-            this.trioButton.Name = "trioButton";
-            this.trioButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrenpuku_1;
-            this.trioButton.Size = new System.Drawing.Size(45, 21);
-            this.trioButton.TabIndex = 53;
-            this.trioButton.TabStop = true;
-            this.trioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.trioButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_SanrenPuku.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrenpuku_2;
+            this.rad_SanrenPuku.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_SanrenPuku.ButtonID = OddConst.OddButtonType.sanrenpuku;
+            this.rad_SanrenPuku.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrenpuku_3;
+            this.rad_SanrenPuku.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrenpuku_none;
+            this.rad_SanrenPuku.FlatAppearance.BorderSize = 0;
+            this.rad_SanrenPuku.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_SanrenPuku.Image = global::Com.Solvaza.Odd.Properties.Resources.button_sanrenpuku_1;
+            this.rad_SanrenPuku.Location = new System.Drawing.Point(0, 48);
+            this.rad_SanrenPuku.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_SanrenPuku.Name = "trioButton";
+            this.rad_SanrenPuku.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_sanrenpuku_1;
+            this.rad_SanrenPuku.Size = new System.Drawing.Size(45, 21);
+            this.rad_SanrenPuku.TabIndex = 53;
+            this.rad_SanrenPuku.TabStop = true;
+            this.rad_SanrenPuku.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_SanrenPuku.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // quinellaButton
+            // rad_Umaren
             // 
-            this.quinellaButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umaren_2;
-            this.quinellaButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.quinellaButton.ButtonID = OddConst.OddButtonType.umaren;
-            this.quinellaButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umaren_3;
-            this.quinellaButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umaren_none;
-            this.quinellaButton.FlatAppearance.BorderSize = 0;
-            this.quinellaButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.quinellaButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_umaren_1;
-            this.quinellaButton.Location = new System.Drawing.Point(0, 24);
-            this.quinellaButton.Margin = new System.Windows.Forms.Padding(0);
-            this.quinellaButton.Name = "quinellaButton";
-            this.quinellaButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umaren_1;
-            this.quinellaButton.Size = new System.Drawing.Size(45, 21);
-            this.quinellaButton.TabIndex = 54;
-            this.quinellaButton.TabStop = true;
-            this.quinellaButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.quinellaButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_Umaren.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umaren_2;
+            this.rad_Umaren.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_Umaren.ButtonID = OddConst.OddButtonType.umaren;
+            this.rad_Umaren.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umaren_3;
+            this.rad_Umaren.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umaren_none;
+            this.rad_Umaren.FlatAppearance.BorderSize = 0;
+            this.rad_Umaren.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_Umaren.Image = global::Com.Solvaza.Odd.Properties.Resources.button_umaren_1;
+            this.rad_Umaren.Location = new System.Drawing.Point(0, 24);
+            this.rad_Umaren.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_Umaren.Name = "quinellaButton";
+            this.rad_Umaren.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_umaren_1;
+            this.rad_Umaren.Size = new System.Drawing.Size(45, 21);
+            this.rad_Umaren.TabIndex = 54;
+            this.rad_Umaren.TabStop = true;
+            this.rad_Umaren.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_Umaren.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
-            // winButton
+            // rad_Tan
             // 
-            this.winButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_tan_fuku_2;
-            this.winButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.winButton.ButtonID = OddConst.OddButtonType.tan_huku;
-            this.winButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_tan_fuku_3;
-            this.winButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_tan_fuku_none;
-            this.winButton.FlatAppearance.BorderSize = 0;
-            this.winButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.winButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_tan_fuku_1;
-            this.winButton.Location = new System.Drawing.Point(0, 0);
-            this.winButton.Margin = new System.Windows.Forms.Padding(0);
-            this.winButton.Name = "winButton";
-            this.winButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_tan_fuku_1;
-            this.winButton.Size = new System.Drawing.Size(89, 21);
-            this.winButton.TabIndex = 55;
-            this.winButton.TabStop = true;
-            this.winButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.winButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
+            this.rad_Tan.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_tan_fuku_2;
+            this.rad_Tan.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_Tan.ButtonID = OddConst.OddButtonType.tan_huku;
+            this.rad_Tan.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_tan_fuku_3;
+            this.rad_Tan.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_tan_fuku_none;
+            this.rad_Tan.FlatAppearance.BorderSize = 0;
+            this.rad_Tan.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_Tan.Image = global::Com.Solvaza.Odd.Properties.Resources.button_tan_fuku_1;
+            this.rad_Tan.Location = new System.Drawing.Point(0, 0);
+            this.rad_Tan.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_Tan.Name = "winButton";
+            this.rad_Tan.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_tan_fuku_1;
+            this.rad_Tan.Size = new System.Drawing.Size(89, 21);
+            this.rad_Tan.TabIndex = 55;
+            this.rad_Tan.TabStop = true;
+            this.rad_Tan.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_Tan.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HousikiClickHandler);
             // 
             // selectNumberLabel
             // 
@@ -534,109 +534,109 @@ namespace Com.Solvaza.Odd
             this.betCountTotalLabel2.TabIndex = 64;
             this.betCountTotalLabel2.Text = "投票数合計２";
             // 
-            // axisHorseLabel
+            // lbl_XY
             // 
-            this.axisHorseLabel.AutoSize = true;
-            this.axisHorseLabel.Location = new System.Drawing.Point(10, 9);
-            this.axisHorseLabel.Name = "axisHorseLabel";
-            this.axisHorseLabel.Size = new System.Drawing.Size(41, 12);
-            this.axisHorseLabel.TabIndex = 65;
-            this.axisHorseLabel.Text = "軸馬：";
+            this.lbl_XY.AutoSize = true;
+            this.lbl_XY.Location = new System.Drawing.Point(10, 9);
+            this.lbl_XY.Name = "axisHorseLabel";
+            this.lbl_XY.Size = new System.Drawing.Size(41, 12);
+            this.lbl_XY.TabIndex = 65;
+            this.lbl_XY.Text = "軸馬：";
             // 
-            // axisHorseComboBox
+            // Cmb_NumberXY
             // 
-            this.axisHorseComboBox.Location = new System.Drawing.Point(53, 5);
-            this.axisHorseComboBox.Name = "axisHorseComboBox";
-            this.axisHorseComboBox.Size = new System.Drawing.Size(148, 20);
-            this.axisHorseComboBox.TabIndex = 66;
-            this.axisHorseComboBox.SelectedIndexChanged += new System.EventHandler(this.AxisHorseComboBox_SelectedIndexChanged);
+            this.Cmb_NumberXY.Location = new System.Drawing.Point(53, 5);
+            this.Cmb_NumberXY.Name = "axisHorseComboBox";
+            this.Cmb_NumberXY.Size = new System.Drawing.Size(148, 20);
+            this.Cmb_NumberXY.TabIndex = 66;
+            this.Cmb_NumberXY.SelectedIndexChanged += new System.EventHandler(this.AxisHorseComboBox_SelectedIndexChanged);
             // 
-            // rankLabel
+            // lbl_X
             // 
-            this.rankLabel.AutoSize = true;
-            this.rankLabel.Location = new System.Drawing.Point(205, 9);
-            this.rankLabel.Name = "rankLabel";
-            this.rankLabel.Size = new System.Drawing.Size(41, 12);
-            this.rankLabel.TabIndex = 67;
-            this.rankLabel.Text = "着順：";
+            this.lbl_X.AutoSize = true;
+            this.lbl_X.Location = new System.Drawing.Point(205, 9);
+            this.lbl_X.Name = "rankLabel";
+            this.lbl_X.Size = new System.Drawing.Size(41, 12);
+            this.lbl_X.TabIndex = 67;
+            this.lbl_X.Text = "着順：";
             // 
-            // rankComboBox
+            // Cmb_NumberX
             // 
-            this.rankComboBox.FormattingEnabled = true;
-            this.rankComboBox.Items.AddRange(new object[] {
+            this.Cmb_NumberX.FormattingEnabled = true;
+            this.Cmb_NumberX.Items.AddRange(new object[] {
             "１着",
             "２着",
             "３着"});
-            this.rankComboBox.Location = new System.Drawing.Point(246, 5);
-            this.rankComboBox.Name = "rankComboBox";
-            this.rankComboBox.Size = new System.Drawing.Size(50, 20);
-            this.rankComboBox.TabIndex = 68;
-            this.rankComboBox.Text = "１着";
-            this.rankComboBox.SelectedIndexChanged += new System.EventHandler(this.RankComboBox_SelectedIndexChanged);
+            this.Cmb_NumberX.Location = new System.Drawing.Point(246, 5);
+            this.Cmb_NumberX.Name = "rankComboBox";
+            this.Cmb_NumberX.Size = new System.Drawing.Size(50, 20);
+            this.Cmb_NumberX.TabIndex = 68;
+            this.Cmb_NumberX.Text = "１着";
+            this.Cmb_NumberX.SelectedIndexChanged += new System.EventHandler(this.RankComboBox_SelectedIndexChanged);
             // 
-            // numberButtons1
+            // nmb_NumberXY
             // 
-            this.numberButtons1.IsOdd = true;
-            this.numberButtons1.Location = new System.Drawing.Point(6, 27);
-            this.numberButtons1.Name = "numberButtons1";
-            this.numberButtons1.Size = new System.Drawing.Size(715, 74);
-            this.numberButtons1.TabIndex = 58;
-            this.numberButtons1.Visible = false;
+            this.nmb_NumberXY.IsOdd = true;
+            this.nmb_NumberXY.Location = new System.Drawing.Point(6, 27);
+            this.nmb_NumberXY.Name = "numberButtons1";
+            this.nmb_NumberXY.Size = new System.Drawing.Size(715, 74);
+            this.nmb_NumberXY.TabIndex = 58;
+            this.nmb_NumberXY.Visible = false;
             // 
-            // purchaseButton
+            // rad_Combination
             // 
-            this.purchaseButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_2;
-            this.purchaseButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.purchaseButton.BackgroundImage = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_1;
-            this.purchaseButton.ButtonID = OddConst.OddButtonType.place1_2;
-            this.purchaseButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_3;
-            this.purchaseButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_none;
-            this.purchaseButton.FlatAppearance.BorderSize = 0;
-            this.purchaseButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.purchaseButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_1;
-            this.purchaseButton.Location = new System.Drawing.Point(869, 311);
-            this.purchaseButton.Margin = new System.Windows.Forms.Padding(0);
-            this.purchaseButton.Name = "purchaseButton";
-            this.purchaseButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_1;
-            this.purchaseButton.Size = new System.Drawing.Size(132, 39);
-            this.purchaseButton.TabIndex = 70;
-            this.purchaseButton.TabStop = true;
-            this.purchaseButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.purchaseButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HandlePurchaseButtonMouseClick);
-            this.purchaseButton.CheckedChanged += new System.EventHandler(this.HousikiClickHandler);
+            this.rad_Combination.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_2;
+            this.rad_Combination.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_Combination.BackgroundImage = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_1;
+            this.rad_Combination.ButtonID = OddConst.OddButtonType.place1_2;
+            this.rad_Combination.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_3;
+            this.rad_Combination.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_none;
+            this.rad_Combination.FlatAppearance.BorderSize = 0;
+            this.rad_Combination.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_Combination.Image = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_1;
+            this.rad_Combination.Location = new System.Drawing.Point(869, 311);
+            this.rad_Combination.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_Combination.Name = "purchaseButton";
+            this.rad_Combination.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_checkodds_1;
+            this.rad_Combination.Size = new System.Drawing.Size(132, 39);
+            this.rad_Combination.TabIndex = 70;
+            this.rad_Combination.TabStop = true;
+            this.rad_Combination.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_Combination.MouseClick += new System.Windows.Forms.MouseEventHandler(this.HandlePurchaseButtonMouseClick);
+            this.rad_Combination.CheckedChanged += new System.EventHandler(this.PurchaseButton_CheckedChanged);
             // 
-            // oddReNewButton
+            // rad_Fuku
             // 
-            this.oddReNewButton.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_odds_1;
-            this.oddReNewButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.oddReNewButton.BackgroundImage = global::Com.Solvaza.Odd.Properties.Resources.button_odds_1;
-            this.oddReNewButton.ButtonID = OddConst.OddButtonType.place1_2;
-            this.oddReNewButton.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_odds_2;
-            this.oddReNewButton.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_odds_1;
-            this.oddReNewButton.FlatAppearance.BorderSize = 0;
-            this.oddReNewButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.oddReNewButton.Image = global::Com.Solvaza.Odd.Properties.Resources.button_odds_1;
-            this.oddReNewButton.Location = new System.Drawing.Point(785, 6);
-            this.oddReNewButton.Margin = new System.Windows.Forms.Padding(0);
-            this.oddReNewButton.Name = "oddReNewButton";
-            this.oddReNewButton.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_odds_1;
-            this.oddReNewButton.Size = new System.Drawing.Size(63, 18);
-            this.oddReNewButton.TabIndex = 69;
-            this.oddReNewButton.TabStop = true;
-            this.oddReNewButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.oddReNewButton.MouseLeave += new System.EventHandler(this.AnyMouseLeaveHander);
-            this.oddReNewButton.MouseEnter += new System.EventHandler(this.OddReNewButton_MouseEnter);
-            this.oddReNewButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OddReNewButton_MouseClick);
-            this.oddReNewButton.CheckedChanged += new System.EventHandler(this.OddReNewButton_CheckedChanged);
+            this.rad_Fuku.ActiveBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_odds_1;
+            this.rad_Fuku.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rad_Fuku.BackgroundImage = global::Com.Solvaza.Odd.Properties.Resources.button_odds_1;
+            this.rad_Fuku.ButtonID = OddConst.OddButtonType.place1_2;
+            this.rad_Fuku.ClickBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_odds_2;
+            this.rad_Fuku.DisableBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_odds_1;
+            this.rad_Fuku.FlatAppearance.BorderSize = 0;
+            this.rad_Fuku.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.rad_Fuku.Image = global::Com.Solvaza.Odd.Properties.Resources.button_odds_1;
+            this.rad_Fuku.Location = new System.Drawing.Point(785, 6);
+            this.rad_Fuku.Margin = new System.Windows.Forms.Padding(0);
+            this.rad_Fuku.Name = "oddReNewButton";
+            this.rad_Fuku.NormalBackImage = global::Com.Solvaza.Odd.Properties.Resources.button_odds_1;
+            this.rad_Fuku.Size = new System.Drawing.Size(63, 18);
+            this.rad_Fuku.TabIndex = 69;
+            this.rad_Fuku.TabStop = true;
+            this.rad_Fuku.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rad_Fuku.MouseLeave += new System.EventHandler(this.AnyMouseLeaveHander);
+            this.rad_Fuku.MouseEnter += new System.EventHandler(this.OddReNewButton_MouseEnter);
+            this.rad_Fuku.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OddReNewButton_MouseClick);
+            this.rad_Fuku.CheckedChanged += new System.EventHandler(this.OddReNewButton_CheckedChanged);
             // 
-            // webBrowserPanel
+            // m_Browser
             // 
-            this.webBrowserPanel.BackColor = System.Drawing.Color.Transparent;
-            this.webBrowserPanel.Location = new System.Drawing.Point(5, 132);
-            this.webBrowserPanel.MinimumSize = new System.Drawing.Size(20, 20);
-            this.webBrowserPanel.Name = "webBrowserPanel";
-            this.webBrowserPanel.Size = new System.Drawing.Size(851, 218);
-            this.webBrowserPanel.TabIndex = 59;
+            this.m_Browser.BackColor = System.Drawing.Color.Transparent;
+            this.m_Browser.Location = new System.Drawing.Point(5, 132);
+            this.m_Browser.MinimumSize = new System.Drawing.Size(20, 20);
+            this.m_Browser.Name = "webBrowserPanel";
+            this.m_Browser.Size = new System.Drawing.Size(851, 218);
+            this.m_Browser.TabIndex = 59;
             // 
             // selectNumberBox
             // 
@@ -653,31 +653,31 @@ namespace Com.Solvaza.Odd
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(183)))), ((int)(((byte)(183)))), ((int)(((byte)(190)))));
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.Controls.Add(this.selectNumberBox);
-            this.Controls.Add(this.purchaseButton);
-            this.Controls.Add(this.oddReNewButton);
-            this.Controls.Add(this.rankComboBox);
-            this.Controls.Add(this.rankLabel);
-            this.Controls.Add(this.axisHorseComboBox);
-            this.Controls.Add(this.axisHorseLabel);
+            this.Controls.Add(this.rad_Combination);
+            this.Controls.Add(this.rad_Fuku);
+            this.Controls.Add(this.Cmb_NumberX);
+            this.Controls.Add(this.lbl_X);
+            this.Controls.Add(this.Cmb_NumberXY);
+            this.Controls.Add(this.lbl_XY);
             this.Controls.Add(this.betCountTotalLabel2);
             this.Controls.Add(this.betCountTotalLabel1);
             this.Controls.Add(this.timeLabel);
             this.Controls.Add(this.selectNumberLabel);
-            this.Controls.Add(this.webBrowserPanel);
-            this.Controls.Add(this.numberButtons1);
-            this.Controls.Add(this.panel3);
-            this.Controls.Add(this.housikiGroup);
-            this.Controls.Add(this.nagasiGroup);
-            this.Controls.Add(this.multiCheckBox);
+            this.Controls.Add(this.m_Browser);
+            this.Controls.Add(this.nmb_NumberXY);
+            this.Controls.Add(this.rad_Panel4);
+            this.Controls.Add(this.rad_panelBox);
+            this.Controls.Add(this.rad_panelNagashi);
+            this.Controls.Add(this.chk_ChoiceHolder);
             this.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Location = new System.Drawing.Point(0, 420);
             this.Name = "TateOddWindow";
             this.Size = new System.Drawing.Size(1016, 355);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.OddWindow_MouseMove);
             this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OddWindow_MouseClick);
-            this.nagasiGroup.ResumeLayout(false);
-            this.housikiGroup.ResumeLayout(false);
-            this.panel3.ResumeLayout(false);
+            this.rad_panelNagashi.ResumeLayout(false);
+            this.rad_panelBox.ResumeLayout(false);
+            this.rad_Panel4.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 

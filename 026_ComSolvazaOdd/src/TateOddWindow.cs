@@ -124,6 +124,16 @@ namespace Com.Solvaza.Odd
 		protected OddCustomFrameBrowser		m_Browser;
 		/// <summary>文言 ラベル</summary>
 		protected Label lbl_Tenmagazine;
+		///<summary>選択組数 ラベル</summary>
+		protected Label selectNumberLabel;
+		///<summary>選択組数 表示ボックス</summary>
+		protected Label selectNumberBox;
+		///<summary>オッズ発表時刻 ラベル</summary>
+		protected Label timeLabel;
+		///<summary>投票数合計 ラベル</summary>
+		protected Label betCountTotalLabel1;
+		///<summary>投票数合計 ラベル</summary>
+		protected Label betCountTotalLabel2;
  
 		#endregion
  
@@ -173,8 +183,8 @@ namespace Com.Solvaza.Odd
 			m_YoutoLine		= CMN.isVertical ? 10 : 15;
 			m_ItemLength	= (CMN.isVertical ? 12 : 20);
  
-			m_dispShikibetu	= ClassConst.SikibetuType.TanFuku;
-			m_wantShikibetu	= ClassConst.SikibetuType.TanFuku;
+			m_dispShikibetu	= ClassConst.SikibetuType.win;
+			m_wantShikibetu	= ClassConst.SikibetuType.win;
 			SetShikibetuButtonAllEnable();
 			rad_Tan.Checked	= true;
  
@@ -367,14 +377,14 @@ namespace Com.Solvaza.Odd
 				m_wantNagasi	= 0;
 			}
 			// 式別選び直し対応
-			if ( ( m_dispShikibetu == ClassConst.SikibetuType.wakuren	&& m_Odd.AllOddData.Wakuren.Equals("0") )	||
-				 ( m_dispShikibetu == ClassConst.SikibetuType.umaren	&& m_Odd.AllOddData.Umaren.Equals("0") )	||
-				 ( m_dispShikibetu == ClassConst.SikibetuType.wide		&& m_Odd.AllOddData.Wide.Equals("0") )		||
-				 ( m_dispShikibetu == ClassConst.SikibetuType.umatan		&& m_Odd.AllOddData.Umatan.Equals("0") )	||
-				 ( m_dispShikibetu == ClassConst.SikibetuType.sanrenpuku	&& m_Odd.AllOddData.Sanrenfuku.Equals("0") )||
-				 ( m_dispShikibetu == ClassConst.SikibetuType.sanrentan	&& m_Odd.AllOddData.Sanrentan.Equals("0") ) )
+			if ( ( m_dispShikibetu == ClassConst.SikibetuType.bracket	&& m_Odd.AllOddData.Wakuren.Equals("0") )	||
+				 ( m_dispShikibetu == ClassConst.SikibetuType.quinella	&& m_Odd.AllOddData.Umaren.Equals("0") )	||
+				 ( m_dispShikibetu == ClassConst.SikibetuType.quiPlace		&& m_Odd.AllOddData.Wide.Equals("0") )		||
+				 ( m_dispShikibetu == ClassConst.SikibetuType.exacta		&& m_Odd.AllOddData.Umatan.Equals("0") )	||
+				 ( m_dispShikibetu == ClassConst.SikibetuType.trio	&& m_Odd.AllOddData.Sanrenfuku.Equals("0") )||
+				 ( m_dispShikibetu == ClassConst.SikibetuType.trifecta	&& m_Odd.AllOddData.Sanrentan.Equals("0") ) )
 			{
-				m_dispShikibetu = ClassConst.SikibetuType.TanFuku;
+				m_dispShikibetu = ClassConst.SikibetuType.win;
 				rad_Tan.Checked = true;
 				m_dispType = OddConst.OddHousikiType.list;
 				rad_ListHyouji.Checked = true;
@@ -388,11 +398,11 @@ namespace Com.Solvaza.Odd
 			this.m_dispTimes.Clear();
 			this.rad_Combination.Enabled = false;
 			
-			SetNumberSelectButtonShow();
+			changeWebBrowserFirstDataExists();
 			ChangeDispContents();
 			// Trifecta-box tables are drawn later, once a number has been chosen, so SetTable is
 			// skipped here.
-			if(m_dispShikibetu != ClassConst.SikibetuType.sanrenpuku){
+			if(m_dispShikibetu != ClassConst.SikibetuType.trio){
 				SetTable();
 			}
 		}
@@ -522,7 +532,7 @@ namespace Com.Solvaza.Odd
 		{
 			// Wheel, box and formation do not apply to win/place; they are unchecked as well as
 			// disabled so a stale mode cannot stay selected.
-			if ( m_dispShikibetu != ClassConst.SikibetuType.TanFuku )
+			if ( m_dispShikibetu != ClassConst.SikibetuType.win )
 			{
 				rad_Nagashi.Enabled			= true;
 				rad_Box.Enabled				= true;
@@ -610,7 +620,7 @@ namespace Com.Solvaza.Odd
 		{
 			// The race is always the global current race id, not the one held in m_Odd.
 			OddSearchCondition condition = new OddSearchCondition( CMN.GmemRaceId );
-			myGetOddData.GetBySearchCondition	getobj = new myGetOddData.GetBySearchCondition( condition );
+			DataFetch.OddLoader	getobj = new DataFetch.OddLoader( condition );
 			RaceNameDataClass raceName		= new RaceNameDataClass();
 			RunHorseDataClass runHorse		= new RunHorseDataClass();
 			OddDataClass oddData			= new OddDataClass();
@@ -631,7 +641,7 @@ namespace Com.Solvaza.Odd
 		private void SetOddsTable()
 		{
 			ChangeDispContents();
-			if ( m_dispShikibetu == ClassConst.SikibetuType.sanrenpuku )
+			if ( m_dispShikibetu == ClassConst.SikibetuType.trio )
 			{
 				if(m_dispType == OddConst.OddHousikiType.list)
 				{
@@ -645,7 +655,7 @@ namespace Com.Solvaza.Odd
 					SetTable();
 				}
 			}
-			else if ( m_dispShikibetu == ClassConst.SikibetuType.sanrentan )
+			else if ( m_dispShikibetu == ClassConst.SikibetuType.trifecta )
 			{
 				if(m_dispType == OddConst.OddHousikiType.list)
 				{
@@ -669,7 +679,7 @@ namespace Com.Solvaza.Odd
 			// selectors are reset and the document post-processing is skipped.
 			if ( m_Browser.webBrowser.DocumentText == "" )
 			{
-				SetNumberSelectButtonShow();
+				changeWebBrowserFirstDataExists();
 				return;
 			}
  
@@ -691,7 +701,7 @@ namespace Com.Solvaza.Odd
 			case OddConst.OddHousikiType.box:
 				return ClassConst.HousikiType.box;
 			case OddConst.OddHousikiType.form:
-				return ClassConst.HousikiType.formation;
+				return ClassConst.HousikiType.form;
 			default:
 				return ClassConst.HousikiType.none;
 			}
@@ -702,7 +712,7 @@ namespace Com.Solvaza.Odd
 		#region ボタン押下
  
 		/// <summary>式別・方式・流し指定ボタンが押されたとき</summary>
-		private void OddButton_MouseClick( object sender, MouseEventArgs e )
+		private void HousikiClickHandler( object sender, MouseEventArgs e )
 		{
 			// Bet type buttons only record the wanted selection and rebuild the window; the new
 			// selection takes effect in SetData. Mode and wheel buttons change the displayed state
@@ -710,7 +720,7 @@ namespace Com.Solvaza.Odd
 			OddRadioButton button = (OddRadioButton)sender;
 			if ( button.ButtonID == OddConst.OddButtonType.tan_huku )
 			{
-				m_wantShikibetu = ClassConst.SikibetuType.TanFuku;
+				m_wantShikibetu = ClassConst.SikibetuType.win;
 				rad_Tan.Checked = true;
 				m_wantType = OddConst.OddHousikiType.list;
 				rad_ListHyouji.Checked = true;
@@ -720,7 +730,7 @@ namespace Com.Solvaza.Odd
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.wakuren )
 			{
-				m_wantShikibetu = ClassConst.SikibetuType.wakuren;
+				m_wantShikibetu = ClassConst.SikibetuType.bracket;
 				rad_Wakuren.Checked = true;
 				m_wantType = OddConst.OddHousikiType.list;
 				rad_ListHyouji.Checked = true;
@@ -730,7 +740,7 @@ namespace Com.Solvaza.Odd
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.umaren )
 			{
-				m_wantShikibetu = ClassConst.SikibetuType.umaren;
+				m_wantShikibetu = ClassConst.SikibetuType.quinella;
 				rad_Umaren.Checked = true;
 				m_wantType = OddConst.OddHousikiType.list;
 				rad_ListHyouji.Checked = true;
@@ -740,7 +750,7 @@ namespace Com.Solvaza.Odd
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.wide )
 			{
-				m_wantShikibetu = ClassConst.SikibetuType.wide;
+				m_wantShikibetu = ClassConst.SikibetuType.quiPlace;
 				rad_Wide.Checked = true;
 				m_wantType = OddConst.OddHousikiType.list;
 				rad_ListHyouji.Checked = true;
@@ -750,7 +760,7 @@ namespace Com.Solvaza.Odd
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.umatan )
 			{
-				m_wantShikibetu = ClassConst.SikibetuType.umatan;
+				m_wantShikibetu = ClassConst.SikibetuType.exacta;
 				rad_Umatan.Checked = true;
 				m_wantType = OddConst.OddHousikiType.list;
 				rad_ListHyouji.Checked = true;
@@ -760,7 +770,7 @@ namespace Com.Solvaza.Odd
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.sanrenpuku )
 			{
-				m_wantShikibetu = ClassConst.SikibetuType.sanrenpuku;
+				m_wantShikibetu = ClassConst.SikibetuType.trio;
 				rad_SanrenPuku.Checked = true;
 				m_wantType = OddConst.OddHousikiType.list;
 				rad_ListHyouji.Checked = true;
@@ -770,7 +780,7 @@ namespace Com.Solvaza.Odd
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.sanrentan )
 			{
-				m_wantShikibetu = ClassConst.SikibetuType.sanrentan;
+				m_wantShikibetu = ClassConst.SikibetuType.trifecta;
 				rad_SanrenTan.Checked = true;
 				m_wantType = OddConst.OddHousikiType.list;
 				rad_ListHyouji.Checked = true;
@@ -789,7 +799,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				// Exacta-box and trifecta list tables depend on a number choice, so SetTable is
 				// not called for them here.
-				if ( m_dispShikibetu != ClassConst.SikibetuType.sanrenpuku && m_dispShikibetu != ClassConst.SikibetuType.sanrentan )
+				if ( m_dispShikibetu != ClassConst.SikibetuType.trio && m_dispShikibetu != ClassConst.SikibetuType.trifecta )
 				{
 					SetTable();
 				}
@@ -797,7 +807,7 @@ namespace Com.Solvaza.Odd
 				{
 					// When CheckHousiki returns false the number selectors are reset to their
 					// initial state.
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.popularity )
@@ -809,13 +819,13 @@ namespace Com.Solvaza.Odd
 				SetNagashiButton();
 				bool result = CheckHousiki( beforeType, m_dispType );
 				ChangeDispContents();
-				if ( m_dispShikibetu != ClassConst.SikibetuType.sanrenpuku && m_dispShikibetu != ClassConst.SikibetuType.sanrentan )
+				if ( m_dispShikibetu != ClassConst.SikibetuType.trio && m_dispShikibetu != ClassConst.SikibetuType.trifecta )
 				{
 					SetTable();
 				}
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.nagasi )
@@ -828,21 +838,21 @@ namespace Com.Solvaza.Odd
 				// Exacta offers only 1st/2nd wheel positions, trio offers one- and two-axis,
 				// trifecta offers 1st, 2nd, 3rd and pairs; the first one in each set is
 				// preselected.
-				if ( m_dispShikibetu == ClassConst.SikibetuType.umatan )
+				if ( m_dispShikibetu == ClassConst.SikibetuType.exacta )
 				{
 					rad_NagashiOne.Enabled = true;
 					rad_NagashiTwo.Enabled = true;
 					m_dispNagasi = ClassConst.NagasiType.first;
 					rad_NagashiOne.Checked = true;
 				}
-				else if ( m_dispShikibetu == ClassConst.SikibetuType.sanrenpuku )
+				else if ( m_dispShikibetu == ClassConst.SikibetuType.trio )
 				{
 					rad_NagashiJikuOne.Enabled = true;
 					rad_NagashiJikuTwo.Enabled = true;
 					m_dispNagasi = ClassConst.NagasiType.axisOne;
 					rad_NagashiJikuOne.Checked = true;
 				}
-				else if ( m_dispShikibetu == ClassConst.SikibetuType.sanrentan )
+				else if ( m_dispShikibetu == ClassConst.SikibetuType.trifecta )
 				{
 					rad_NagashiOne.Enabled = true;
 					rad_NagashiTwo.Enabled = true;
@@ -857,7 +867,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.box )
@@ -871,7 +881,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.formation )
@@ -885,7 +895,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.first )
@@ -897,7 +907,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.second )
@@ -909,7 +919,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.third )
@@ -921,7 +931,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.axisOne )
@@ -933,7 +943,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.axisTwo )
@@ -945,7 +955,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.place1_2 )
@@ -957,7 +967,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.place1_3 )
@@ -969,7 +979,7 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
 			else if ( button.ButtonID == OddConst.OddButtonType.place2_3 )
@@ -981,12 +991,12 @@ namespace Com.Solvaza.Odd
 				ChangeDispContents();
 				if ( !result )
 				{
-					SetNumberSelectButtonShow( 0 );
+					nmb_NumberXY_ShowMessage( 0 );
 				}
 			}
  
 			// 馬単・三連単の流し指定時のみチェックボックスを表示
-			if ( m_dispShikibetu == ClassConst.SikibetuType.umatan || m_dispShikibetu == ClassConst.SikibetuType.sanrentan )
+			if ( m_dispShikibetu == ClassConst.SikibetuType.exacta || m_dispShikibetu == ClassConst.SikibetuType.trifecta )
 			{
 				if ( m_dispType == OddConst.OddHousikiType.nagasi )
 				{

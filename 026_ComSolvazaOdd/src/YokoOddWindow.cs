@@ -28,100 +28,100 @@ namespace Com.Solvaza.Odd
         /// </summary>
         private void InitializeComponent()
         {
-            this.betInfoPanel.SuspendLayout();
-            this.buyPanel.SuspendLayout();
-            this.TorrelinWindowCaption.SuspendLayout();
+            this.rad_panelNagashi.SuspendLayout();
+            this.rad_panelBox.SuspendLayout();
+            this.rad_Panel4.SuspendLayout();
             this.SuspendLayout();
 
-            this.axisHorseComboBox.Location = new Point(55, 81);
-            this.PatternMultiButton.Location = new Point(130, 156);
+            this.Cmb_NumberXY.Location = new Point(55, 81);
+            this.chk_ChoiceHolder.Location = new Point(130, 156);
 
-            this.AutoMarkButton.FlatAppearance.BorderSize = 0;
-            this.AutoMarkButton.Location = new Point(0, 3);
+            this.rad_ListHyouji.FlatAppearance.BorderSize = 0;
+            this.rad_ListHyouji.Location = new Point(0, 3);
 
-            this.ImportButton.FlatAppearance.BorderSize = 0;
-            this.ImportButton.Location = new Point(0, 24);
+            this.rad_PopularityHyouji.FlatAppearance.BorderSize = 0;
+            this.rad_PopularityHyouji.Location = new Point(0, 24);
 
-            this.betInfoPanel.Location = new Point(403, 6);
-            this.betInfoPanel.Size = new System.Drawing.Size(180, 47);
+            this.rad_panelNagashi.Location = new Point(403, 6);
+            this.rad_panelNagashi.Size = new System.Drawing.Size(180, 47);
 
-            this.num05button.FlatAppearance.BorderSize = 0;
-            this.num05button.Location = new System.Drawing.Point(90, 24);
+            this.rad_NagashiPlace23.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiPlace23.Location = new System.Drawing.Point(90, 24);
 
-            this.num04button.FlatAppearance.BorderSize = 0;
-            this.num04button.Location = new System.Drawing.Point(45, 24);
+            this.rad_NagashiPlace13.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiPlace13.Location = new System.Drawing.Point(45, 24);
 
-            this.num06button.FlatAppearance.BorderSize = 0;
-            this.num06button.Location = new System.Drawing.Point(135, 24);
+            this.rad_NagashiJikuTwo.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiJikuTwo.Location = new System.Drawing.Point(135, 24);
 
-            this.num05to8button.FlatAppearance.BorderSize = 0;
-            this.num05to8button.Location = new System.Drawing.Point(45, 3);
+            this.rad_NagashiTwo.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiTwo.Location = new System.Drawing.Point(45, 3);
 
-            this.num07button.FlatAppearance.BorderSize = 0;
-            this.num07button.Location = new System.Drawing.Point(0, 24);
+            this.rad_NagashiPlace12.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiPlace12.Location = new System.Drawing.Point(0, 24);
 
-            this.num08button.FlatAppearance.BorderSize = 0;
-            this.num08button.Location = new System.Drawing.Point(135, 3);
+            this.rad_NagashiJikuOne.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiJikuOne.Location = new System.Drawing.Point(135, 3);
 
-            this.num09button.FlatAppearance.BorderSize = 0;
-            this.num09button.Location = new System.Drawing.Point(0, 3);
+            this.rad_NagashiOne.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiOne.Location = new System.Drawing.Point(0, 3);
 
-            this.buyPanel.Location = new System.Drawing.Point(196, 6);
-            this.buyPanel.Size = new System.Drawing.Size(200, 47);
+            this.rad_panelBox.Location = new System.Drawing.Point(196, 6);
+            this.rad_panelBox.Size = new System.Drawing.Size(200, 47);
 
-            this.num11button.FlatAppearance.BorderSize = 0;
-            this.num11button.Location = new System.Drawing.Point(67, 24);
+            this.rad_Formation.FlatAppearance.BorderSize = 0;
+            this.rad_Formation.Location = new System.Drawing.Point(67, 24);
 
-            this.num12button.FlatAppearance.BorderSize = 0;
-            this.num12button.Location = new System.Drawing.Point(134, 3);
+            this.rad_Box.FlatAppearance.BorderSize = 0;
+            this.rad_Box.Location = new System.Drawing.Point(134, 3);
 
-            this.num12to15button.FlatAppearance.BorderSize = 0;
-            this.num12to15button.Location = new System.Drawing.Point(67, 3);
+            this.rad_Nagashi.FlatAppearance.BorderSize = 0;
+            this.rad_Nagashi.Location = new System.Drawing.Point(67, 3);
 
-            this.TorrelinWindowCaption.Location = new System.Drawing.Point(10, 6);
-            this.TorrelinWindowCaption.Size = new System.Drawing.Size(180, 47);
+            this.rad_Panel4.Location = new System.Drawing.Point(10, 6);
+            this.rad_Panel4.Size = new System.Drawing.Size(180, 47);
 
-            this.num14button.FlatAppearance.BorderSize = 0;
+            this.rad_Umaren.FlatAppearance.BorderSize = 0;
 
-            this.num15button.FlatAppearance.BorderSize = 0;
+            this.rad_Wide.FlatAppearance.BorderSize = 0;
 
-            this.num16button.FlatAppearance.BorderSize = 0;
-            this.num16button.Location = new System.Drawing.Point(90, 3);
+            this.rad_Wakuren.FlatAppearance.BorderSize = 0;
+            this.rad_Wakuren.Location = new System.Drawing.Point(90, 3);
 
-            this.num18button.FlatAppearance.BorderSize = 0;
+            this.rad_Umatan.FlatAppearance.BorderSize = 0;
 
-            this.UmatanPatternMultiBox.Location = new System.Drawing.Point(-3, 61);
+            this.nmb_NumberXY.Location = new System.Drawing.Point(-3, 61);
 
             this.selectNumberBox.Location = new System.Drawing.Point(364, 81);
 
-            this.betValueNumberLabel.Location = new System.Drawing.Point(299, 84);
+            this.selectNumberLabel.Location = new System.Drawing.Point(299, 84);
 
-            this.hyosuTotalLabel01.Location = new System.Drawing.Point(13, 63);
-            this.hyosuTotalLabel02.Location = new System.Drawing.Point(13, 84);
+            this.betCountTotalLabel1.Location = new System.Drawing.Point(13, 63);
+            this.betCountTotalLabel2.Location = new System.Drawing.Point(13, 84);
 
-            this.axisLabel01.Location = new System.Drawing.Point(13, 84);
-            this.rankOrderLabel01.Location = new System.Drawing.Point(205, 84);
-            this.rankOrderComboBox.Location = new System.Drawing.Point(247, 81);
+            this.lbl_XY.Location = new System.Drawing.Point(13, 84);
+            this.lbl_X.Location = new System.Drawing.Point(205, 84);
+            this.Cmb_NumberX.Location = new System.Drawing.Point(247, 81);
 
-            this.renewButton.FlatAppearance.BorderSize = 0;
-            this.renewButton.Location = new System.Drawing.Point(436, 81);
+            this.rad_Fuku.FlatAppearance.BorderSize = 0;
+            this.rad_Fuku.Location = new System.Drawing.Point(436, 81);
 
-            this.purchaseButton.FlatAppearance.BorderSize = 0;
-            this.purchaseButton.Location = new System.Drawing.Point(509, 61);
+            this.rad_Combination.FlatAppearance.BorderSize = 0;
+            this.rad_Combination.Location = new System.Drawing.Point(509, 61);
 
-            this.num02to5button.FlatAppearance.BorderSize = 0;
-            this.num02to5button.Location = new System.Drawing.Point(90, 3);
+            this.rad_NagashiThree.FlatAppearance.BorderSize = 0;
+            this.rad_NagashiThree.Location = new System.Drawing.Point(90, 3);
 
-            this.num13button.FlatAppearance.BorderSize = 0;
-            this.num13button.Location = new System.Drawing.Point(135, 24);
+            this.rad_SanrenTan.FlatAppearance.BorderSize = 0;
+            this.rad_SanrenTan.Location = new System.Drawing.Point(135, 24);
 
-            this.num03button.FlatAppearance.BorderSize = 0;
-            this.num03button.Location = new System.Drawing.Point(135, 3);
+            this.rad_SanrenPuku.FlatAppearance.BorderSize = 0;
+            this.rad_SanrenPuku.Location = new System.Drawing.Point(135, 3);
 
-            this.num01button.FlatAppearance.BorderSize = 0;
-            this.num01button.Location = new System.Drawing.Point(0, 3);
+            this.rad_Tan.FlatAppearance.BorderSize = 0;
+            this.rad_Tan.Location = new System.Drawing.Point(0, 3);
 
-            this.balloonLabel02.Location = new Point(400, 63);
+            this.timeLabel.Location = new Point(400, 63);
 
 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -130,9 +130,9 @@ namespace Com.Solvaza.Odd
             this.Location = new Point(0, 0);
             this.Name = "YokoOddWindow";
             this.Size = new System.Drawing.Size(646, 628);
-            this.betInfoPanel.ResumeLayout(false);
-            this.buyPanel.ResumeLayout(false);
-            this.TorrelinWindowCaption.ResumeLayout(false);
+            this.rad_panelNagashi.ResumeLayout(false);
+            this.rad_panelBox.ResumeLayout(false);
+            this.rad_Panel4.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -158,14 +158,14 @@ namespace Com.Solvaza.Odd
         {
             InitializeComponent();
             // Stops drops, the context menu and browser shortcuts in the embedded odds page.
-            ODDWebBrowser.webBrowser.AllowWebBrowserDrop = false;
-            ODDWebBrowser.webBrowser.IsWebBrowserContextMenuEnabled = false;
-            ODDWebBrowser.webBrowser.WebBrowserShortcutsEnabled = false;
+            m_Browser.webBrowser.AllowWebBrowserDrop = false;
+            m_Browser.webBrowser.IsWebBrowserContextMenuEnabled = false;
+            m_Browser.webBrowser.WebBrowserShortcutsEnabled = false;
 
             // Runs after InitializeComponent, so this width of 656 replaces the 646 set there.
             this.Size = new System.Drawing.Size(656, 628);
-            ODDWebBrowser.Location = OddConst.YokoWebBrowserPoint1;
-            ODDWebBrowser.Size = OddConst.YokoWebBrowserSize1;
+            m_Browser.Location = OddConst.YokoWebBrowserPoint1;
+            m_Browser.Size = OddConst.YokoWebBrowserSize1;
         }
 
         protected override void OnPaint(PaintEventArgs graphics)
@@ -173,15 +173,15 @@ namespace Com.Solvaza.Odd
             Graphics grad = graphics.Graphics;
 
             // This position must match YokoCautionLabelArea1/2, which the mouse handlers hit-test.
-            if (OddHousiki == OddConst.OddHousikiType.list ||
-                OddHousiki == OddConst.OddHousikiType.popularity)
+            if (m_dispType == OddConst.OddHousikiType.list ||
+                m_dispType == OddConst.OddHousikiType.popularity)
                 grad.DrawString("注意事項", ClassConst.FontMSP9, ClassConst.LinkTextBrush, OddConst.YokoCautionLabelPoint1);
             else
                 grad.DrawString("注意事項", ClassConst.FontMSP9, ClassConst.LinkTextBrush, OddConst.YokoCautionLabelPoint2);
 
             // Two-tone frames: a light inner rectangle and a dark outer one around each panel. The
-            // first surrounds TorrelinWindowCaption at (10,6) 180x47, the second buyPanel at (196,6),
-            // the third betInfoPanel at (403,6).
+            // first surrounds rad_Panel4 at (10,6) 180x47, the second rad_panelBox at (196,6),
+            // the third rad_panelNagashi at (403,6).
             grad.DrawRectangle(new Pen(Color.FromArgb(218, 219, 220)), 7, 5, 185, 48);
             grad.DrawRectangle(new Pen(Color.FromArgb(131, 131, 136)), 6, 4, 187, 50);
 
@@ -198,18 +198,18 @@ namespace Com.Solvaza.Odd
         public override void ReSetWindowSize()
         {
             // Same placement rule as ChangeWebbrowserPoint, but without moving the other controls.
-            if (OddHousiki == OddConst.OddHousikiType.list ||
-                OddHousiki == OddConst.OddHousikiType.popularity)
+            if (m_dispType == OddConst.OddHousikiType.list ||
+                m_dispType == OddConst.OddHousikiType.popularity)
             {
-                ODDWebBrowser.Location = OddConst.YokoWebBrowserPoint1;
-                int odd_height = (this.Size.Height - ODDWebBrowser.Location.Y - 3);
-                ODDWebBrowser.Height = odd_height;
+                m_Browser.Location = OddConst.YokoWebBrowserPoint1;
+                int odd_height = (this.Size.Height - m_Browser.Location.Y - 3);
+                m_Browser.Height = odd_height;
             }
             else
             {
-                ODDWebBrowser.Location = OddConst.YokoWebBrowserPoint2;
-                int odd_height = (this.Size.Height - ODDWebBrowser.Location.Y - 3);
-                ODDWebBrowser.Height = odd_height;
+                m_Browser.Location = OddConst.YokoWebBrowserPoint2;
+                int odd_height = (this.Size.Height - m_Browser.Location.Y - 3);
+                m_Browser.Height = odd_height;
             }
         }
 
@@ -222,196 +222,196 @@ namespace Com.Solvaza.Odd
         {
             int syusso_tosu = 0;
             // A failed parse leaves 0, which makes every count below 0.
-            int.TryParse(oddKettei.AllOddData.SyussoTosu, out syusso_tosu);
+            int.TryParse(m_Odd.AllOddData.SyussoTosu, out syusso_tosu);
 
             /*
                 オッズを取得したことがない状態で地方の馬券または
                 順番・人気表示しか表示できない所にボタンを押される可能性がある。
                 その場合は直前のデータの状態の表示方式にする
             */
-            if (OddShikibetu == ClassConst.SikibetuType.WAKUREN
-            && (oddKettei.AllOddData.Wakuren.Equals("0"))
-            || OddShikibetu == ClassConst.SikibetuType.UMAREN
-            && (oddKettei.AllOddData.Umaren.Equals("0"))
-            || OddShikibetu == ClassConst.SikibetuType.WIDE
-            && (oddKettei.AllOddData.Wide.Equals("0"))
-            || OddShikibetu == ClassConst.SikibetuType.UMATAN
-            && (oddKettei.AllOddData.Umatan.Equals("0"))
-            || OddShikibetu == ClassConst.SikibetuType.SANRENHUKU
-            && (oddKettei.AllOddData.Sanrenfuku.Equals("0"))
-            || OddShikibetu == ClassConst.SikibetuType.SANRENTAN
-            && (oddKettei.AllOddData.Sanrentan.Equals("0")))
+            if (m_dispShikibetu == ClassConst.SikibetuType.bracket
+            && (m_Odd.AllOddData.Wakuren.Equals("0"))
+            || m_dispShikibetu == ClassConst.SikibetuType.quinella
+            && (m_Odd.AllOddData.Umaren.Equals("0"))
+            || m_dispShikibetu == ClassConst.SikibetuType.quiPlace
+            && (m_Odd.AllOddData.Wide.Equals("0"))
+            || m_dispShikibetu == ClassConst.SikibetuType.exacta
+            && (m_Odd.AllOddData.Umatan.Equals("0"))
+            || m_dispShikibetu == ClassConst.SikibetuType.trio
+            && (m_Odd.AllOddData.Sanrenfuku.Equals("0"))
+            || m_dispShikibetu == ClassConst.SikibetuType.trifecta
+            && (m_Odd.AllOddData.Sanrentan.Equals("0")))
             {
                 // Reached when the selected bet type's data field is "0". The screen falls back to
                 // win odds in list mode. Because && binds tighter than ||, each type is tested
                 // only against its own field.
-                OddShikibetu = ClassConst.SikibetuType.UMAWIN;
-                num01button.Checked = true;
+                m_dispShikibetu = ClassConst.SikibetuType.win;
+                rad_Tan.Checked = true;
 
-                OddHousiki = OddConst.OddHousikiType.list;
-                listRadioButton.Checked = true;
-                Nagashi = ClassConst.NagasiType.NONE;
-                SetOddList();
-                PatternMultiButton.Visible = false;
+                m_dispType = OddConst.OddHousikiType.list;
+                rad_ListHyouji.Checked = true;
+                m_dispNagasi = ClassConst.NagasiType.none;
+                SetNagashiButton();
+                chk_ChoiceHolder.Visible = false;
             }
 
-            if (OddShikibetu == ClassConst.SikibetuType.UMAWIN)
+            if (m_dispShikibetu == ClassConst.SikibetuType.win)
             {
                 AxisRankSetVisible(false, false);
-                hyosuTotalLabel01.Text = "単勝投票数合計：" + NumberFormat(oddKettei.AllOddData.TansyoHyosu);
-                hyosuTotalLabel02.Text = "複勝投票数合計：" + NumberFormat(oddKettei.AllOddData.FukusyoHyosu);
-                hyosuTotalLabel01.Visible = true;
-                hyosuTotalLabel02.Visible = true;
+                betCountTotalLabel1.Text = "単勝投票数合計：" + createsemiquote(m_Odd.AllOddData.TansyoHyosu);
+                betCountTotalLabel2.Text = "複勝投票数合計：" + createsemiquote(m_Odd.AllOddData.FukusyoHyosu);
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = true;
                 // For win odds, the count is simply the number of runners.
                 selectNumberBox.Text = syusso_tosu.ToString();
                 this.ChangeWebbrowserPoint(true);
-                this.UmatanPatternMultiBox.Visible = false;
+                this.nmb_NumberXY.Visible = false;
             }
-            else if ((OddShikibetu == ClassConst.SikibetuType.WAKUREN && OddHousiki == OddConst.OddHousikiType.list)
-                  || (OddShikibetu == ClassConst.SikibetuType.WAKUREN && OddHousiki == OddConst.OddHousikiType.popularity))
+            else if ((m_dispShikibetu == ClassConst.SikibetuType.bracket && m_dispType == OddConst.OddHousikiType.list)
+                  || (m_dispShikibetu == ClassConst.SikibetuType.bracket && m_dispType == OddConst.OddHousikiType.popularity))
             {
                 AxisRankSetVisible(false, false);
-                hyosuTotalLabel01.Text = "枠連投票数合計：" + NumberFormat(oddKettei.AllOddData.WakurenHyosu);
-                hyosuTotalLabel01.Visible = true;
-                hyosuTotalLabel02.Visible = false;
+                betCountTotalLabel1.Text = "枠連投票数合計：" + createsemiquote(m_Odd.AllOddData.WakurenHyosu);
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 this.ChangeWebbrowserPoint(true);
-                this.UmatanPatternMultiBox.Visible = false;
+                this.nmb_NumberXY.Visible = false;
 
             }
-            else if ((OddShikibetu == ClassConst.SikibetuType.UMAREN && OddHousiki == OddConst.OddHousikiType.list)
-                  || (OddShikibetu == ClassConst.SikibetuType.UMAREN && OddHousiki == OddConst.OddHousikiType.popularity))
+            else if ((m_dispShikibetu == ClassConst.SikibetuType.quinella && m_dispType == OddConst.OddHousikiType.list)
+                  || (m_dispShikibetu == ClassConst.SikibetuType.quinella && m_dispType == OddConst.OddHousikiType.popularity))
             {
                 AxisRankSetVisible(false, false);
-                hyosuTotalLabel01.Text = "馬連投票数合計：" + NumberFormat(oddKettei.AllOddData.UmarenHyosu);
-                hyosuTotalLabel01.Visible = true;
-                hyosuTotalLabel02.Visible = false;
+                betCountTotalLabel1.Text = "馬連投票数合計：" + createsemiquote(m_Odd.AllOddData.UmarenHyosu);
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 // Unordered pairs: n(n-1)/2. 18 runners give 153.
                 selectNumberBox.Text = (syusso_tosu * (syusso_tosu - 1) / 2).ToString();
                 this.ChangeWebbrowserPoint(true);
-                this.UmatanPatternMultiBox.Visible = false;
+                this.nmb_NumberXY.Visible = false;
 
             }
-            else if ((OddShikibetu == ClassConst.SikibetuType.WIDE && OddHousiki == OddConst.OddHousikiType.list)
-                  || (OddShikibetu == ClassConst.SikibetuType.WIDE && OddHousiki == OddConst.OddHousikiType.popularity))
+            else if ((m_dispShikibetu == ClassConst.SikibetuType.quiPlace && m_dispType == OddConst.OddHousikiType.list)
+                  || (m_dispShikibetu == ClassConst.SikibetuType.quiPlace && m_dispType == OddConst.OddHousikiType.popularity))
             {
                 AxisRankSetVisible(false, false);
-                hyosuTotalLabel01.Text = "ワイド投票数合計：" + NumberFormat(oddKettei.AllOddData.WideHyosu);
-                hyosuTotalLabel01.Visible = true;
-                hyosuTotalLabel02.Visible = false;
+                betCountTotalLabel1.Text = "ワイド投票数合計：" + createsemiquote(m_Odd.AllOddData.WideHyosu);
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 selectNumberBox.Text = (syusso_tosu * (syusso_tosu - 1) / 2).ToString();
                 this.ChangeWebbrowserPoint(true);
-                this.UmatanPatternMultiBox.Visible = false;
+                this.nmb_NumberXY.Visible = false;
             }
-            else if ((OddShikibetu == ClassConst.SikibetuType.UMATAN && OddHousiki == OddConst.OddHousikiType.list)
-                  || (OddShikibetu == ClassConst.SikibetuType.UMATAN && OddHousiki == OddConst.OddHousikiType.popularity))
+            else if ((m_dispShikibetu == ClassConst.SikibetuType.exacta && m_dispType == OddConst.OddHousikiType.list)
+                  || (m_dispShikibetu == ClassConst.SikibetuType.exacta && m_dispType == OddConst.OddHousikiType.popularity))
             {
                 AxisRankSetVisible(false, false);
-                hyosuTotalLabel01.Text = "馬単投票数合計：" + NumberFormat(oddKettei.AllOddData.UmatanHyosu);
-                hyosuTotalLabel01.Visible = true;
-                hyosuTotalLabel02.Visible = false;
+                betCountTotalLabel1.Text = "馬単投票数合計：" + createsemiquote(m_Odd.AllOddData.UmatanHyosu);
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 // Ordered pairs: n(n-1). 18 runners give 306.
                 selectNumberBox.Text = (syusso_tosu * (syusso_tosu - 1)).ToString();
                 this.ChangeWebbrowserPoint(true);
-                this.UmatanPatternMultiBox.Visible = false;
+                this.nmb_NumberXY.Visible = false;
             }
-            else if ((OddShikibetu == ClassConst.SikibetuType.SANRENHUKU && OddHousiki == OddConst.OddHousikiType.list)
-                  || (OddShikibetu == ClassConst.SikibetuType.SANRENHUKU && OddHousiki == OddConst.OddHousikiType.popularity))
+            else if ((m_dispShikibetu == ClassConst.SikibetuType.trio && m_dispType == OddConst.OddHousikiType.list)
+                  || (m_dispShikibetu == ClassConst.SikibetuType.trio && m_dispType == OddConst.OddHousikiType.popularity))
             {
-                hyosuTotalLabel01.Text = "3連複投票数合計：" + NumberFormat(oddKettei.AllOddData.SanrenfukuHyosu);
-                hyosuTotalLabel01.Visible = true;
-                hyosuTotalLabel02.Visible = false;
+                betCountTotalLabel1.Text = "3連複投票数合計：" + createsemiquote(m_Odd.AllOddData.SanrenfukuHyosu);
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 AxisRankSetVisible(true, false);
                 SetAxisNumberComboBox();
                 // Unordered triples: n(n-1)(n-2)/6. 18 runners give 816.
                 selectNumberBox.Text = (syusso_tosu * (syusso_tosu - 1) * (syusso_tosu - 2) / 6).ToString();
                 this.ChangeWebbrowserPoint(true);
-                this.UmatanPatternMultiBox.Visible = false;
+                this.nmb_NumberXY.Visible = false;
             }
-            else if ((OddShikibetu == ClassConst.SikibetuType.SANRENTAN && OddHousiki == OddConst.OddHousikiType.list))
+            else if ((m_dispShikibetu == ClassConst.SikibetuType.trifecta && m_dispType == OddConst.OddHousikiType.list))
             {
-                hyosuTotalLabel01.Text = "3連単投票数合計：" + NumberFormat(oddKettei.AllOddData.SanrentanHyosu);
-                hyosuTotalLabel01.Visible = true;
-                hyosuTotalLabel02.Visible = false;
+                betCountTotalLabel1.Text = "3連単投票数合計：" + createsemiquote(m_Odd.AllOddData.SanrentanHyosu);
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 AxisRankSetVisible(true, true);
                 SetAxisNumberComboBox();
                 // Ordered triples: n(n-1)(n-2). 18 runners give 4896.
                 selectNumberBox.Text = (syusso_tosu * (syusso_tosu - 1) * (syusso_tosu - 2)).ToString();
                 this.ChangeWebbrowserPoint(true);
-                this.UmatanPatternMultiBox.Visible = false;
+                this.nmb_NumberXY.Visible = false;
             }
-            else if ((OddShikibetu == ClassConst.SikibetuType.SANRENTAN && OddHousiki == OddConst.OddHousikiType.popularity))
+            else if ((m_dispShikibetu == ClassConst.SikibetuType.trifecta && m_dispType == OddConst.OddHousikiType.popularity))
             {
-                hyosuTotalLabel01.Text = "3連単投票数合計：" + NumberFormat(oddKettei.AllOddData.SanrentanHyosu);
-                hyosuTotalLabel01.Visible = true;
-                hyosuTotalLabel02.Visible = false;
+                betCountTotalLabel1.Text = "3連単投票数合計：" + createsemiquote(m_Odd.AllOddData.SanrentanHyosu);
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 // Popularity mode shows the axis combo but never the rank combo.
                 AxisRankSetVisible(true, false);
                 SetAxisNumberComboBox();
                 selectNumberBox.Text = (syusso_tosu * (syusso_tosu - 1) * (syusso_tosu - 2)).ToString();
                 this.ChangeWebbrowserPoint(true);
-                this.UmatanPatternMultiBox.Visible = false;
+                this.nmb_NumberXY.Visible = false;
             }
             else
             {
-                if (OddShikibetu == ClassConst.SikibetuType.WAKUREN)
+                if (m_dispShikibetu == ClassConst.SikibetuType.bracket)
                 {
-                    hyosuTotalLabel01.Text = "枠連投票数合計：" + NumberFormat(oddKettei.AllOddData.WakurenHyosu);
+                    betCountTotalLabel1.Text = "枠連投票数合計：" + createsemiquote(m_Odd.AllOddData.WakurenHyosu);
                 }
-                else if (OddShikibetu == ClassConst.SikibetuType.UMAREN)
+                else if (m_dispShikibetu == ClassConst.SikibetuType.quinella)
                 {
-                    hyosuTotalLabel01.Text = "馬連投票数合計：" + NumberFormat(oddKettei.AllOddData.UmarenHyosu);
+                    betCountTotalLabel1.Text = "馬連投票数合計：" + createsemiquote(m_Odd.AllOddData.UmarenHyosu);
                 }
-                else if (OddShikibetu == ClassConst.SikibetuType.WIDE)
+                else if (m_dispShikibetu == ClassConst.SikibetuType.quiPlace)
                 {
-                    hyosuTotalLabel01.Text = "ワイド投票数合計：" + NumberFormat(oddKettei.AllOddData.WideHyosu);
+                    betCountTotalLabel1.Text = "ワイド投票数合計：" + createsemiquote(m_Odd.AllOddData.WideHyosu);
                 }
-                else if (OddShikibetu == ClassConst.SikibetuType.UMATAN)
+                else if (m_dispShikibetu == ClassConst.SikibetuType.exacta)
                 {
-                    hyosuTotalLabel01.Text = "馬単投票数合計：" + NumberFormat(oddKettei.AllOddData.UmatanHyosu);
+                    betCountTotalLabel1.Text = "馬単投票数合計：" + createsemiquote(m_Odd.AllOddData.UmatanHyosu);
                 }
-                else if (OddShikibetu == ClassConst.SikibetuType.SANRENHUKU)
+                else if (m_dispShikibetu == ClassConst.SikibetuType.trio)
                 {
-                    hyosuTotalLabel01.Text = "3連複投票数合計：" + NumberFormat(oddKettei.AllOddData.SanrenfukuHyosu);
+                    betCountTotalLabel1.Text = "3連複投票数合計：" + createsemiquote(m_Odd.AllOddData.SanrenfukuHyosu);
                 }
-                else if (OddShikibetu == ClassConst.SikibetuType.SANRENTAN)
+                else if (m_dispShikibetu == ClassConst.SikibetuType.trifecta)
                 {
-                    hyosuTotalLabel01.Text = "3連単投票数合計：" + NumberFormat(oddKettei.AllOddData.SanrentanHyosu);
+                    betCountTotalLabel1.Text = "3連単投票数合計：" + createsemiquote(m_Odd.AllOddData.SanrentanHyosu);
                 }
 
-                hyosuTotalLabel02.Text = "";
+                betCountTotalLabel2.Text = "";
 
-                hyosuTotalLabel01.Visible = true;
-                hyosuTotalLabel02.Visible = false;
+                betCountTotalLabel1.Visible = true;
+                betCountTotalLabel2.Visible = false;
                 this.AxisRankSetVisible(false, false);
                 this.ChangeWebbrowserPoint(false);
                 selectNumberBox.Text = "0";
 
-                ClassConst.HousikiType val = GetHoushikiType(this.HoushikiValue);
+                ClassConst.HousikiType val = GetHousikiType(this.HoushikiValue);
 
-                this.UmatanPatternMultiBox.Visible = true;
+                this.nmb_NumberXY.Visible = true;
 
                 // int.Parse throws here if SyussoTosu is not numeric, whereas the count above
                 // falls back to 0.
-                this.UmatanPatternMultiBox.SetPattern(this.ShikibetuValue, val, this.NagashiValue
-                                                        , this.PatternMultiButton.Checked, int.Parse(oddKettei.AllOddData.SyussoTosu)
-                                                        , oddKettei.canselHorse, oddKettei.markHorse);
+                this.nmb_NumberXY.SetPattern(this.ShikibetuValue, val, this.NagashiValue
+                                                        , this.chk_ChoiceHolder.Checked, int.Parse(m_Odd.AllOddData.SyussoTosu)
+                                                        , m_Odd.canselHorse, m_Odd.markHorse);
             }
 
-            this.DispMychecker();
-            LogicalButtonEnable();
-            SetBetCountTotalLabelPos();
-            // AutoMark and Import are enabled only when win odds data exists.
-            if (oddKettei.AllOddData.Tansyo == null)
+            this.SetShikibetuButton();
+            SetHousikiButton();
+            basecollect();
+            // rad_ListHyouji and rad_PopularityHyouji are enabled only when win odds data exists.
+            if (m_Odd.AllOddData.Tansyo == null)
             {
-                this.AutoMarkButton.Enabled = false;
-                this.AutoMarkButton.BackgroundImage = this.AutoMarkButton.DisableBackImage;
-                this.ImportButton.Enabled = false;
-                this.ImportButton.BackgroundImage = this.ImportButton.DisableBackImage;
+                this.rad_ListHyouji.Enabled = false;
+                this.rad_ListHyouji.BackgroundImage = this.rad_ListHyouji.DisableBackImage;
+                this.rad_PopularityHyouji.Enabled = false;
+                this.rad_PopularityHyouji.BackgroundImage = this.rad_PopularityHyouji.DisableBackImage;
             }
             else
             {
-                this.AutoMarkButton.Enabled = true;
-                this.ImportButton.Enabled = true;
+                this.rad_ListHyouji.Enabled = true;
+                this.rad_PopularityHyouji.Enabled = true;
             }
         }
 
@@ -420,44 +420,44 @@ namespace Com.Solvaza.Odd
             // All five controls are hidden while they move and shown again at the end, so they end
             // up visible in both modes.
             this.selectNumberBox.Visible = false;
-            this.betValueNumberLabel.Visible = false;
-            this.renewButton.Visible = false;
-            this.purchaseButton.Visible = false;
-            this.balloonLabel02.Visible = false;
+            this.selectNumberLabel.Visible = false;
+            this.rad_Fuku.Visible = false;
+            this.rad_Combination.Visible = false;
+            this.timeLabel.Visible = false;
 
             if (isNormal == true)
             {
-                ODDWebBrowser.Location = OddConst.YokoWebBrowserPoint1;
+                m_Browser.Location = OddConst.YokoWebBrowserPoint1;
                 // The browser fills the form down to 3 pixels from its bottom edge.
-                int odd_height = (this.Size.Height - ODDWebBrowser.Location.Y - 3);
-                ODDWebBrowser.Height = odd_height;
-                hyosuTotalLabel01.Location = OddConst.YokoBetCountTotalLabel1Point1;
-                hyosuTotalLabel02.Location = OddConst.YokoBetCountTotalLabel2Point1;
+                int odd_height = (this.Size.Height - m_Browser.Location.Y - 3);
+                m_Browser.Height = odd_height;
+                betCountTotalLabel1.Location = OddConst.YokoBetCountTotalLabel1Point1;
+                betCountTotalLabel2.Location = OddConst.YokoBetCountTotalLabel2Point1;
                 selectNumberBox.Location = OddConst.YokoSelectNumberBoxPoint1;
-                betValueNumberLabel.Location = OddConst.YokoSelectNumberLabelPoint1;
-                renewButton.Location = OddConst.YokoRenewButtonPoint1;
-                purchaseButton.Location = OddConst.YokoPurchaseButtonPoint1;
-                balloonLabel02.Location = OddConst.YokoTimeLabelPoint1;
+                selectNumberLabel.Location = OddConst.YokoSelectNumberLabelPoint1;
+                rad_Fuku.Location = OddConst.YokoRenewButtonPoint1;
+                rad_Combination.Location = OddConst.YokoPurchaseButtonPoint1;
+                timeLabel.Location = OddConst.YokoTimeLabelPoint1;
             }
             else
             {
-                ODDWebBrowser.Location = OddConst.YokoWebBrowserPoint2;
-                int odd_height = (this.Size.Height - ODDWebBrowser.Location.Y - 3);
-                ODDWebBrowser.Height = odd_height;
-                hyosuTotalLabel01.Location = OddConst.YokoBetCountTotalLabel1Point2;
-                hyosuTotalLabel01.Location = OddConst.YokoBetCountTotalLabel2Point2;
+                m_Browser.Location = OddConst.YokoWebBrowserPoint2;
+                int odd_height = (this.Size.Height - m_Browser.Location.Y - 3);
+                m_Browser.Height = odd_height;
+                betCountTotalLabel1.Location = OddConst.YokoBetCountTotalLabel1Point2;
+                betCountTotalLabel1.Location = OddConst.YokoBetCountTotalLabel2Point2;
                 selectNumberBox.Location = OddConst.YokoSelectNumberBoxPoint2;
-                betValueNumberLabel.Location = OddConst.YokoSelectNumberLabelPoint2;
-                renewButton.Location = OddConst.YokoRenewButtonPoint2;
-                purchaseButton.Location = OddConst.YokoPurchaseButtonPoint2;
-                balloonLabel02.Location = OddConst.YokoTimeLabelPoint2;
+                selectNumberLabel.Location = OddConst.YokoSelectNumberLabelPoint2;
+                rad_Fuku.Location = OddConst.YokoRenewButtonPoint2;
+                rad_Combination.Location = OddConst.YokoPurchaseButtonPoint2;
+                timeLabel.Location = OddConst.YokoTimeLabelPoint2;
             }
 
             selectNumberBox.Visible = true;
-            betValueNumberLabel.Visible = true;
-            renewButton.Visible = true;
-            purchaseButton.Visible = true;
-            balloonLabel02.Visible = true;
+            selectNumberLabel.Visible = true;
+            rad_Fuku.Visible = true;
+            rad_Combination.Visible = true;
+            timeLabel.Visible = true;
         }
 
 
@@ -476,64 +476,64 @@ namespace Com.Solvaza.Odd
         public override void AxisRankSetVisible(bool isAxis, bool isRank)
         {
             // Everything starts hidden, so only the flags passed in decide what shows.
-            this.axisLabel01.Visible = false;
-            this.axisHorseComboBox.Visible = false;
-            this.rankOrderLabel01.Visible = false;
-            this.rankOrderComboBox.Visible = false;
+            this.lbl_XY.Visible = false;
+            this.Cmb_NumberXY.Visible = false;
+            this.lbl_X.Visible = false;
+            this.Cmb_NumberX.Visible = false;
 
-            if ((OddShikibetu == ClassConst.SikibetuType.SANRENTAN && OddHousiki == OddConst.OddHousikiType.list)
-            || (OddShikibetu == ClassConst.SikibetuType.SANRENHUKU && OddHousiki == OddConst.OddHousikiType.list))
+            if ((m_dispShikibetu == ClassConst.SikibetuType.trifecta && m_dispType == OddConst.OddHousikiType.list)
+            || (m_dispShikibetu == ClassConst.SikibetuType.trio && m_dispType == OddConst.OddHousikiType.list))
             {
-                this.axisHorseComboBox.SetBounds(
+                this.Cmb_NumberXY.SetBounds(
                     OddConst.YokoAxisHorseComboArea1.X,
                     OddConst.YokoAxisHorseComboArea1.Y,
                     OddConst.YokoAxisHorseComboArea1.Width,
                     OddConst.YokoAxisHorseComboArea1.Height);
-                this.axisLabel01.Visible = isAxis;
-                this.axisHorseComboBox.Visible = isAxis;
+                this.lbl_XY.Visible = isAxis;
+                this.Cmb_NumberXY.Visible = isAxis;
             }
-            else if ((OddShikibetu == ClassConst.SikibetuType.SANRENTAN && OddHousiki == OddConst.OddHousikiType.popularity)
-                 || (OddShikibetu == ClassConst.SikibetuType.SANRENHUKU && OddHousiki == OddConst.OddHousikiType.popularity))
+            else if ((m_dispShikibetu == ClassConst.SikibetuType.trifecta && m_dispType == OddConst.OddHousikiType.popularity)
+                 || (m_dispShikibetu == ClassConst.SikibetuType.trio && m_dispType == OddConst.OddHousikiType.popularity))
             {
-                this.axisHorseComboBox.SetBounds(
+                this.Cmb_NumberXY.SetBounds(
                     OddConst.YokoAxisHorseComboArea2.X,
                     OddConst.YokoAxisHorseComboArea2.Y,
                     OddConst.YokoAxisHorseComboArea2.Width,
                     OddConst.YokoAxisHorseComboArea2.Height);
-                // In popularity mode only the combo is shown, without axisLabel01.
-                this.axisHorseComboBox.Visible = isAxis;
+                // In popularity mode only the combo is shown, without lbl_XY.
+                this.Cmb_NumberXY.Visible = isAxis;
             }
             else
             {
-                this.axisHorseComboBox.SetBounds(
+                this.Cmb_NumberXY.SetBounds(
                     OddConst.YokoAxisHorseComboArea3.X,
                     OddConst.YokoAxisHorseComboArea3.Y,
                     OddConst.YokoAxisHorseComboArea3.Width,
                     OddConst.YokoAxisHorseComboArea3.Height);
-                this.axisLabel01.Visible = isAxis;
-                this.axisHorseComboBox.Visible = isAxis;
+                this.lbl_XY.Visible = isAxis;
+                this.Cmb_NumberXY.Visible = isAxis;
             }
 
-            this.rankOrderLabel01.Visible = isRank;
-            this.rankOrderComboBox.Visible = isRank;
+            this.lbl_X.Visible = isRank;
+            this.Cmb_NumberX.Visible = isRank;
         }
 
         public override void SetAxisHorseComboBox(int combNum)
         {
             //人気順・順番ではセットしない
-            if (OddHousiki == OddConst.OddHousikiType.list ||
-                OddHousiki == OddConst.OddHousikiType.popularity)
+            if (m_dispType == OddConst.OddHousikiType.list ||
+                m_dispType == OddConst.OddHousikiType.popularity)
                 return;
 
             // Returns before the base fill in list and popularity modes. Otherwise the combo is
             // moved to area 3 and always made visible.
             base.SetAxisHorseComboBox(combNum);
-            this.axisHorseComboBox.SetBounds(
+            this.Cmb_NumberXY.SetBounds(
                 OddConst.YokoAxisHorseComboArea3.X,
                 OddConst.YokoAxisHorseComboArea3.Y,
                 OddConst.YokoAxisHorseComboArea3.Width,
                 OddConst.YokoAxisHorseComboArea3.Height);
-            this.axisHorseComboBox.Visible = true;
+            this.Cmb_NumberXY.Visible = true;
         }
 
 
@@ -541,8 +541,8 @@ namespace Com.Solvaza.Odd
 
         public override void OddWindow_MouseMove(object sender, MouseEventArgs e)
         {
-            if (OddHousiki == OddConst.OddHousikiType.list
-            || OddHousiki == OddConst.OddHousikiType.popularity)
+            if (m_dispType == OddConst.OddHousikiType.list
+            || m_dispType == OddConst.OddHousikiType.popularity)
             {
                 // The bounds are inclusive on all sides, so the right and bottom edges also count
                 // as inside.
@@ -576,8 +576,8 @@ namespace Com.Solvaza.Odd
 
         public override void OddWindow_MouseClick(object sender, MouseEventArgs e)
         {
-            if (OddHousiki == OddConst.OddHousikiType.list
-            || OddHousiki == OddConst.OddHousikiType.popularity)
+            if (m_dispType == OddConst.OddHousikiType.list
+            || m_dispType == OddConst.OddHousikiType.popularity)
             {
                 if (e.Location.X >= OddConst.YokoCautionLabelArea1.X
                     && e.Location.Y >= OddConst.YokoCautionLabelArea1.Y
@@ -616,7 +616,7 @@ namespace Com.Solvaza.Odd
         {
             //出走頭数取得
             int syusso_tosu = 0;
-            int.TryParse(this.oddKettei.AllOddData.SyussoTosu, out syusso_tosu);
+            int.TryParse(this.m_Odd.AllOddData.SyussoTosu, out syusso_tosu);
             //最大出走頭数=表の最大列数
             int max_frame = 8;
             // 出走頭数8以下の場合は出走頭数分表作成
@@ -626,17 +626,17 @@ namespace Com.Solvaza.Odd
             }
 
             //テーブル要素生成
-            HtmlElement table = ODDWebBrowser.webBrowser.Document.CreateElement("table");
+            HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "odds";
             table.SetAttribute("border", "0");
             table.SetAttribute("cellpadding", "0");
             table.SetAttribute("cellspacing", "0");
             //<tbody>要素生成
-            HtmlElement tbody = ODDWebBrowser.webBrowser.Document.CreateElement("tbody");
+            HtmlElement tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
             //<tr>要素生成
-            HtmlElement tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            HtmlElement tr = m_Browser.webBrowser.Document.CreateElement("tr");
             // <th>要素生成
-            HtmlElement tblhead = ODDWebBrowser.webBrowser.Document.CreateElement("th");
+            HtmlElement tblhead = m_Browser.webBrowser.Document.CreateElement("th");
             //画面キャプション
             tblhead.InnerText = "枠連";
             //横幅
@@ -648,15 +648,15 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
             table.AppendChild(tbody);
             //文章に追加
-            ODDWebBrowser.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
 
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
             // 列要素 td
             for (int i = 1; i <= max_frame; i++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "64");
                 td.SetAttribute("colspan", "2");
 
@@ -668,7 +668,7 @@ namespace Com.Solvaza.Odd
                 }
                 else
                 {
-                    td.SetAttribute("classname", GetWakuColor(i));
+                    td.SetAttribute("classname", chose_rank(i));
                 }
 
                 tr.AppendChild(td);
@@ -678,7 +678,7 @@ namespace Com.Solvaza.Odd
             //内部オッズ表生成
             for (int i = 0; i < max_frame; i++)
             {
-                HtmlElement othertr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                HtmlElement othertr = m_Browser.webBrowser.Document.CreateElement("tr");
                 for (int j = 0; j < max_frame; j++)
                 {
 
@@ -687,7 +687,7 @@ namespace Com.Solvaza.Odd
                     // so every row spans max_frame*2 columns.
                     if (j + i + 1 <= max_frame)
                     {
-                        HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.InnerText = (i + j + 1).ToString();
                         td.SetAttribute("width", "16");
                         if (j == 0)
@@ -700,19 +700,19 @@ namespace Com.Solvaza.Odd
                         }
                         othertr.AppendChild(td);
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         //HTMLコントロールの名前と識別名に行と列の数字を繰り込んでいるらしい
                         td.Name = (j + 1).ToString() + (i + j + 1).ToString();
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + (j + 1).ToString() + (i + j + 1).ToString();
                         td.SetAttribute("classname", "txt-r");
                         td.SetAttribute("width", "48");
-                        td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                        td.Click += new HtmlElementEventHandler(this.odds_Click);
                         othertr.AppendChild(td);
                     }
                     //右上側（斜め45度に沿ったブランク部分）にあたる部分の生成
                     else
                     {
-                        HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.SetAttribute("width", "64");
                         td.SetAttribute("colspan", "2");
                         td.SetAttribute("classname", "b_none_r b_none_b");
@@ -745,23 +745,23 @@ namespace Com.Solvaza.Odd
         {
             //出走頭数取得
             int syusso_tosu = 0;
-            int.TryParse(this.oddKettei.AllOddData.SyussoTosu, out syusso_tosu);
+            int.TryParse(this.m_Odd.AllOddData.SyussoTosu, out syusso_tosu);
 
             //テーブル要素生成
-            HtmlElement table = ODDWebBrowser.webBrowser.Document.CreateElement("table");
+            HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "odds";
             table.SetAttribute("border", "0");
             table.SetAttribute("cellpadding", "0");
             table.SetAttribute("cellspacing", "0");
 
             //<tbody>要素生成
-            HtmlElement tbody = ODDWebBrowser.webBrowser.Document.CreateElement("tbody");
+            HtmlElement tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
 
             //<tr>要素生成…　［行要素］
-            HtmlElement tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            HtmlElement tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
             // <th>要素生成 
-            HtmlElement tblhead = ODDWebBrowser.webBrowser.Document.CreateElement("th");
+            HtmlElement tblhead = m_Browser.webBrowser.Document.CreateElement("th");
 
             //画面キャプションの設定
             tblhead.InnerText = "馬連";
@@ -781,10 +781,10 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
             table.AppendChild(tbody);
             //文章に追加
-            ODDWebBrowser.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
             //繰り返しの処理
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             if (syusso_tosu > 8)
             {
                 loopCnt = 8;
@@ -797,7 +797,7 @@ namespace Com.Solvaza.Odd
             for (int i = 1; i <= loopCnt; i++)
             {
 
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "64");
                 td.SetAttribute("colspan", "2");
                 td.InnerText = i.ToString();
@@ -808,7 +808,7 @@ namespace Com.Solvaza.Odd
                 }
                 else
                 {
-                    td.SetAttribute("classname", GetRankColor(i));
+                    td.SetAttribute("classname", chose_wide(i));
                 }
 
                 tr.AppendChild(td);
@@ -833,7 +833,7 @@ namespace Com.Solvaza.Odd
             for (int i = 0; i < rowCount; i++)
             {
                 int loop_plus = 0;
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
                 int col_cnt = 0;
                 // In the lower, reversed part, column col_cnt stands for horse 16 - col_cnt:
@@ -845,7 +845,7 @@ namespace Com.Solvaza.Odd
                     // 1-2, and row 4, column 2 is 3-8 with Name "0308".
                     if (col_cnt + i + 1 < syusso_tosu)
                     {
-                        HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.InnerText = (col_cnt + 1 + i + 1).ToString();
                         td.SetAttribute("width", "16");
                         if (col_cnt == 0)
@@ -858,21 +858,21 @@ namespace Com.Solvaza.Odd
                         }
                         tr.AppendChild(td);
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Name = (col_cnt + 1).ToString("00") + (i + col_cnt + 2).ToString("00");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + (col_cnt + 1).ToString("00") + (i + col_cnt + 2).ToString("00");
                         td.InnerText = (col_cnt + 1).ToString("00") + (i + col_cnt + 2).ToString("00");
                         td.SetAttribute("width", "48");
                         td.SetAttribute("classname", "txt-r");
 
-                        td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                        td.Click += new HtmlElementEventHandler(this.odds_Click);
 
                         tr.AppendChild(td);
                     }
                     else
                     {
 
-                        HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.SetAttribute("width", "64");
                         td.SetAttribute("colspan", "2");
 
@@ -912,7 +912,7 @@ namespace Com.Solvaza.Odd
                             {
                                 if (syusso_tosu != 9)
                                 {
-                                    td.SetAttribute("classname", GetRankColor(mgn) + " b_left");
+                                    td.SetAttribute("classname", chose_wide(mgn) + " b_left");
 
                                     td.InnerText = mgn.ToString();
                                 }
@@ -942,7 +942,7 @@ namespace Com.Solvaza.Odd
                             //マージンを持ってる時??以降のセルの定義かな
                             else
                             {
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 if (col_cnt == 0)
                                 {
                                     td.SetAttribute("classname", "th2 b_left");
@@ -959,13 +959,13 @@ namespace Com.Solvaza.Odd
                                 td.SetAttribute("width", "16");
                                 tr.AppendChild(td);
 
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 td.Name = loopCnt2.ToString("00") + (mgn - 1).ToString("00");
                                 td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + loopCnt2.ToString("00") + (mgn - 1).ToString("00");
                                 td.InnerText = loopCnt2.ToString("00") + (mgn - 1).ToString("00");
                                 td.SetAttribute("width", "48");
                                 td.SetAttribute("classname", "txt-r");
-                                td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                                td.Click += new HtmlElementEventHandler(this.odds_Click);
                                 tr.AppendChild(td);
 
                                 loop_plus++;
@@ -990,17 +990,17 @@ namespace Com.Solvaza.Odd
                 return;
             }
 
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             //行要素
-            HtmlElement td0 = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+            HtmlElement td0 = m_Browser.webBrowser.Document.CreateElement("td");
             td0.InnerText = " ";
             td0.SetAttribute("colspan", "16");
             td0.SetAttribute("classname", "b_none_r b_none_b");
             tr.AppendChild(td0);
             tbody.AppendChild(tr);
 
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
-            td0 = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
+            td0 = m_Browser.webBrowser.Document.CreateElement("td");
             td0.InnerText = " ";
             // The two spacer cells together span 16 columns. With 18 runners they are 4 + 12.
             k = (syusso_tosu - 16) * 2;
@@ -1008,7 +1008,7 @@ namespace Com.Solvaza.Odd
             td0.SetAttribute("classname", "b_none_r");
             tr.AppendChild(td0);
 
-            td0 = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+            td0 = m_Browser.webBrowser.Document.CreateElement("td");
             td0.InnerText = " ";
             k = (8 - (syusso_tosu - 16)) * 2;
             td0.SetAttribute("colspan", k.ToString());
@@ -1017,14 +1017,14 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
 
             //出走表列挿入
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             for (int i = 17; i <= syusso_tosu; i++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "64");
                 td.SetAttribute("colspan", "2");
                 td.InnerText = i.ToString();
-                string color = GetRankColor(i);
+                string color = chose_wide(i);
                 if (i == 17)
                 {
                     td.SetAttribute("classname", "b_left " + color);
@@ -1041,13 +1041,13 @@ namespace Com.Solvaza.Odd
             for (int i = 16; i < syusso_tosu; i++)
             {
 
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
                 for (int j = 0; j < 8; j++)
                 {
                     if (j + i + 1 < syusso_tosu)
                     {
-                        HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.InnerText = (j + 1 + i + 1).ToString();
                         td.SetAttribute("width", "16");
                         if (j == 0)
@@ -1060,7 +1060,7 @@ namespace Com.Solvaza.Odd
                         }
                         tr.AppendChild(td);
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         // Pairs are (j+17, i+j+2). With 18 runners this yields only 17-18, named
                         // "1718".
                         td.Name = (j + 17).ToString("00") + (i + j + 2).ToString("00");
@@ -1069,7 +1069,7 @@ namespace Com.Solvaza.Odd
                         td.SetAttribute("width", "48");
                         td.SetAttribute("classname", "txt-r");
 
-                        td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                        td.Click += new HtmlElementEventHandler(this.odds_Click);
 
                         tr.AppendChild(td);
                     }
@@ -1084,23 +1084,23 @@ namespace Com.Solvaza.Odd
         {
             //出走頭数取得
             int syusso_tosu = 0;
-            int.TryParse(this.oddKettei.AllOddData.SyussoTosu, out syusso_tosu);
+            int.TryParse(this.m_Odd.AllOddData.SyussoTosu, out syusso_tosu);
 
             //テーブル要素生成
-            HtmlElement table = ODDWebBrowser.webBrowser.Document.CreateElement("table");
+            HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "odds";
             table.SetAttribute("border", "0");
             table.SetAttribute("cellpadding", "0");
             table.SetAttribute("cellspacing", "0");
 
             //<tbody>要素生成
-            HtmlElement tbody = ODDWebBrowser.webBrowser.Document.CreateElement("tbody");
+            HtmlElement tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
 
             //<tr>要素生成…　［行要素］
-            HtmlElement tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            HtmlElement tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
             // <th>要素生成 
-            HtmlElement tblhead = ODDWebBrowser.webBrowser.Document.CreateElement("th");
+            HtmlElement tblhead = m_Browser.webBrowser.Document.CreateElement("th");
 
             //画面キャプションの設定
             tblhead.InnerText = "ワイド";
@@ -1122,10 +1122,10 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
             table.AppendChild(tbody);
             //文章に追加
-            ODDWebBrowser.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
             //繰り返しの処理
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             if (syusso_tosu > 5)
             {
                 loopCnt = 5;
@@ -1138,7 +1138,7 @@ namespace Com.Solvaza.Odd
             for (int i = 1; i <= loopCnt; i++)
             {
 
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "119");
                 td.SetAttribute("colspan", "4");
                 td.InnerText = i.ToString();
@@ -1149,7 +1149,7 @@ namespace Com.Solvaza.Odd
                 }
                 else
                 {
-                    td.SetAttribute("classname", GetRankColor(i));
+                    td.SetAttribute("classname", chose_wide(i));
                 }
 
                 tr.AppendChild(td);
@@ -1173,7 +1173,7 @@ namespace Com.Solvaza.Odd
             for (int i = 0; i < rowCount; i++)
             {
                 int loop_plus = 0;
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
                 int col_cnt = 0;
                 // In the lower part, column col_cnt stands for horse 10 - col_cnt: column 4 is
@@ -1183,7 +1183,7 @@ namespace Com.Solvaza.Odd
                 {
                     if (col_cnt + i + 1 < syusso_tosu)
                     {
-                        HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.InnerText = (col_cnt + 1 + i + 1).ToString();
                         td.SetAttribute("width", "19");
                         if (col_cnt == 0)
@@ -1198,26 +1198,26 @@ namespace Com.Solvaza.Odd
 
                         // The span carries the pair's Name and the click handler. Its three cells
                         // reuse the same four digits after the lodds, hyphen and hodds prefixes.
-                        HtmlElement hifun1 = ODDWebBrowser.webBrowser.Document.CreateElement("span");
+                        HtmlElement hifun1 = m_Browser.webBrowser.Document.CreateElement("span");
                         hifun1.Id = OddConst.getOddTagID(OddConst.OddTagIDType.span) + (col_cnt + 1).ToString("00") + (i + col_cnt + 2).ToString("00");
                         hifun1.Name = (col_cnt + 1).ToString("00") + (i + col_cnt + 2).ToString("00");
-                        hifun1.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                        hifun1.Click += new HtmlElementEventHandler(this.odds_Click);
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + (col_cnt + 1).ToString("00") + (i + col_cnt + 2).ToString("00");
                         td.InnerText = (col_cnt + 1).ToString("00") + (i + col_cnt + 2).ToString("00");
                         td.SetAttribute("width", "39");
                         td.SetAttribute("classname", "txt-r b_none_r");
                         hifun1.AppendChild(td);
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + (col_cnt + 1).ToString("00") + (i + col_cnt + 2).ToString("00");
                         td.InnerText = "-";
                         td.SetAttribute("width", "8");
                         td.SetAttribute("classname", "b_none_r");
                         hifun1.AppendChild(td);
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + (col_cnt + 1).ToString("00") + (i + col_cnt + 2).ToString("00");
                         //テスト用
                         td.InnerText = "test";
@@ -1229,7 +1229,7 @@ namespace Com.Solvaza.Odd
                     }
                     else
                     {
-                        HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.SetAttribute("width", "119");
                         td.SetAttribute("colspan", "4");
                         //Σ(シグマ)を表示するための虚数図形のブランク枠33?が埋まっていない場合
@@ -1268,7 +1268,7 @@ namespace Com.Solvaza.Odd
                             {
                                 if (syusso_tosu != 6)
                                 {
-                                    td.SetAttribute("classname", GetRankColor(mgn) + " b_left");
+                                    td.SetAttribute("classname", chose_wide(mgn) + " b_left");
 
                                     td.InnerText = mgn.ToString();
                                 }
@@ -1297,7 +1297,7 @@ namespace Com.Solvaza.Odd
                             //マージンを持ってる時??以降のセルの定義かな
                             else
                             {
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 if (col_cnt == 0)
                                 {
                                     td.SetAttribute("classname", "th2 b_left");
@@ -1311,26 +1311,26 @@ namespace Com.Solvaza.Odd
                                 td.SetAttribute("width", "19");
                                 tr.AppendChild(td);
 
-                                HtmlElement hifun1 = ODDWebBrowser.webBrowser.Document.CreateElement("span");
+                                HtmlElement hifun1 = m_Browser.webBrowser.Document.CreateElement("span");
                                 hifun1.Id = OddConst.getOddTagID(OddConst.OddTagIDType.span) + loopCnt2.ToString("00") + (mgn - 1).ToString("00");
                                 hifun1.Name = loopCnt2.ToString("00") + (mgn - 1).ToString("00");
-                                hifun1.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                                hifun1.Click += new HtmlElementEventHandler(this.odds_Click);
 
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + loopCnt2.ToString("00") + (mgn - 1).ToString("00");
                                 td.InnerText = loopCnt2.ToString("00") + (mgn - 1).ToString("00");
                                 td.SetAttribute("width", "39");
                                 td.SetAttribute("classname", "txt-r b_none_r");
                                 hifun1.AppendChild(td);
 
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + loopCnt2.ToString("00") + (mgn - 1).ToString("00");
                                 td.InnerText = "-";
                                 td.SetAttribute("width", "8");
                                 td.SetAttribute("classname", "b_none_r");
                                 hifun1.AppendChild(td);
 
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + loopCnt2.ToString("00") + (mgn - 1).ToString("00");
                                 //テスト用
                                 td.InnerText = "test";
@@ -1362,17 +1362,17 @@ namespace Com.Solvaza.Odd
                 return;
             }
 
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             //行要素
-            HtmlElement td0 = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+            HtmlElement td0 = m_Browser.webBrowser.Document.CreateElement("td");
             td0.InnerText = " ";
             td0.SetAttribute("colspan", "20");
             td0.SetAttribute("classname", "b_none_r b_none_b");
             tr.AppendChild(td0);
             tbody.AppendChild(tr);
 
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
-            td0 = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
+            td0 = m_Browser.webBrowser.Document.CreateElement("td");
             td0.InnerText = " ";
             // The spacer widths together make 20: 12 runners give 8 + 12. The first is capped at
             // 20, and the second is left out from 15 runners on, where its width is 0 or negative.
@@ -1385,7 +1385,7 @@ namespace Com.Solvaza.Odd
             td0.SetAttribute("classname", "b_none_r");
             tr.AppendChild(td0);
 
-            td0 = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+            td0 = m_Browser.webBrowser.Document.CreateElement("td");
             td0.InnerText = " ";
             k = (5 - (syusso_tosu - 10)) * 4;
             if (k > 1)
@@ -1397,16 +1397,16 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
 
             //出走表列挿入
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             // The header row shows horses 11 to at most 15. The break stops it at 15 even with
             // more runners.
             for (int i = 11; i <= syusso_tosu; i++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "119");
                 td.SetAttribute("colspan", "4");
                 td.InnerText = i.ToString();
-                string color = GetRankColor(i);
+                string color = chose_wide(i);
                 if (i == 11)
                 {
                     td.SetAttribute("classname", "b_left " + color);
@@ -1429,13 +1429,13 @@ namespace Com.Solvaza.Odd
             for (int i = 10; i < syusso_tosu; i++)
             {
                 int loop_plus = 0;
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
                 for (int j = 0; j < 5; j++)
                 {
                     if (j + i + 1 < syusso_tosu)
                     {
-                        HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.InnerText = (j + 1 + i + 1).ToString();
                         td.SetAttribute("width", "19");
                         if (j == 0)
@@ -1448,26 +1448,26 @@ namespace Com.Solvaza.Odd
                         }
                         tr.AppendChild(td);
 
-                        HtmlElement hifun1 = ODDWebBrowser.webBrowser.Document.CreateElement("span");
+                        HtmlElement hifun1 = m_Browser.webBrowser.Document.CreateElement("span");
                         hifun1.Id = OddConst.getOddTagID(OddConst.OddTagIDType.span) + (j + 11).ToString("00") + (i + j + 2).ToString("00");
                         hifun1.Name = (j + 11).ToString("00") + (i + j + 2).ToString("00");
-                        hifun1.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                        hifun1.Click += new HtmlElementEventHandler(this.odds_Click);
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + (j + 11).ToString("00") + (i + j + 2).ToString("00");
                         td.InnerText = (j + 11).ToString("00") + (i + j + 2).ToString("00");
                         td.SetAttribute("width", "39");
                         td.SetAttribute("classname", "txt-r b_none_r");
                         hifun1.AppendChild(td);
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + (j + 11).ToString("00") + (i + j + 2).ToString("00");
                         td.InnerText = "-";
                         td.SetAttribute("width", "8");
                         td.SetAttribute("classname", "b_none_r");
                         hifun1.AppendChild(td);
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + (j + 11).ToString("00") + (i + j + 2).ToString("00");
                         //テスト用
                         td.InnerText = "test";
@@ -1480,7 +1480,7 @@ namespace Com.Solvaza.Odd
                     }
                     else
                     {
-                        HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.SetAttribute("width", "119");
                         td.SetAttribute("colspan", "4");
                         //Σ(シグマ)を表示するための虚数図形のブランク枠33?が埋まっていない場合
@@ -1520,7 +1520,7 @@ namespace Com.Solvaza.Odd
                             {
                                 if (syusso_tosu != 16)
                                 {
-                                    td.SetAttribute("classname", GetRankColor(mgn));
+                                    td.SetAttribute("classname", chose_wide(mgn));
 
                                     td.InnerText = mgn.ToString();
                                 }
@@ -1549,7 +1549,7 @@ namespace Com.Solvaza.Odd
                             //マージンを持ってる時??以降のセルの定義かな
                             else
                             {
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 if (j == 0)
                                 {
                                     td.SetAttribute("classname", "th2 b_left");
@@ -1563,26 +1563,26 @@ namespace Com.Solvaza.Odd
                                 td.SetAttribute("width", "19");
                                 tr.AppendChild(td);
 
-                                HtmlElement hifun1 = ODDWebBrowser.webBrowser.Document.CreateElement("span");
+                                HtmlElement hifun1 = m_Browser.webBrowser.Document.CreateElement("span");
                                 hifun1.Id = OddConst.getOddTagID(OddConst.OddTagIDType.span) + (mgn - loop_plus - 2).ToString("00") + (mgn - 1).ToString("00");
                                 hifun1.Name = (mgn - loop_plus - 2).ToString("00") + (mgn - 1).ToString("00");
-                                hifun1.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                                hifun1.Click += new HtmlElementEventHandler(this.odds_Click);
 
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.lodds) + (mgn - loop_plus - 2).ToString("00") + (mgn - 1).ToString("00");
                                 td.InnerText = (mgn - loop_plus - 2).ToString("00") + (mgn - 1).ToString("00");
                                 td.SetAttribute("width", "39");
                                 td.SetAttribute("classname", "txt-r b_none_r");
                                 hifun1.AppendChild(td);
 
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hyphen) + (mgn - loop_plus - 2).ToString("00") + (mgn - 1).ToString("00");
                                 td.InnerText = "-";
                                 td.SetAttribute("width", "8");
                                 td.SetAttribute("classname", "b_none_r");
                                 hifun1.AppendChild(td);
 
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.hodds) + (mgn - loop_plus - 2).ToString("00") + (mgn - 1).ToString("00");
                                 //テスト用
                                 td.InnerText = "test";
@@ -1619,10 +1619,10 @@ namespace Com.Solvaza.Odd
 
             //出走頭数取得
             int syusso_tosu = 0;
-            int.TryParse(this.oddKettei.AllOddData.SyussoTosu, out syusso_tosu);
+            int.TryParse(this.m_Odd.AllOddData.SyussoTosu, out syusso_tosu);
 
             //テーブル要素生成
-            HtmlElement table = ODDWebBrowser.webBrowser.Document.CreateElement("table");
+            HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "odds";
             table.SetAttribute("border", "0");
             table.SetAttribute("cellpadding", "0");
@@ -1649,11 +1649,11 @@ namespace Com.Solvaza.Odd
             int horysyu = loopCount * 2;
 
             //<tbody>要素生成
-            HtmlElement tbody = ODDWebBrowser.webBrowser.Document.CreateElement("tbody");
+            HtmlElement tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
             //<tr>要素生成…　［行要素］
-            HtmlElement tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            HtmlElement tr = m_Browser.webBrowser.Document.CreateElement("tr");
             //ヘッダタグ
-            HtmlElement tblhead = ODDWebBrowser.webBrowser.Document.CreateElement("th");
+            HtmlElement tblhead = m_Browser.webBrowser.Document.CreateElement("th");
             tblhead.InnerText = "馬単";
             tblhead.SetAttribute("classname", "txt-l b_left");
             tblhead.SetAttribute("colspan", horysyu.ToString());
@@ -1663,17 +1663,17 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
             table.AppendChild(tbody);
             //文章に追加
-            ODDWebBrowser.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
             //列の挿入
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             for (int i = 1; i <= loopCount; i++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "64");
                 td.SetAttribute("colspan", "2");
                 td.InnerText = i.ToString();
-                string color = GetRankColor(i);
+                string color = chose_wide(i);
                 if (i == 1)
                 {
                     color += " b_left";
@@ -1687,13 +1687,13 @@ namespace Com.Solvaza.Odd
             //行の挿入
             for (int loop_ctr1 = 1; loop_ctr1 <= syusso_tosu; loop_ctr1++)
             {
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
                 // Odd positions hold the row horse's number. Even positions hold the odds for
                 // column horse loop_ctr2 / 2, named column then row: column 3, row 1 is "0301".
                 for (int loop_ctr2 = 1; loop_ctr2 <= horysyu; loop_ctr2++)
                 {
-                    HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                    HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                     if (loop_ctr2 % 2 == 1)
                     {
                         td.SetAttribute("width", "16");
@@ -1711,7 +1711,7 @@ namespace Com.Solvaza.Odd
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + ((int)(loop_ctr2 / 2)).ToString("00") + loop_ctr1.ToString("00");
                             td.Name = ((int)(loop_ctr2 / 2)).ToString("00") + loop_ctr1.ToString("00");
                             td.SetAttribute("classname", "txt-r");
-                            td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                            td.Click += new HtmlElementEventHandler(this.odds_Click);
 
                         }
                     }
@@ -1724,8 +1724,8 @@ namespace Com.Solvaza.Odd
             if (!temp1)
                 return;
 
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
-            HtmlElement thd = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
+            HtmlElement thd = m_Browser.webBrowser.Document.CreateElement("td");
             tr.SetAttribute("border", "0");
             tr.SetAttribute("classname", "b_none_r b_none_l b_none_t b_none_b");
             thd.SetAttribute("border", "0");
@@ -1736,7 +1736,7 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
 
             //9〜15列を挿入
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             int temp3 = 15;
 
             //15列までの表示か、それ以上の表示なのかで、改行する必要があるか否か
@@ -1745,12 +1745,12 @@ namespace Com.Solvaza.Odd
 
             for (int loop_ctr3 = 9; loop_ctr3 <= temp3; loop_ctr3++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "64");
                 td.SetAttribute("colspan", "2");
 
                 td.InnerText = loop_ctr3.ToString();
-                string color = GetRankColor(loop_ctr3);
+                string color = chose_wide(loop_ctr3);
 
                 td.SetAttribute("classname", color + " b_left b_top");
                 tr.AppendChild(td);
@@ -1759,11 +1759,11 @@ namespace Com.Solvaza.Odd
 
             for (int loop_ctr1 = 1; loop_ctr1 <= syusso_tosu; loop_ctr1++)
             {
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
                 // Columns here are offset by 8. With 12 runners, 8 cells cover horses 9 to 12.
                 for (int loop_ctr2 = 1; loop_ctr2 <= (temp3 - 8) * 2; loop_ctr2++)
                 {
-                    HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                    HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                     if (loop_ctr2 % 2 == 1)
                     {
                         td.SetAttribute("width", "16");
@@ -1779,7 +1779,7 @@ namespace Com.Solvaza.Odd
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + ((int)(loop_ctr2 / 2) + 8).ToString("00") + loop_ctr1.ToString("00");
                             td.Name = ((int)(loop_ctr2 / 2) + 8).ToString("00") + loop_ctr1.ToString("00");
                             td.SetAttribute("classname", "txt-r");
-                            td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                            td.Click += new HtmlElementEventHandler(this.odds_Click);
                         }
                     }
                     tr.AppendChild(td);
@@ -1791,8 +1791,8 @@ namespace Com.Solvaza.Odd
             if (!temp2)
                 return;
 
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
-            thd = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
+            thd = m_Browser.webBrowser.Document.CreateElement("td");
             tr.SetAttribute("border", "0");
             tr.SetAttribute("classname", "b_none_r b_none_l b_none_t b_none_b");
             thd.SetAttribute("border", "0");
@@ -1803,14 +1803,14 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
 
             //16列以降
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             for (int loop_ctr3 = 16; loop_ctr3 <= syusso_tosu; loop_ctr3++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "64");
                 td.SetAttribute("colspan", "2");
                 td.InnerText = loop_ctr3.ToString();
-                string color = GetRankColor(loop_ctr3);
+                string color = chose_wide(loop_ctr3);
                 td.SetAttribute("classname", color + " b_left b_top");
                 tr.AppendChild(td);
             }
@@ -1818,11 +1818,11 @@ namespace Com.Solvaza.Odd
 
             for (int loop_ctr1 = 1; loop_ctr1 <= syusso_tosu; loop_ctr1++)
             {
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
                 // Columns here are offset by 15. With 18 runners, 6 cells cover horses 16 to 18.
                 for (int loop_ctr2 = 1; loop_ctr2 <= (syusso_tosu - 15) * 2; loop_ctr2++)
                 {
-                    HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                    HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                     if (loop_ctr2 % 2 == 1)
                     {
                         td.SetAttribute("width", "16");
@@ -1838,7 +1838,7 @@ namespace Com.Solvaza.Odd
                             td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + ((int)(loop_ctr2 / 2) + 15).ToString("00") + loop_ctr1.ToString("00");
                             td.Name = ((int)(loop_ctr2 / 2) + 15).ToString("00") + loop_ctr1.ToString("00");
                             td.SetAttribute("classname", "txt-r");
-                            td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                            td.Click += new HtmlElementEventHandler(this.odds_Click);
                         }
                     }
                     tr.AppendChild(td);
@@ -1853,23 +1853,23 @@ namespace Com.Solvaza.Odd
         {
             //出走頭数取得
             int syusso_tosu = 0;
-            int.TryParse(this.oddKettei.AllOddData.SyussoTosu, out syusso_tosu);
+            int.TryParse(this.m_Odd.AllOddData.SyussoTosu, out syusso_tosu);
 
             //テーブル要素生成
-            HtmlElement table = ODDWebBrowser.webBrowser.Document.CreateElement("table");
+            HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "odds";
             table.SetAttribute("border", "0");
             table.SetAttribute("cellpadding", "0");
             table.SetAttribute("cellspacing", "0");
 
             //<tbody>要素生成
-            HtmlElement tbody = ODDWebBrowser.webBrowser.Document.CreateElement("tbody");
+            HtmlElement tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
 
             //<tr>要素生成…　［行要素］
-            HtmlElement tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            HtmlElement tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
             // <th>要素生成 
-            HtmlElement tblhead = ODDWebBrowser.webBrowser.Document.CreateElement("th");
+            HtmlElement tblhead = m_Browser.webBrowser.Document.CreateElement("th");
 
             //画面キャプションの設定
             tblhead.InnerText = "3連複";
@@ -1892,11 +1892,11 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
             table.AppendChild(tbody);
             //文章に追加
-            ODDWebBrowser.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
             //軸列
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
-            HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
+            HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
             td.Id = "TD_axis";
             td.InnerText = "軸番号";
             //横幅
@@ -1917,12 +1917,12 @@ namespace Com.Solvaza.Odd
             int loopCont1 = syusso_tosu > 9 ? 9 : syusso_tosu;
 
             //人番が入る行
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             tr.Id = "TR_other";
 
             for (int i = 1; i <= loopCont1 - 1; i++)
             {
-                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "64");
                 td.SetAttribute("colspan", "2");
                 // Placeholders; SetDataSanhukuList overwrites them with horse numbers.
@@ -1944,7 +1944,7 @@ namespace Com.Solvaza.Odd
             for (int j1 = 1; j1 <= loopCont3; j1++)
             {
                 int loop_plus = 0;
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
                 int col_cnt = 0; int num_ctr = 0;
 
@@ -1953,7 +1953,7 @@ namespace Com.Solvaza.Odd
                     HtmlElement hifun1;
                     if (col_cnt + j1 + 1 < syusso_tosu)
                     {
-                        hifun1 = ODDWebBrowser.webBrowser.Document.CreateElement("span");
+                        hifun1 = m_Browser.webBrowser.Document.CreateElement("span");
                         // Spans are numbered column-major as four digits: column 0 gets j1, and
                         // each column to the right adds loopCont3. With 12 runners, row 2 of
                         // column 3 is 2 + 3*13 = 41, giving "0041".
@@ -1968,7 +1968,7 @@ namespace Com.Solvaza.Odd
                             num_ctr += loopCont3;
                         }
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.SetAttribute("width", "16");
                         // The number shown is col_cnt+2+j1, and the odds cell names the pair
                         // (col_cnt+1, j1+col_cnt+2). Row 1, column 0 shows 3 and is named "0103".
@@ -1984,20 +1984,20 @@ namespace Com.Solvaza.Odd
                         }
                         hifun1.AppendChild(td);
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.Name = (col_cnt + 1).ToString("00") + (j1 + col_cnt + 2).ToString("00");
                         td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + (col_cnt + 1).ToString("00") + (j1 + col_cnt + 2).ToString("00");
                         td.InnerText = "@" + (col_cnt + 1).ToString("00") + (j1 + col_cnt + 2).ToString("00");
                         td.SetAttribute("classname", "txt-r");
                         td.SetAttribute("width", "48");
 
-                        td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                        td.Click += new HtmlElementEventHandler(this.odds_Click);
 
                         hifun1.AppendChild(td);
                     }
                     else
                     {
-                        hifun1 = ODDWebBrowser.webBrowser.Document.CreateElement("span");
+                        hifun1 = m_Browser.webBrowser.Document.CreateElement("span");
                         if (col_cnt == 0)
                         {
                             hifun1.Id = OddConst.getOddTagID(OddConst.OddTagIDType.span) + j1.ToString("0000");
@@ -2009,7 +2009,7 @@ namespace Com.Solvaza.Odd
                             num_ctr += loopCont3;
                         }
 
-                        td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                        td = m_Browser.webBrowser.Document.CreateElement("td");
                         td.SetAttribute("width", "64");
                         td.SetAttribute("colspan", "2");
 
@@ -2049,7 +2049,7 @@ namespace Com.Solvaza.Odd
                             {
                                 if (syusso_tosu != 10)
                                 {
-                                    td.SetAttribute("classname", GetRankColor(loopCont2) + " b_left");
+                                    td.SetAttribute("classname", chose_wide(loopCont2) + " b_left");
                                     // This marker is what SetDataSanhukuList checks to renumber
                                     // header cells.
                                     td.SetAttribute("isHeader", "true");
@@ -2087,7 +2087,7 @@ namespace Com.Solvaza.Odd
                                     loopCont2++;
                                 }
 
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 if (col_cnt == 0)
                                 {
                                     td.SetAttribute("classname", "th2 b_left");
@@ -2100,13 +2100,13 @@ namespace Com.Solvaza.Odd
                                 td.SetAttribute("width", "16");
                                 hifun1.AppendChild(td);
 
-                                td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                                td = m_Browser.webBrowser.Document.CreateElement("td");
                                 td.Id = OddConst.getOddTagID(OddConst.OddTagIDType.odds) + (loopCont2 - loop_plus - 2).ToString("00") + (loopCont2 - 1).ToString("00");
                                 td.Name = (loopCont2 - loop_plus - 2).ToString("00") + (loopCont2 - 1).ToString("00");
                                 td.InnerText = "@" + (loopCont2 - loop_plus - 2).ToString("00") + (loopCont2 - 1).ToString("00");
                                 td.SetAttribute("classname", "txt-r");
                                 td.SetAttribute("width", "48");
-                                td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                                td.Click += new HtmlElementEventHandler(this.odds_Click);
 
                                 hifun1.AppendChild(td);
 
@@ -2135,19 +2135,19 @@ namespace Com.Solvaza.Odd
         public override void SetDataSanhukuList()
         {
             //軸番号を取得＋表示
-            int axiNum = Int32.Parse(axisHorseComboBox.Text.Substring(0, 2));
+            int axiNum = Int32.Parse(Cmb_NumberXY.Text.Substring(0, 2));
             // axiNum above comes from the first two characters of the axis combo text; "05" gives
             // 5. Int32.Parse throws if they are not digits.
             int syusso_tosu = 0;
-            int.TryParse(this.oddKettei.AllOddData.SyussoTosu, out syusso_tosu);
+            int.TryParse(this.m_Odd.AllOddData.SyussoTosu, out syusso_tosu);
 
             //最終軸の値を取得して、表らしくする。
-            HtmlElement hifun1 = ODDWebBrowser.webBrowser.Document.GetElementById("TD_axis");
+            HtmlElement hifun1 = m_Browser.webBrowser.Document.GetElementById("TD_axis");
             hifun1.InnerText = axiNum.ToString();
-            string waku = GetRankColor(axiNum);
+            string waku = chose_wide(axiNum);
             hifun1.SetAttribute("classname", waku + " b_left");
 
-            hifun1 = ODDWebBrowser.webBrowser.Document.GetElementById("TR_other");
+            hifun1 = m_Browser.webBrowser.Document.GetElementById("TR_other");
             int kekkasuu = 0;
             int bannn_seq = 1;
             // Fills the column headers with 1..n, skipping the axis. For example, axis 3 gives 1,
@@ -2159,7 +2159,7 @@ namespace Com.Solvaza.Odd
                     bannn_seq++;
                 }
                 hifun1.Children[kekkasuu].InnerText = bannn_seq.ToString();
-                waku = GetRankColor(bannn_seq);
+                waku = chose_wide(bannn_seq);
                 if (kekkasuu == 0)
                 {
                     waku += " b_left";
@@ -2177,13 +2177,13 @@ namespace Com.Solvaza.Odd
 
             // Must equal loopCont3 in MakeLayoutSanhukuList, or column starts will be misread.
             int hantei = (syusso_tosu == 18) ? syusso_tosu + 2 : syusso_tosu + 1;
-            int sinedex = oddDataList.Count;
+            int sinedex = m_DispContentsList.Count;
 
             // Walks the spans in the order MakeLayoutSanhukuList numbered them. That order runs
             // down column 0 first and then down column 1, so (num_ctr1 + 1) visits each column top
-            // to bottom before moving right. hyou_ctr advances through oddDataList only when a
+            // to bottom before moving right. hyou_ctr advances through m_DispContentsList only when a
             // cell is filled from the front of the list.
-            for (int hyou_ctr = 0, num_ctr1 = 0; hyou_ctr < oddDataList.Count; hyou_ctr++)
+            for (int hyou_ctr = 0, num_ctr1 = 0; hyou_ctr < m_DispContentsList.Count; hyou_ctr++)
             {
                 // hantei equals loopCont3 in the layout, the number of spans in one column. A
                 // multiple of it marks the top of a new column, so both flags are reset there.
@@ -2193,10 +2193,10 @@ namespace Com.Solvaza.Odd
                     firstTxtEdited = false;
                     headEdited = false;
                 }
-                hifun1 = ODDWebBrowser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (num_ctr1 + 1).ToString("0000"));
+                hifun1 = m_Browser.webBrowser.Document.GetElementById(OddConst.getOddTagID(OddConst.OddTagIDType.span) + (num_ctr1 + 1).ToString("0000"));
 
                 // Stops at the first span Id the layout did not create. This ends the walk even if
-                // oddDataList still has entries.
+                // m_DispContentsList still has entries.
                 if (hifun1 == null)
                 {
                     break;
@@ -2210,9 +2210,9 @@ namespace Com.Solvaza.Odd
                     // in list order using hyou_ctr.
                     if (!firstTxtEdited)
                     {
-                        int num1 = int.Parse(oddDataList[hyou_ctr].Umakumi.Substring(0, 2));
-                        int num2 = int.Parse(oddDataList[hyou_ctr].Umakumi.Substring(2, 2));
-                        int num3 = int.Parse(oddDataList[hyou_ctr].Umakumi.Substring(4, 2));
+                        int num1 = int.Parse(m_DispContentsList[hyou_ctr].Umakumi.Substring(0, 2));
+                        int num2 = int.Parse(m_DispContentsList[hyou_ctr].Umakumi.Substring(2, 2));
+                        int num3 = int.Parse(m_DispContentsList[hyou_ctr].Umakumi.Substring(4, 2));
                         string text = null;
                         // Umakumi is read as three two-digit horse numbers. The number shown is
                         // the larger of the two that are not the axis, so "030507" with axis 5
@@ -2231,10 +2231,10 @@ namespace Com.Solvaza.Odd
                         }
 
                         hifun1.Children[0].InnerText = text;
-                        hifun1.Children[1].InnerText = OddFormat(oddDataList[hyou_ctr].Odd);
-                        hifun1.Children[1].SetAttribute("Mycomb", oddDataList[hyou_ctr].Umakumi);
+                        hifun1.Children[1].InnerText = createodds(m_DispContentsList[hyou_ctr].Odd);
+                        hifun1.Children[1].SetAttribute("Mycomb", m_DispContentsList[hyou_ctr].Umakumi);
                         string style = null;
-                        if (checkedCombList.Contains(oddDataList[hyou_ctr].Umakumi))
+                        if (m_dispPages.Contains(m_DispContentsList[hyou_ctr].Umakumi))
                         {
                             style += " background : #FFB299;";
                         }
@@ -2268,9 +2268,9 @@ namespace Com.Solvaza.Odd
                             sinedex -= kakusu;
                             headEdited = true;
                         }
-                        int num1 = int.Parse(oddDataList[sinedex].Umakumi.Substring(0, 2));
-                        int num2 = int.Parse(oddDataList[sinedex].Umakumi.Substring(2, 2));
-                        int num3 = int.Parse(oddDataList[sinedex].Umakumi.Substring(4, 2));
+                        int num1 = int.Parse(m_DispContentsList[sinedex].Umakumi.Substring(0, 2));
+                        int num2 = int.Parse(m_DispContentsList[sinedex].Umakumi.Substring(2, 2));
+                        int num3 = int.Parse(m_DispContentsList[sinedex].Umakumi.Substring(4, 2));
                         string text = null;
                         if (num1 == axiNum)
                         {
@@ -2286,11 +2286,11 @@ namespace Com.Solvaza.Odd
                         }
 
                         hifun1.Children[0].InnerText = text;
-                        hifun1.Children[1].InnerText = OddFormat(oddDataList[sinedex].Odd);
-                        hifun1.Children[1].SetAttribute("Mycomb", oddDataList[sinedex].Umakumi);
+                        hifun1.Children[1].InnerText = createodds(m_DispContentsList[sinedex].Odd);
+                        hifun1.Children[1].SetAttribute("Mycomb", m_DispContentsList[sinedex].Umakumi);
 
                         string style = null;
-                        if (checkedCombList.Contains(oddDataList[sinedex].Umakumi))
+                        if (m_dispPages.Contains(m_DispContentsList[sinedex].Umakumi))
                         {
                             style += " background : #FFB299;";
                         }
@@ -2341,10 +2341,10 @@ namespace Com.Solvaza.Odd
 
             //出走頭数取得
             int syusso_tosu = 0;
-            int.TryParse(this.oddKettei.AllOddData.SyussoTosu, out syusso_tosu);
+            int.TryParse(this.m_Odd.AllOddData.SyussoTosu, out syusso_tosu);
 
             //テーブル要素生成
-            HtmlElement table = ODDWebBrowser.webBrowser.Document.CreateElement("table");
+            HtmlElement table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "RenTanOdds00";
             table.SetAttribute("border", "0");
             table.SetAttribute("cellpadding", "0");
@@ -2387,13 +2387,13 @@ namespace Com.Solvaza.Odd
 
 
             //<tbody>要素生成
-            HtmlElement tbody = ODDWebBrowser.webBrowser.Document.CreateElement("tbody");
+            HtmlElement tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
 
             //<tr>要素生成…　［行の指定］
-            HtmlElement tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            HtmlElement tr = m_Browser.webBrowser.Document.CreateElement("tr");
 
             // <th>要素生成 
-            HtmlElement tblhead = ODDWebBrowser.webBrowser.Document.CreateElement("th");
+            HtmlElement tblhead = m_Browser.webBrowser.Document.CreateElement("th");
             tblhead.InnerText = "３連単";
             tblhead.SetAttribute("classname", "txt-l b_left");
             tblhead.SetAttribute("colspan", horysyu.ToString());
@@ -2403,18 +2403,18 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
             table.AppendChild(tbody);
             //文章に追加
-            ODDWebBrowser.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
 
             //一行目の作成。自動ではできないので手動。
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             // Ids end with the block number so SetDataSantanList can find each row by
             // "TR_rank_axis" + k and similar names.
             tr.Id = "TR_rank_axis00";
 
             for (int i = 0; i < temp1; i++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
 
                 if (i == 0)
                 {
@@ -2433,11 +2433,11 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
 
             //２行目目以降の作成。これも自動出来ないので手動。
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             tr.Id = "TR_other00";
             for (int i = 0; i < temp1; i++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "71");
                 if (i == 0)
                 {
@@ -2456,14 +2456,14 @@ namespace Com.Solvaza.Odd
 
             for (int i = 1; i <= syusso_tosu - 1; i++)
             {
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
                 tr.Id = "TR_odds00" + i.ToString("00");
 
                 if (i == 1)
                 {
                     // Only the first odds row gets the label cell. Its rowspan of n-1 covers the
                     // rows below, so those rows have one child fewer.
-                    HtmlElement td1 = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                    HtmlElement td1 = m_Browser.webBrowser.Document.CreateElement("td");
                     td1.SetAttribute("width", "25");
                     td1.SetAttribute("rowspan", (syusso_tosu - 1).ToString());
                     td1.SetAttribute("classname", "b_left");
@@ -2472,7 +2472,7 @@ namespace Com.Solvaza.Odd
 
                 for (int k = 0; k < (temp1 - 1) * 2; k++)
                 {
-                    HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                    HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
 
                     if (k % 2 == 0)
                     {
@@ -2489,7 +2489,7 @@ namespace Com.Solvaza.Odd
                         td.Id = "odds00" + i.ToString("00") + (k / 2).ToString("00");
                         td.InnerText = "od00" + (k / 2).ToString("00") + i.ToString("00");
                         td.Name = "00" + i.ToString("00") + (k / 2).ToString("00");
-                        td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                        td.Click += new HtmlElementEventHandler(this.odds_Click);
                     }
                     tr.AppendChild(td);
 
@@ -2503,27 +2503,27 @@ namespace Com.Solvaza.Odd
             }
 
             //ループ２回目
-            HtmlElement br = ODDWebBrowser.webBrowser.Document.CreateElement("br");
-            ODDWebBrowser.webBrowser.Document.Body.AppendChild(br);
+            HtmlElement br = m_Browser.webBrowser.Document.CreateElement("br");
+            m_Browser.webBrowser.Document.Body.AppendChild(br);
             //テーブル作成
-            table = ODDWebBrowser.webBrowser.Document.CreateElement("table");
+            table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "RenTanOdds01";
             table.SetAttribute("border", "0");
             table.SetAttribute("cellpadding", "0");
             table.SetAttribute("cellspacing", "0");
 
-            tbody = ODDWebBrowser.webBrowser.Document.CreateElement("tbody");
+            tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
 
             table.AppendChild(tbody);
             //文章に追加
-            ODDWebBrowser.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
             //1行目の生成
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             tr.Id = "TR_rank_axis01";
             for (int i = 0; i < loopCnt3; i++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 if (i == 0)
                 {
                     td.SetAttribute("width", "25");
@@ -2540,12 +2540,12 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
 
             //２行目目以降の処理
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             tr.Id = "TR_other01";
 
             for (int i = 0; i < loopCnt3; i++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "71");
                 if (i == 0)
                 {
@@ -2566,12 +2566,12 @@ namespace Com.Solvaza.Odd
             //2行目以降の生成
             for (int i = 1; i <= syusso_tosu - 1; i++)
             {
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
                 tr.Id = "TR_odds01" + i.ToString("00");
 
                 if (i == 1)
                 {
-                    HtmlElement td1 = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                    HtmlElement td1 = m_Browser.webBrowser.Document.CreateElement("td");
                     td1.SetAttribute("width", "25");
                     td1.SetAttribute("rowspan", (syusso_tosu - 1).ToString());
                     td1.SetAttribute("classname", "b_left");
@@ -2580,7 +2580,7 @@ namespace Com.Solvaza.Odd
 
                 for (int k = 0; k < loopCnt2 * 2; k++)
                 {
-                    HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                    HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
 
                     if (k % 2 == 0)
                     {
@@ -2594,7 +2594,7 @@ namespace Com.Solvaza.Odd
                         td.Id = "odds01" + i.ToString("00") + (k / 2).ToString("00");
                         td.InnerText = "od01" + (k / 2).ToString("00") + i.ToString("00");
                         td.Name = "01" + i.ToString("00") + (k / 2).ToString("00");
-                        td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                        td.Click += new HtmlElementEventHandler(this.odds_Click);
                     }
                     tr.AppendChild(td);
 
@@ -2607,32 +2607,32 @@ namespace Com.Solvaza.Odd
                 return;
             }
 
-            table = ODDWebBrowser.webBrowser.Document.CreateElement("table");
+            table = m_Browser.webBrowser.Document.CreateElement("table");
             table.Id = "RenTanOdds02";
             table.SetAttribute("border", "0");
             table.SetAttribute("cellpadding", "0");
             table.SetAttribute("cellspacing", "0");
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
-            HtmlElement tdele = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
+            HtmlElement tdele = m_Browser.webBrowser.Document.CreateElement("td");
             tdele.InnerText = " ";
             tdele.SetAttribute("colspan", "0");
             tdele.SetAttribute("classname", "b_none_r b_none_b");
             tr.AppendChild(tdele);
             tbody.AppendChild(tr);
 
-            tbody = ODDWebBrowser.webBrowser.Document.CreateElement("tbody");
+            tbody = m_Browser.webBrowser.Document.CreateElement("tbody");
             table.AppendChild(tbody);
             //文章に追加
-            ODDWebBrowser.webBrowser.Document.Body.AppendChild(table);
+            m_Browser.webBrowser.Document.Body.AppendChild(table);
 
             //1行目の生成
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             tr.Id = "TR_rank_axis02";
             // Cell count is n - (temp1 + loopCnt3) + 2, the label plus the remaining horses. For
             // 18 runners: 18 - 16 + 2 = 4. For 16 runners: 2, which is one column.
             for (int i = 0; i < syusso_tosu - (temp1 + loopCnt3) + 2; i++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
 
                 if (i == 0)
                 {
@@ -2650,12 +2650,12 @@ namespace Com.Solvaza.Odd
             tbody.AppendChild(tr);
 
             //２行目目以降の処理
-            tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+            tr = m_Browser.webBrowser.Document.CreateElement("tr");
             tr.Id = "TR_other02";
 
             for (int i = 0; i < syusso_tosu - (temp1 + loopCnt3) + 2; i++)
             {
-                HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
                 td.SetAttribute("width", "71");
                 if (i == 0)
                 {
@@ -2674,12 +2674,12 @@ namespace Com.Solvaza.Odd
 
             for (int i = 1; i <= syusso_tosu - 1; i++)
             {
-                tr = ODDWebBrowser.webBrowser.Document.CreateElement("tr");
+                tr = m_Browser.webBrowser.Document.CreateElement("tr");
                 tr.Id = "TR_odds02" + i.ToString("00");
 
                 if (i == 1)
                 {
-                    HtmlElement td1 = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                    HtmlElement td1 = m_Browser.webBrowser.Document.CreateElement("td");
                     td1.SetAttribute("width", "25");
                     td1.SetAttribute("rowspan", (syusso_tosu - 1).ToString());
                     td1.SetAttribute("classname", "b_left");
@@ -2689,7 +2689,7 @@ namespace Com.Solvaza.Odd
                 // Two cells per remaining column. For 18 runners that is (18 - 16 + 1) * 2 = 6.
                 for (int k = 0; k < (syusso_tosu - (temp1 + loopCnt3) + 1) * 2; k++)
                 {
-                    HtmlElement td = ODDWebBrowser.webBrowser.Document.CreateElement("td");
+                    HtmlElement td = m_Browser.webBrowser.Document.CreateElement("td");
 
                     if (k % 2 == 0)
                     {
@@ -2703,7 +2703,7 @@ namespace Com.Solvaza.Odd
                         td.Id = "odds02" + i.ToString("00") + (k / 2).ToString("00");
                         td.InnerText = "od02" + (k / 2).ToString("00") + i.ToString("00");
                         td.Name = "02" + i.ToString("00") + (k / 2).ToString("00");
-                        td.Click += new HtmlElementEventHandler(this.webBrowser1_Click);
+                        td.Click += new HtmlElementEventHandler(this.odds_Click);
                     }
                     tr.AppendChild(td);
                 }
@@ -2715,15 +2715,15 @@ namespace Com.Solvaza.Odd
         //軸要素を表示する場合の処理
         public override void SetDataSantanList()
         {
-            // axiNum is the finishing position chosen in rankOrderComboBox, taken from its first
+            // axiNum is the finishing position chosen in Cmb_NumberX, taken from its first
             // character converted by CMN.vrWtoS. Int32.Parse throws if the result is not a number.
-            int axiNum = Int32.Parse(Com.Solvaza.Common.CMN.vrWtoS(rankOrderComboBox.Text.Substring(0, 1)));
+            int axiNum = Int32.Parse(Com.Solvaza.Common.CMN.vrWtoS(Cmb_NumberX.Text.Substring(0, 1)));
 
             // banum is the axis horse, read from the first two characters of the axis combo text.
             // For example, "03" gives 3.
-            int banum = Int32.Parse(axisHorseComboBox.Text.Substring(0, 2));
+            int banum = Int32.Parse(Cmb_NumberXY.Text.Substring(0, 2));
             int syusso_tosu = 0;
-            int.TryParse(this.oddKettei.AllOddData.SyussoTosu, out syusso_tosu);
+            int.TryParse(this.m_Odd.AllOddData.SyussoTosu, out syusso_tosu);
             //画面のイメージ的にはあまり分割しないほうがよい
             int loopCnt1 = syusso_tosu == 8 ? 7 : syusso_tosu;
             int firstBanum = 0;
@@ -2736,7 +2736,7 @@ namespace Com.Solvaza.Odd
             for (int k = 0; k < loopCnt1 / 8 + 1; k++)
             {
                 //１行目作成
-                HtmlElement hifun1 = ODDWebBrowser.webBrowser.Document.GetElementById("TR_rank_axis" + k.ToString("00"));
+                HtmlElement hifun1 = m_Browser.webBrowser.Document.GetElementById("TR_rank_axis" + k.ToString("00"));
 
                 for (int j = 0; j < hifun1.Children.Count; j++)
                 {
@@ -2749,7 +2749,7 @@ namespace Com.Solvaza.Odd
                     else
                     {
                         hifun1.Children[j].InnerText = banum.ToString();
-                        string waku = GetRankColor(banum);
+                        string waku = chose_wide(banum);
                         hifun1.Children[j].SetAttribute("classname", waku);
                     }
                 }
@@ -2777,7 +2777,7 @@ namespace Com.Solvaza.Odd
                     ren1 = 15;
                 }
 
-                hifun1 = ODDWebBrowser.webBrowser.Document.GetElementById("TR_other" + k.ToString("00"));
+                hifun1 = m_Browser.webBrowser.Document.GetElementById("TR_other" + k.ToString("00"));
                 //２行目作成
                 int l = 0;
 
@@ -2806,7 +2806,7 @@ namespace Com.Solvaza.Odd
                             ren1 += 1;
                         }
                         hifun1.Children[l].InnerText = ren1.ToString();
-                        string waku = GetRankColor(ren1);
+                        string waku = chose_wide(ren1);
                         hifun1.Children[l].SetAttribute("classname", waku);
                     }
 
@@ -2820,7 +2820,7 @@ namespace Com.Solvaza.Odd
 
                 while (lop2 <= syusso_tosu - 1)
                 {
-                    hifun1 = ODDWebBrowser.webBrowser.Document.GetElementById("TR_odds" + k.ToString("00") + lop2.ToString("00"));
+                    hifun1 = m_Browser.webBrowser.Document.GetElementById("TR_odds" + k.ToString("00") + lop2.ToString("00"));
                     if (lop2 == 1)
                     {
                         // The rows stand for the remaining place: 2nd when the axis is 3rd,
@@ -2844,7 +2844,7 @@ namespace Com.Solvaza.Odd
                         loop_plus1++;
                     }
 
-                    // firstBanum is the oddDataList index of the row's first odds cell. Each
+                    // firstBanum is the m_DispContentsList index of the row's first odds cell. Each
                     // column consumes n-2 entries, so block 1 starts (n-2)*7 in and block 2 starts
                     // (n-2)*14 in. With 12 runners these are 70 and 140.
                     if (lop2 != 1 && k == 0)
@@ -2909,14 +2909,14 @@ namespace Com.Solvaza.Odd
                                 }
                                 else
                                 {
-                                    hifun1.Children[j].SetAttribute("Mycomb", oddDataList[firstBanum].Umakumi);
-                                    hifun1.Children[j].InnerText = OddFormat(oddDataList[firstBanum].Odd);
+                                    hifun1.Children[j].SetAttribute("Mycomb", m_DispContentsList[firstBanum].Umakumi);
+                                    hifun1.Children[j].InnerText = createodds(m_DispContentsList[firstBanum].Odd);
 
                                     string style = null;
                                     // Selected combinations get this background. Every other cell
                                     // gets a null style, which clears a highlight left by an
                                     // earlier fill.
-                                    if (checkedCombList.Contains(oddDataList[firstBanum].Umakumi))
+                                    if (m_dispPages.Contains(m_DispContentsList[firstBanum].Umakumi))
                                     {
                                         style += " background : #FFB299;";
                                     }
@@ -2962,11 +2962,11 @@ namespace Com.Solvaza.Odd
                                 }
                                 else
                                 {
-                                    hifun1.Children[j].InnerText = OddFormat(oddDataList[firstBanum].Odd);
-                                    hifun1.Children[j].SetAttribute("Mycomb", oddDataList[firstBanum].Umakumi);
+                                    hifun1.Children[j].InnerText = createodds(m_DispContentsList[firstBanum].Odd);
+                                    hifun1.Children[j].SetAttribute("Mycomb", m_DispContentsList[firstBanum].Umakumi);
 
                                     string style = null;
-                                    if (checkedCombList.Contains(oddDataList[firstBanum].Umakumi))
+                                    if (m_dispPages.Contains(m_DispContentsList[firstBanum].Umakumi))
                                     {
                                         style += " background : #FFB299;";
                                     }

@@ -1,7 +1,9 @@
 using System;
+using Com.Solvaza.Common;
+using com.vallenex;
 
 namespace DataFetch {
-    class FetchState : FetchStateBase {
+    class FetchState : Preflight.PreflightState {
         public FetchState() {
         }
 
@@ -11,6 +13,15 @@ namespace DataFetch {
         static FetchState() {
             PreReqTime = new DateTime(0);
             lastErrCD = 0;
+        }
+
+        /// <summary>
+        /// Creates the engine (CMN.dbManager), which reads the server settings from the registry,
+        /// and keeps the application version as the version sent to the server.
+        /// </summary>
+        public static void InitDorreNix(string version) {
+            CMN.dbManager = new DorreNix();
+            ShareVersion = version;
         }
     }
 }

@@ -231,9 +231,9 @@ namespace DataFetch {
                             stKisyaList.RyakuName = data[i];
                             break;
                         case 4:          //開催場名
-                            if (stKisyaList.KisyaGroup == ClassConst.KisyaGroupType.JRA
-                             || stKisyaList.KisyaGroup == ClassConst.KisyaGroupType.NAR
-                             || stKisyaList.KisyaGroup == ClassConst.KisyaGroupType.OTHER) {
+                            if (stKisyaList.KisyaGroup == ClassConst.KisyaGroupType.East
+                             || stKisyaList.KisyaGroup == ClassConst.KisyaGroupType.West
+                             || stKisyaList.KisyaGroup == ClassConst.KisyaGroupType.Local) {
                                 // The meeting-place name is stored by group value minus one, so
                                 // JRA, NAR and OTHER must have consecutive values starting at 1.
                                 CMN.GmemKaisaiJyoName[(int)stKisyaList.KisyaGroup - 1] = data[i];

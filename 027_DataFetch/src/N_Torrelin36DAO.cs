@@ -35,7 +35,7 @@ namespace DataFetch
         {
             get
             {
-                return FetchStateBase.MServiceKey;
+                return FetchState.MServiceKey;
             }
         }
 
@@ -54,7 +54,7 @@ namespace DataFetch
         {
             get
             {
-                return FetchStateBase.MSavePath;
+                return FetchState.MSavePath;
             }
         }
 
@@ -62,7 +62,7 @@ namespace DataFetch
         {
             get
             {
-                return FetchStateBase.MCurrentFileTimestamp;
+                return FetchState.MCurrentFileTimestamp;
             }
         }
 
@@ -70,7 +70,7 @@ namespace DataFetch
         {
             get
             {
-                return FetchStateBase.MCurrentReadFileSize;
+                return FetchState.MCurrentReadFileSize;
             }
         }
 
@@ -78,7 +78,7 @@ namespace DataFetch
         {
             get
             {
-                return FetchStateBase.MTotalReadFileSize;
+                return FetchState.MTotalReadFileSize;
             }
         }
 
@@ -86,7 +86,7 @@ namespace DataFetch
         {
             get
             {
-                return FetchState.MDorreNixLicenseType;
+                return FetchState.LicenseType;
             }
         }
 
@@ -95,7 +95,7 @@ namespace DataFetch
         /// </summary>
         public static int DACInit()
         {
-            return FetchStateBase.NKInit("Solvaza");
+            return FetchState.NKInit("Solvaza");
         }
 
         protected int OpenSessionExtended(string dataSpec, string fromTime, int option, out int readCount, out int downloadCount, out string lastFileTimestamp)
@@ -113,12 +113,12 @@ namespace DataFetch
             // previous request at 10:00, a call at 10:02 sends "0", a call at 10:03 sends "1" and
             // moves the reference time to 10:03.
             TimeSpan timeSpan = DateTime.Now - FetchState.PreReqTime;
-            FetchState.SetAflag("0");
+            FetchState.AccessFlag = "0";
             // The negative bound also flags a request when the clock has moved back by 3 minutes
             // or more, so a clock change cannot hold the flag at "0" indefinitely.
             if (timeSpan.TotalMinutes >= RequestIntervalMinutes || timeSpan.TotalMinutes <= -RequestIntervalMinutes)
             {
-                FetchState.SetAflag("1");
+                FetchState.AccessFlag = "1";
                 FetchState.PreReqTime = DateTime.Now;
             }
 
@@ -126,13 +126,14 @@ namespace DataFetch
             // last one, so the worst case waits 5 x 1.5 s = 7.5 s and returns -202.
             for (int i = 0; i < 5; i++)
             {
-                num = FetchState.NKRTOpenForSolvaza(dataSpec, fromTime, option);
+                num = FetchState.RealtimeOpenCore(dataSpec, fromTime, option);
                 if (num != -202)
                 {
                     break;
                 }
                 Thread.Sleep(RetryWaitMilliseconds);
             }
+            FetchState.lastErrCD = num;
 
             // On this code the session is closed before the app is forced to exit.
             if (num == -305)
@@ -146,7 +147,7 @@ namespace DataFetch
             if (num == -601)
             {
                 CloseSession();
-                if (FetchStateBase.MDorreNixVersion == "9999")
+                if (FetchState.MDorreNixVersion == "9999")
                 {
                     CMN.forceExit("この馬三郎は開発テスト用のバージョンのため、使用することが出来ません。\r\n以下の「ＯＫ」ボタンを押すと馬三郎を終了します。インストール済みの馬三郎をご利用ください。");
                 }
@@ -205,7 +206,7 @@ namespace DataFetch
             line = "";
             byte[] array = new byte[120000];
             string text = null;
-            int num = FetchStateBase.NKGets(ref array, array.Length, ref text);
+            int num = FetchState.NKGets(out array, array.Length, out text);
             if (num > 0)
             {
                 line = Encoding.GetEncoding(932).GetString(array);
@@ -225,7 +226,7 @@ namespace DataFetch
             line = "";
             byte[] array = new byte[size];
             string text = null;
-            int num = FetchStateBase.NKGets(ref array, array.Length, ref text);
+            int num = FetchState.NKGets(out array, array.Length, out text);
             if (num > 0)
             {
                 line = Encoding.GetEncoding(932).GetString(array);
@@ -238,12 +239,12 @@ namespace DataFetch
 
         protected int CloseSession()
         {
-            return FetchStateBase.NKClose();
+            return FetchState.NKClose();
         }
 
         protected int SetServiceKey(string serviceKey)
         {
-            return FetchState.NKSetServiceKeySolvaza(serviceKey);
+            return FetchState.RegisterLicenseKey(serviceKey);
         }
     }
 
@@ -813,7 +814,7 @@ namespace DataFetch
             }
             // The last character is "0" for Normal and "1" for any other type. It matches the
             // R3DT/R3BK choice in DataSpec, so the two display types never share a key.
-            requestKey += ((condition.DispTypeID == ExpectColumnSearchCondition.Type.Normal) ? "0" : "1");
+            requestKey += ((condition.DispTypeID == ExpectColumnSearchCondition.Type.Nomal) ? "0" : "1");
         }
 
         public int GetData(ExpectColumnDataClass ecData)
@@ -895,7 +896,7 @@ namespace DataFetch
         /// <summary>
         /// Normal reads the current column; every other display type reads the back-number data.
         /// </summary>
-        public override string DataSpec => (dispType == ExpectColumnSearchCondition.Type.Normal) ? "R3DT" : "R3BK";
+        public override string DataSpec => (dispType == ExpectColumnSearchCondition.Type.Nomal) ? "R3DT" : "R3BK";
 	}
 }
 
@@ -981,7 +982,7 @@ namespace DataFetch
             detailType = condition.typeID;
             requestKey = DateTime.Now.ToString("yyyyMMdd");
             requestKey += ((!string.IsNullOrEmpty(condition.HorseID)) ? condition.HorseID : DateTime.Now.ToString("HHmmss"));
-            if (detailType == HorseDetailSearchCondition.Type.TrainingDetail)
+            if (detailType == HorseDetailSearchCondition.Type.Training)
             {
                 try
                 {
@@ -1086,6 +1087,6 @@ namespace DataFetch
         /// <summary>
         /// TrainingDetail reads A1TR; every other type reads A1AL.
         /// </summary>
-        public override string DataSpec => (detailType == HorseDetailSearchCondition.Type.TrainingDetail) ? "A1TR" : "A1AL";
+        public override string DataSpec => (detailType == HorseDetailSearchCondition.Type.Training) ? "A1TR" : "A1AL";
 	}
 }

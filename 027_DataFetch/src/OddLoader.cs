@@ -119,9 +119,9 @@ namespace DataFetch
                     odData.HorseName.Add(rs.strHorseName);
 
                     // 取消（出走取消・競走除外）
-                    if ((CMN.IjyoCD)rs.ijyoCD == CMN.IjyoCD.ShussoTorikeARE ||
-                        (CMN.IjyoCD)rs.ijyoCD == CMN.IjyoCD.KyosoJogaiARE ||
-                        (CMN.IjyoCD)rs.ijyoCD == CMN.IjyoCD.KyosoMuko)
+                    if ((CMN.IjyoCD)rs.ijyoCD == CMN.IjyoCD.Torikesi ||
+                        (CMN.IjyoCD)rs.ijyoCD == CMN.IjyoCD.KyosoJyogai ||
+                        (CMN.IjyoCD)rs.ijyoCD == CMN.IjyoCD.HasoJyogai)
                     {
                         odData.canselHorse[i] = true;
                     }

@@ -80,9 +80,9 @@ namespace DataFetch
                         data.Tosu = data.RunHorseData.StHorseList.Count;
 
                         //取消状態
-                        if ((CMN.IjyoCD)hs.ijyoCD == CMN.IjyoCD.ShussoTorikeARE ||
-                        (CMN.IjyoCD)hs.ijyoCD == CMN.IjyoCD.KyosoJogaiARE ||
-                        (CMN.IjyoCD)hs.ijyoCD == CMN.IjyoCD.KyosoMuko)
+                        if ((CMN.IjyoCD)hs.ijyoCD == CMN.IjyoCD.Torikesi ||
+                        (CMN.IjyoCD)hs.ijyoCD == CMN.IjyoCD.KyosoJyogai ||
+                        (CMN.IjyoCD)hs.ijyoCD == CMN.IjyoCD.HasoJyogai)
                         {
                             // The flag arrays use horse number minus one, e.g. horse 1 goes in
                             // slot 0; a horse number of 0 or above the array length throws and the

@@ -198,7 +198,7 @@ namespace Com.Solvaza.Result
 
             this.Controls.Add(this.anotherRaceNamePanel);
 
-            this.tabHeader = new CustomTabHeader(TAB_PAGE_NAMES.Length, CustomTabHeader.ImageType.Result);
+            this.tabHeader = new CustomTabHeader(TAB_PAGE_NAMES.Length, CustomTabHeader.ImageType.Tab100);
             this.torrelin36TabWindow1.Controls.Add(this.tabHeader);
             this.tabHeader.AddPageRange(this.TAB_PAGE_NAMES);
             this.tabHeader.BringToFront();
@@ -217,7 +217,7 @@ namespace Com.Solvaza.Result
             int plusSize = webMediaPlayer.Location.X + webMediaPlayer.Width + 12;
             this.torrelin36TabWindow1.Location = new Point(plusSize, 6);
             this.torrelin36TabWindow1.Size = new System.Drawing.Size(1011 - plusSize, this.torrelin36TabWindow1.Height);
-            this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.SizeExpand_135);
+            this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.bg_626);
             this.tabHeader.Size = new Size(this.torrelin36TabWindow1.Width - tabHeader.Location.X * 2, this.tabHeader.Height);
 
             this.webBrowser.Bounds = this.torrelin36TabWindow1.insideArea;
@@ -601,7 +601,7 @@ namespace Com.Solvaza.Result
                 // MovieResult hides the video and widens the tab window to 1004. The footer height
                 // is given to the browser.
                 this.torrelin36TabWindow1.Size = new System.Drawing.Size(torrelin36TabWindow_SIZE2, this.torrelin36TabWindow1.Height);
-                this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.SizeExpand);
+                this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.bg_1002);
                 this.webBrowser.Size = new Size(this.torrelin36TabWindow1.Width - webBrowser.Location.X * 2, this.webBrowser.Height + pnlFooter.Height);
 
                 this.tabHeader.VisibleButton = false;
@@ -615,7 +615,7 @@ namespace Com.Solvaza.Result
                 int plusSize = webMediaPlayer.Location.X + webMediaPlayer.Width + 12;
                 this.torrelin36TabWindow1.Location = new Point(plusSize, 6);
                 this.torrelin36TabWindow1.Size = new System.Drawing.Size(1011 - plusSize, this.torrelin36TabWindow1.Height);
-                this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.SizeExpand_135);
+                this.torrelin36TabWindow1.WindowReSize(Torrelin36TabWindow.SizeType.bg_626);
                 // This takes back the footer height that the MovieResult branch added to the
                 // browser.
                 this.webBrowser.Size = new Size(this.torrelin36TabWindow1.Width - webBrowser.Location.X * 2, this.webBrowser.Height - pnlFooter.Height);
@@ -864,7 +864,7 @@ namespace Com.Solvaza.Result
                 webBrowser.AllowNavigation = false;
                 if (!(this.webMediaPlayer.Visible && this.tabHeader.SelectedIdx == 2))
                 {
-                    CMN.SetCheckHorseImage(webBrowser.Document);
+                    CMN.SetCheckHorseImage(webBrowser.Document, CMN.SetCheckHorseType.All);
                 }
             }
             else if (tabHeader.GetSelectedPageTagLimitFlg())
@@ -1075,7 +1075,7 @@ namespace Com.Solvaza.Result
             }
             else
             {
-                ICreateWindow w = CreateHorseDetailWindow.GetInstance(new HorseDetailSearchCondition(HorseDetailSearchCondition.Type.HorseTraining, horseID));
+                ICreateWindow w = CreateHorseDetailWindow.GetInstance(new HorseDetailSearchCondition(HorseDetailSearchCondition.Type.Training, horseID));
 
                 control.CreateWindow(w);
             }

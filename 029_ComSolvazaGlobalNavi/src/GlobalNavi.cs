@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Com.Solvaza.TorrelinInterface;
 using Com.Solvaza.Common;
-using Com.Solvaza.Common.ToolColor;
 using static Com.Solvaza.Common.ClassConst;
 using Com.Solvaza.SearchCondition;
 using Com.Solvaza.CreateWindow;
@@ -131,7 +130,7 @@ namespace Com.Solvaza.GlobalNavi
             }
 
             //レース結果
-            if (raceState == RaceStateType.result)
+            if (raceState == RaceStateType.RaceResult_Fix)
             {
                 // Only the results button is unlocked here; the other buttons keep the lock state
                 // of earlier calls.
@@ -144,7 +143,7 @@ namespace Com.Solvaza.GlobalNavi
                 this.timer.Enabled = false;
             }
             //発売前更新
-            else if (raceState == RaceStateType.saleBefore)
+            else if (raceState == RaceStateType.RaceCard_Fix)
             {
                 // Before sale everything except results is unlocked. Results keep the lock that
                 // SetData or an earlier tick gave them.
@@ -934,7 +933,7 @@ namespace Com.Solvaza.GlobalNavi
             CreateCurrentWindow ccw = new CreateCurrentWindow(control);
             // The page is passed as its zero-based index in text form, the same numbering as
             // DisplayIndex in SetData.
-            ccw.RefreshWindow(CreateCurrentWindow.ParamType.Display, cmbPageInfo.SelectedIndex.ToString()); //状態を更新
+            ccw.RefreshWindow(CreateCurrentWindow.ParamType.TokubetuHorseChange, cmbPageInfo.SelectedIndex.ToString()); //状態を更新
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Com.Solvaza.Purchase.Method
         {
             _methodString = "選択して下さい";
             // None marks that no real method is chosen.
-            _housikiType = ClassConst.HousikiType.None;
+            _housikiType = ClassConst.HousikiType.none;
         }
     }
 }

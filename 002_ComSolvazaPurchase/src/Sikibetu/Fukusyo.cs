@@ -19,7 +19,7 @@ namespace Com.Solvaza.Purchase.Sikibetu
             // 式別名
             _sikibetuString = "複勝";
             // 式別タイプ
-            _sikibetuType = ClassConst.SikibetuType.Fukusyo;
+            _sikibetuType = ClassConst.SikibetuType.show;
 
             // 通常
             _methodList.Add(new MethodFukusyo());

@@ -22,7 +22,7 @@ namespace Com.Solvaza.Purchase.Sikibetu
             // 式別名
             _sikibetuString = "3連複";
             // 式別タイプ
-            _sikibetuType = ClassConst.SikibetuType.Sanren;
+            _sikibetuType = ClassConst.SikibetuType.trio;
 
             // 通常
             _methodList.Add(new MethodSanren());

@@ -23,7 +23,7 @@ namespace Com.Solvaza.Purchase.Sikibetu
             // 式別名
             _sikibetuString = "3連単";
             // 式別タイプ
-            _sikibetuType = ClassConst.SikibetuType.Santan;
+            _sikibetuType = ClassConst.SikibetuType.trifecta;
 
             // 通常
             _methodList.Add(new MethodSantan());

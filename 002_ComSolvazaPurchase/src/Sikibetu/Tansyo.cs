@@ -19,7 +19,7 @@ namespace Com.Solvaza.Purchase.Sikibetu
             // 式別名
             _sikibetuString = "単勝";
             // 式別タイプ
-            _sikibetuType = ClassConst.SikibetuType.Tansyo;
+            _sikibetuType = ClassConst.SikibetuType.win;
 
             // 通常
             _methodList.Add(new MethodTansyo());

@@ -22,7 +22,7 @@ namespace Com.Solvaza.Purchase.Sikibetu
             // 式別名
             _sikibetuString = "馬連";
             // 式別タイプ
-            _sikibetuType = ClassConst.SikibetuType.Umaren;
+            _sikibetuType = ClassConst.SikibetuType.quinella;
 
             // 通常
             _methodList.Add(new MethodUmaren());

@@ -23,7 +23,7 @@ namespace Com.Solvaza.Purchase.Sikibetu
             // 式別名
             _sikibetuString = "馬単";
             // 式別タイプ
-            _sikibetuType = ClassConst.SikibetuType.Umatan;
+            _sikibetuType = ClassConst.SikibetuType.exacta;
 
             // 通常
             _methodList.Add(new MethodUmatan());

@@ -24,7 +24,7 @@ namespace Com.Solvaza.Purchase.Sikibetu
             // 式別名
             _sikibetuString = "枠連";
             // 式別タイプ
-            _sikibetuType = ClassConst.SikibetuType.Wakuren;
+            _sikibetuType = ClassConst.SikibetuType.bracket;
 
             // 通常
             _methodList.Add(new MethodWakuren());

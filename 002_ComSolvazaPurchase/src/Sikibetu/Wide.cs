@@ -22,7 +22,7 @@ namespace Com.Solvaza.Purchase.Sikibetu
             // 式別名
             _sikibetuString = "ワイド";
             // 式別タイプ
-            _sikibetuType = ClassConst.SikibetuType.Wide;
+            _sikibetuType = ClassConst.SikibetuType.quiPlace;
 
             // 通常
             _methodList.Add(new MethodWide());

@@ -117,7 +117,7 @@ namespace VallenexShare
         protected static int        SaveFlag = -1;                       // 保存モード
         protected static string     SavePath = "";                       // 保存先
         protected static string     LicenseKey = "";                     // サービスキー
-        protected static string     LicenseType = "";                    // ライセンス種別
+        internal static string      LicenseType = "";                    // ライセンス種別
         protected static string     ShareVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileMajorPart.ToString()
                                                  + FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileMinorPart.ToString()
                                                  + FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileBuildPart.ToString()
@@ -134,7 +134,7 @@ namespace VallenexShare
         protected static StreamReader CacheStreamReader = null;          // 現在参照中ファイルの読込ストリーム
         protected static string     UserAgentProduct = "";               // クライアント指定文字列
         protected static int        OpenOption = 0;                      // モード指定
-        protected static string     AccessFlag = "";                     // サーバー指定時刻
+        internal static string      AccessFlag = "";                     // サーバー指定時刻
         protected static string     ServerHostName = "";                 // ホスト名
         protected static string     ServerRootPath = "";                 // ルートパス
         protected static string     ServerDataPath = "";                 // データファイル置き場パス
@@ -231,7 +231,7 @@ namespace VallenexShare
          * <param name="serviceKey">ライセンスキー</param>
          * <returns>0 正常終了、負値 エラー</returns>
          */
-        protected static int RegisterLicenseKey(string serviceKey)
+        internal static int RegisterLicenseKey(string serviceKey)
         {
             try
             {
@@ -883,7 +883,7 @@ namespace VallenexShare
          * <param name="dataPath">送信キー文字列</param>
          * <returns>0 正常終了、負値 エラー</returns>
          */
-        protected static int RealtimeOpenCore(string dataSpec, string key, string dataPath)
+        internal static int RealtimeOpenCore(string dataSpec, string key, string dataPath)
         {
             try
             {

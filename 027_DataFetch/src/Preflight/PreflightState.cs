@@ -1,6 +1,6 @@
 namespace Preflight
 {
-    class PreflightState : PreflightBase
+    class PreflightState : VallenexShare.ShareEngine
     {
         /// <summary>
         /// Zero ticks (DateTime.MinValue) means no request made yet.

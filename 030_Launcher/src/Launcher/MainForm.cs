@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using __n5feceb66ffc86f38d952786c;
+using DataFetch;
 using Com.Solvaza.TorrelinInterface;
 using Com.Solvaza.Common;
 using Com.Solvaza.CreateWindow;
@@ -73,10 +73,10 @@ namespace Launcher
             FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
             strReleaseVersionString = string.Concat(versionInfo.FileMajorPart.ToString(), versionInfo.FileMinorPart.ToString(),
                 versionInfo.FileBuildPart.ToString(), versionInfo.FilePrivatePart.ToString());
-            ErrorState
-                .__n5feceb66ffc86f38d952786c(strReleaseVersionString);
+            FetchState
+                .InitDorreNix(strReleaseVersionString);
 
-            intResult = AppSettings.DACInit();
+            intResult = RaceDataGateway.DACInit();
 
 
             if (intResult < 0)
@@ -86,10 +86,10 @@ namespace Launcher
             }
 
             // Only an empty string enters here; a null service key skips this registration.
-            if (AppSettings.MServiceKey == "")
+            if (RaceDataGateway.MServiceKey == "")
             {
-                intResult = ErrorState
-                    .NKSetServiceKeySolvaza(ClassConst.LICENSE_NOLICENSE);
+                intResult = FetchState
+                    .RegisterLicenseKey(ClassConst.LICENSE_NOLICENSE);
 
                 if (intResult < 0)
                 {
@@ -325,7 +325,7 @@ namespace Launcher
             try
             {
                 // 不要な*.nkrの削除
-                foreach (string file in Directory.GetFiles(AppSettings.MSavePath,
+                foreach (string file in Directory.GetFiles(RaceDataGateway.MSavePath,
                     "*.nkr", SearchOption.AllDirectories))
                 {
                     try
@@ -354,7 +354,7 @@ namespace Launcher
                 for (int i = 0; i < ext.Length; i++)
                 {
                     // Only the top level of bet is scanned, unlike the recursive .nkr search.
-                    foreach (string file in Directory.GetFiles(AppSettings.MSavePath
+                    foreach (string file in Directory.GetFiles(RaceDataGateway.MSavePath
                         + @"\bet", ext[i]))
                     {
                         try
@@ -571,13 +571,13 @@ namespace Launcher
         /// </summary>
         private void CheckLicense()
         {
-            CMN.GmemLicenseKey = AppSettings.MServiceKey;
+            CMN.GmemLicenseKey = RaceDataGateway.MServiceKey;
 
             if (!string.IsNullOrEmpty(CMN.GmemLicenseKey))
             {
                 // CreateLicense runs before the result is checked so that m_licenseBase exists for
                 // the error-code test below.
-                bool getSetting = new LicenseChecker().NKDefaultData();
+                bool getSetting = new EditDataFetcher().NKDefaultData();
 
                 this.CreateLicense();
 
@@ -586,17 +586,17 @@ namespace Launcher
                     // When the license object accepts the last error code, startup carries on
                     // instead of exiting. Code -301 also clears the key held in CMN. lastErrCD is
                     // reset so later checks do not see this error.
-                    if (m_licenseBase.__n5feceb66ffc86f38d952786c(ErrorState.lastErrCD))
+                    if (m_licenseBase.IsInvalidLicenseStatus(FetchState.lastErrCD))
                     {
                         CMN.startProgress = 100;
 
                         //ライセンスキー読み込みエラー
-                        if (ErrorState.lastErrCD == -301)
+                        if (FetchState.lastErrCD == -301)
                         {
                             CMN.GmemLicenseKey = "";
                         }
 
-                        ErrorState.lastErrCD = 0;
+                        FetchState.lastErrCD = 0;
 
                         return;
                     }
@@ -612,7 +612,7 @@ namespace Launcher
                     }
 
                     //強制ログアウト
-                    CMN.forceExit(CMN.ErrorMessage + "(" + ErrorState.lastErrCD + ")");
+                    CMN.forceExit(CMN.ErrorMessage + "(" + FetchState.lastErrCD + ")");
                 }
                 else
                 {
@@ -621,10 +621,10 @@ namespace Launcher
 
                     //外部送信を制限しているかどうか
                     if (!this.totalControl.License.CanSettingSendServer() &&
-                        File.Exists(Path.Combine(AppSettings.MSavePath, ClassConst.SETTING_LOCALFILE)))
+                        File.Exists(Path.Combine(RaceDataGateway.MSavePath, ClassConst.SETTING_LOCALFILE)))
                     {
                         //プロパティファイルを読み込む
-                        CMN.SettingLoad(File.ReadAllText(Path.Combine(AppSettings.MSavePath, ClassConst.SETTING_LOCALFILE)));
+                        CMN.SettingLoad(File.ReadAllText(Path.Combine(RaceDataGateway.MSavePath, ClassConst.SETTING_LOCALFILE)));
                     }
                 }
             }
@@ -648,7 +648,7 @@ namespace Launcher
         {
             // Any value other than "0" to "4", including null or empty, gives RestrictedLicense.
             // Each plan takes CMN.expirationDate as it is at this moment.
-            switch (AppSettings.MLicenseType)
+            switch (RaceDataGateway.MLicenseType)
             {
                 case "0":
                     this.m_licenseBase = new FullLicense(CMN.expirationDate);

@@ -254,12 +254,12 @@ namespace Com.Solvaza
             // After each window is shown, the license state is checked. When it returns true, the
             // key is cleared only for ERR_LICENSE_ILLEGAL, lastErrCD goes back to 0 so the same
             // error is not raised again, and startup is refreshed.
-            if (form.CurrentLicense.__n5feceb66ffc86f38d952786c(__n5feceb66ffc86f38d952786c.ErrorState.lastErrCD) == true)
+            if (form.CurrentLicense.IsInvalidLicenseStatus(DataFetch.FetchState.lastErrCD) == true)
             {
                 // 不正利用パターンならライセンスＩＤ消失
-                if (__n5feceb66ffc86f38d952786c.ErrorState.lastErrCD == ClassConst.ERR_LICENSE_ILLEGAL)
+                if (DataFetch.FetchState.lastErrCD == ClassConst.ERR_LICENSE_ILLEGAL)
                     CMN.GmemLicenseKey = "";
-                __n5feceb66ffc86f38d952786c.ErrorState.lastErrCD = 0;//ライセンスエラー時に多重にエラー発生しないように。
+                DataFetch.FetchState.lastErrCD = 0;//ライセンスエラー時に多重にエラー発生しないように。
                 form.RefreshStartup();
             }
         }
@@ -268,164 +268,164 @@ namespace Com.Solvaza
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateGlobalNavi()
         {
             // Built on first request and kept; later calls return the same pane.
-            if (this.dispWindow[ClassConst.DISP_WINDOW_GLOBAL_NAVI_INDEX] == null)
+            if (this.dispWindow[ClassConst.GlobalNaviID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_GLOBAL_NAVI_INDEX] = new Com.Solvaza.GlobalNavi.GlobalNavi(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_GLOBAL_NAVI_INDEX]);
+                this.dispWindow[ClassConst.GlobalNaviID] = new Com.Solvaza.GlobalNavi.GlobalNavi(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.GlobalNaviID]);
             }
-            return this.dispWindow[ClassConst.DISP_WINDOW_GLOBAL_NAVI_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.GlobalNaviID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //今週の注目レースウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateThisWeekRaceWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_THIS_WEEK_RACE_INDEX] == null)
+            if (this.dispWindow[ClassConst.ThisWeekRaceWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_THIS_WEEK_RACE_INDEX] = new Com.Solvaza.ThisWeekRace.ThisWeekRaceWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_THIS_WEEK_RACE_INDEX]);
+                this.dispWindow[ClassConst.ThisWeekRaceWindowID] = new Com.Solvaza.ThisWeekRace.ThisWeekRaceWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.ThisWeekRaceWindowID]);
             }
 
             // Brings the main form to the front unless IsBringToFront was set false just before
             // this call.
             FormBringToFront();
-            return this.dispWindow[ClassConst.DISP_WINDOW_THIS_WEEK_RACE_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.ThisWeekRaceWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //馬柱ウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateHorsePillarWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_HORSE_PILLAR_INDEX] == null)
+            if (this.dispWindow[ClassConst.HorsePillarWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_HORSE_PILLAR_INDEX] = new Com.Solvaza.HorsePillar.HorsePillarWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_HORSE_PILLAR_INDEX]);
+                this.dispWindow[ClassConst.HorsePillarWindowID] = new Com.Solvaza.HorsePillar.HorsePillarWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.HorsePillarWindowID]);
             }
-            return this.dispWindow[ClassConst.DISP_WINDOW_HORSE_PILLAR_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.HorsePillarWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //レース名ウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateRaceNameWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_RACE_NAME_INDEX] == null)
+            if (this.dispWindow[ClassConst.RaceNameWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_RACE_NAME_INDEX] = new Com.Solvaza.RaceName.RaceNameWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_RACE_NAME_INDEX]);
+                this.dispWindow[ClassConst.RaceNameWindowID] = new Com.Solvaza.RaceName.RaceNameWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.RaceNameWindowID]);
             }
-            return this.dispWindow[ClassConst.DISP_WINDOW_RACE_NAME_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.RaceNameWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
 
         //走法ウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateRunHorseWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_RUN_HORSE_INDEX] == null)
+            if (this.dispWindow[ClassConst.RunHorseWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_RUN_HORSE_INDEX] = new Com.Solvaza.RunHorse.RunHorseWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_RUN_HORSE_INDEX]);
+                this.dispWindow[ClassConst.RunHorseWindowID] = new Com.Solvaza.RunHorse.RunHorseWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.RunHorseWindowID]);
             }
 
             FormBringToFront();
-            return this.dispWindow[ClassConst.DISP_WINDOW_RUN_HORSE_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.RunHorseWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //コラムリストウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateColumnListWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_COLUMN_LIST_INDEX] == null)
+            if (this.dispWindow[ClassConst.ColumnListWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_COLUMN_LIST_INDEX] = new Com.Solvaza.ColumnList.ColumnListWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_COLUMN_LIST_INDEX]);
+                this.dispWindow[ClassConst.ColumnListWindowID] = new Com.Solvaza.ColumnList.ColumnListWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.ColumnListWindowID]);
             }
 
             FormBringToFront();
-            return this.dispWindow[ClassConst.DISP_WINDOW_COLUMN_LIST_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.ColumnListWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //予想ウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateExpectWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_EXPECT_INDEX] == null)
+            if (this.dispWindow[ClassConst.ExpectWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_EXPECT_INDEX] = new Com.Solvaza.Expect.ExpectWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_EXPECT_INDEX]);
+                this.dispWindow[ClassConst.ExpectWindowID] = new Com.Solvaza.Expect.ExpectWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.ExpectWindowID]);
             }
 
-            return this.dispWindow[ClassConst.DISP_WINDOW_EXPECT_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.ExpectWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //オッズウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateOddWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_ODD_INDEX] == null)
+            if (this.dispWindow[ClassConst.OddWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_ODD_INDEX] = new Com.Solvaza.Odd.OddWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_ODD_INDEX]);
+                this.dispWindow[ClassConst.OddWindowID] = new Com.Solvaza.Odd.OddWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.OddWindowID]);
             }
 
-            return this.dispWindow[ClassConst.DISP_WINDOW_ODD_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.OddWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //過去レースウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreatePastRaceWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_PAST_RACE_INDEX] == null)
+            if (this.dispWindow[ClassConst.PastRaceWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_PAST_RACE_INDEX] = new Com.Solvaza.PastRace.PastRaceWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_PAST_RACE_INDEX]);
+                this.dispWindow[ClassConst.PastRaceWindowID] = new Com.Solvaza.PastRace.PastRaceWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.PastRaceWindowID]);
             }
 
             FormBringToFront();
-            return this.dispWindow[ClassConst.DISP_WINDOW_PAST_RACE_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.PastRaceWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //トップウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateTopWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_TOP_INDEX] == null)
+            if (this.dispWindow[ClassConst.TopWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_TOP_INDEX] = new Com.Solvaza.Top.TopWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_TOP_INDEX]);
+                this.dispWindow[ClassConst.TopWindowID] = new Com.Solvaza.Top.TopWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.TopWindowID]);
             }
 
             FormBringToFront();
-            return this.dispWindow[ClassConst.DISP_WINDOW_TOP_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.TopWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //調教ウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateTrainingWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_TRAINING_INDEX] == null)
+            if (this.dispWindow[ClassConst.TrainWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_TRAINING_INDEX] = new Com.Solvaza.Training.TrainingWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_TRAINING_INDEX]);
+                this.dispWindow[ClassConst.TrainWindowID] = new Com.Solvaza.Training.TrainingWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.TrainWindowID]);
             }
 
             FormBringToFront();
-            return this.dispWindow[ClassConst.DISP_WINDOW_TRAINING_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.TrainWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //データウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateDataWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_DATA_INDEX] == null)
+            if (this.dispWindow[ClassConst.DataWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_DATA_INDEX] = new Com.Solvaza.Data.DataWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_DATA_INDEX]);
+                this.dispWindow[ClassConst.DataWindowID] = new Com.Solvaza.Data.DataWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.DataWindowID]);
             }
 
-            return this.dispWindow[ClassConst.DISP_WINDOW_DATA_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.DataWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         //コメントウィンドウ
         public Com.Solvaza.TorrelinInterface.BaseInterface CreateCommentWindow()
         {
-            if (this.dispWindow[ClassConst.DISP_WINDOW_COMMENT_INDEX] == null)
+            if (this.dispWindow[ClassConst.CommentWindowID] == null)
             {
-                this.dispWindow[ClassConst.DISP_WINDOW_COMMENT_INDEX] = new Com.Solvaza.Comment.CommentWindow(this);
-                this.form.Controls.Add(this.dispWindow[ClassConst.DISP_WINDOW_COMMENT_INDEX]);
+                this.dispWindow[ClassConst.CommentWindowID] = new Com.Solvaza.Comment.CommentWindow(this);
+                this.form.Controls.Add(this.dispWindow[ClassConst.CommentWindowID]);
             }
 
             FormBringToFront();
-            return this.dispWindow[ClassConst.DISP_WINDOW_COMMENT_INDEX] as Com.Solvaza.TorrelinInterface.BaseInterface;
+            return this.dispWindow[ClassConst.CommentWindowID] as Com.Solvaza.TorrelinInterface.BaseInterface;
         }
 
         /// <summary>
@@ -863,7 +863,7 @@ namespace Com.Solvaza
             try {
                 // Deletes every *.nkr file under MSavePath and its subfolders. A file that cannot
                 // be deleted is skipped, and any failure while listing ends the method quietly.
-                string[] files = System.IO.Directory.GetFiles(__n5feceb66ffc86f38d952786c.AppSettings.MSavePath, "*.nkr", System.IO.SearchOption.AllDirectories);
+                string[] files = System.IO.Directory.GetFiles(DataFetch.RaceDataGateway.MSavePath, "*.nkr", System.IO.SearchOption.AllDirectories);
                 foreach (string fn in files)
                     try { System.IO.File.Delete(fn); }
                     catch { }

@@ -395,7 +395,7 @@ namespace License
             {
                 // This alert is fixed per tier, so the expiry has no effect on which top alert is
                 // used.
-                return alertPage.invalidUserTest;
+                return alertPage.TOP_RACELIMIT_TYPE0;
             }
         }
 
@@ -406,7 +406,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserTest;
+                return alertCoursePage.TOP_TYPE4;
             }
         }
 
@@ -443,7 +443,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserHorsePillarCheckHorse;
+                return alertPage.CHECK_HORSE_TYPE0;
             }
         }
         #endregion
@@ -459,7 +459,7 @@ namespace License
                 // default applies.
                 if (ExpirationDate == DateTime.MinValue)
                 {
-                    return alertPage.invalidUserTest3;
+                    return alertPage.MOVE_RACELIMIT_TYPE0;
                 }
 
                 return base.RaceMoveAlert;
@@ -477,7 +477,7 @@ namespace License
                 {
                     // Paired with RaceMoveAlert: both switch on the MinValue marker and fall back
                     // to the shared default otherwise.
-                    return alertCoursePage.invalidUserTest3;
+                    return alertCoursePage.RACEMOVE_TYPE0;
                 }
 
                 return base.RaceMoveAlertPage;
@@ -508,7 +508,7 @@ namespace License
                 {
                     // Only the MinValue marker selects this alert. Otherwise the shared default
                     // applies.
-                    return alertPage.invalidUserTest4;
+                    return alertPage.SYUSHI_RACELIMIT_TYPE0;
                 }
 
                 return base.MyPageSyushiAlert;
@@ -524,7 +524,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserUserYoso;
+                return alertCoursePage.TOP_YOSO_TYPE4;
             }
         }
         /// <summary>
@@ -640,7 +640,7 @@ namespace License
             {
                 // This value matches the shared default, so changing only one of them makes the
                 // tiers differ.
-                return alertCoursePage.invalidUserCommentTime;
+                return alertCoursePage.DATA_TYPE0;
             }
         }
 
@@ -651,7 +651,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserSyussouTime;
+                return alertCoursePage.DATA_SPEED_TYPE0;
             }
         }
         #endregion
@@ -689,7 +689,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTorrelinYoso;
+                return alertPage.TOP_UMAYOSO_TYPE0;
             }
         }
         #endregion
@@ -702,7 +702,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserCourseHorse;
+                return alertPage.HORSE_TRAINING_TYPE0;
             }
         }
         #endregion
@@ -715,7 +715,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserHorsePillar;
+                return alertCoursePage.HORSEPILLAR_KISYA_TYPE4;
             }
         }
 
@@ -729,7 +729,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTest5;
+                return alertPage.TRAINING_SOKUHO_TYPE0;
             }
         }
         #endregion
@@ -742,7 +742,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidTest7;
+                return alertPage.ODDS_TYPE0;
             }
         }
         #endregion
@@ -756,7 +756,7 @@ namespace License
             get
             {
                 // On this tier this is the same enum member as TopAlertPage.
-                return alertCoursePage.invalidUserTest;
+                return alertCoursePage.TOP_TYPE4;
             }
         }
         #endregion
@@ -1174,7 +1174,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTest2;
+                return alertPage.TOP_RACELIMIT_TYPE4;
             }
         }
 
@@ -1185,7 +1185,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserTest2;
+                return alertCoursePage.TOP_TYPE0;
             }
         }
 
@@ -1221,7 +1221,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTest2;
+                return alertPage.TOP_RACELIMIT_TYPE4;
             }
         }
         #endregion
@@ -1247,7 +1247,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTest2;
+                return alertPage.TOP_RACELIMIT_TYPE4;
             }
         }
 
@@ -1258,7 +1258,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserTest2;
+                return alertCoursePage.TOP_TYPE0;
             }
         }
         #endregion
@@ -1271,7 +1271,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserTest2;
+                return alertCoursePage.TOP_TYPE0;
             }
         }
         #endregion
@@ -1295,7 +1295,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTest2;
+                return alertPage.TOP_RACELIMIT_TYPE4;
             }
         }
 
@@ -1306,7 +1306,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserTest2;
+                return alertCoursePage.TOP_TYPE0;
             }
         }
         #endregion
@@ -1333,7 +1333,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserUserYoso2;
+                return alertCoursePage.TOP_YOSO_TYPE0;
             }
         }
         /// <summary>
@@ -1425,7 +1425,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTest2;
+                return alertPage.TOP_RACELIMIT_TYPE4;
             }
         }
 
@@ -1475,7 +1475,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserCommentTime;
+                return alertCoursePage.DATA_TYPE0;
             }
         }
 
@@ -1486,7 +1486,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserSyussouTime;
+                return alertCoursePage.DATA_SPEED_TYPE0;
             }
         }
 
@@ -1500,7 +1500,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidServantTest;
+                return alertPage.TOP_NICKNAME_TYPE4;
             }
         }
 
@@ -1526,7 +1526,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidServantTest2;
+                return alertPage.SYUSHI_TYPE4;
             }
         }
         #endregion
@@ -1539,7 +1539,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTest2;
+                return alertPage.TOP_RACELIMIT_TYPE4;
             }
         }
         #endregion
@@ -1552,7 +1552,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTest2;
+                return alertPage.TOP_RACELIMIT_TYPE4;
             }
         }
         #endregion
@@ -1565,7 +1565,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTest2;
+                return alertPage.TOP_RACELIMIT_TYPE4;
             }
         }
         #endregion
@@ -1578,7 +1578,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserUserYoso2;
+                return alertCoursePage.TOP_YOSO_TYPE0;
             }
         }
         #endregion
@@ -1591,7 +1591,7 @@ namespace License
         {
             get
             {
-                return alertPage.invalidUserTest2;
+                return alertPage.TOP_RACELIMIT_TYPE4;
             }
         }
         #endregion
@@ -1604,7 +1604,7 @@ namespace License
         {
             get
             {
-                return alertCoursePage.invalidUserTest2;
+                return alertCoursePage.TOP_TYPE0;
             }
         }
         #endregion

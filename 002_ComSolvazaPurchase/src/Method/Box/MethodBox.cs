@@ -16,7 +16,7 @@ namespace Com.Solvaza.Purchase.Method.Box
             // Every box subclass inherits these three values, so the mode code and label come only
             // from this constructor.
             _methodString = "ボックス";
-            _housikiType = HousikiType.Box;
+            _housikiType = HousikiType.box;
             _housikiCode = PurchaseCode.Housiki.Box;
         }
     }

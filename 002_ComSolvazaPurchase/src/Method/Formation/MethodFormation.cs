@@ -16,7 +16,7 @@ namespace Com.Solvaza.Purchase.Method.Formation
             // Every formation subclass inherits these three values, so the mode code and label
             // come only from this constructor.
             _methodString = "フォーメーション";
-            _housikiType = HousikiType.Formation;
+            _housikiType = HousikiType.form;
             _housikiCode = PurchaseCode.Housiki.Formation;
         }
     }

@@ -17,7 +17,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
             _methodString = "ながし";
 
             // 方式タイプ
-            _housikiType = ClassConst.HousikiType.Nagasi;
+            _housikiType = ClassConst.HousikiType.nagasi;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
         {
             _methodString = "軸１頭ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi1;
-            _nagasiType = NagasiType.State4;
+            _nagasiType = NagasiType.axisOne;
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
         {
             _methodString = "軸２頭ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi2;
-            _nagasiType = NagasiType.State5;
+            _nagasiType = NagasiType.axisTwo;
         }
 
         /// <summary>

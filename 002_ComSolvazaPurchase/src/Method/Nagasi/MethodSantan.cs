@@ -18,7 +18,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
         {
             _methodString = "１着ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi1;
-            _nagasiType = NagasiType.State1;
+            _nagasiType = NagasiType.first;
             _canMulti = true;
         }
 
@@ -74,7 +74,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
         {
             _methodString = "３着ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi3;
-            _nagasiType = NagasiType.State3;
+            _nagasiType = NagasiType.third;
             _canMulti = true;
         }
 
@@ -127,7 +127,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
         {
             _methodString = "１，２着ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi12;
-            _nagasiType = NagasiType.State6;
+            _nagasiType = NagasiType.place1_2;
             _canMulti = true;
         }
 
@@ -177,7 +177,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
         {
             _methodString = "１，３着ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi13;
-            _nagasiType = NagasiType.State7;
+            _nagasiType = NagasiType.place1_3;
             _canMulti = true;
         }
 
@@ -225,7 +225,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
         {
             _methodString = "２，３着ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi23;
-            _nagasiType = NagasiType.State8;
+            _nagasiType = NagasiType.place2_3;
             _canMulti = true;
         }
 
@@ -273,7 +273,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
         {
             _methodString = "２着ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi2;
-            _nagasiType = NagasiType.State2;
+            _nagasiType = NagasiType.second;
             _canMulti = true;
         }
 

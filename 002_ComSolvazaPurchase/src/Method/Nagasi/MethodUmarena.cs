@@ -20,7 +20,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
             // ignored.
             _methodString = "１頭ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi1;
-            _nagasiType = NagasiType.State0;
+            _nagasiType = NagasiType.first;
             _canMulti = false;
         }
 
@@ -62,7 +62,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
             // The wide wheel shares the quinella wheel settings; only the record type differs.
             _methodString = "１頭ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi1;
-            _nagasiType = NagasiType.State0;
+            _nagasiType = NagasiType.first;
             _canMulti = false;
         }
 
@@ -103,7 +103,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
             // it as the first-place wheel.
             _methodString = "１頭ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi1;
-            _nagasiType = NagasiType.State0;
+            _nagasiType = NagasiType.first;
             _canMulti = false;
         }
 

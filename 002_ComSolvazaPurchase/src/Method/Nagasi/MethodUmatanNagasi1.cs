@@ -19,7 +19,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
             _methodString = "１着ながし";
 
             // ながしタイプ１
-            _nagasiType = ClassConst.NagasiType.Type1;
+            _nagasiType = ClassConst.NagasiType.first;
 
             // 方式コード
             _housikiCode = PurchaseCode.Housiki.Nagasi1;

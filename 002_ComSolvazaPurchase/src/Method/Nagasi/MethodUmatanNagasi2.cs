@@ -19,7 +19,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
             _methodString = "２着ながし";
 
             // ながしタイプ２
-            _nagasiType = ClassConst.NagasiType.Type2;
+            _nagasiType = ClassConst.NagasiType.second;
 
             // 方式コード
             _housikiCode = PurchaseCode.Housiki.Nagasi2;

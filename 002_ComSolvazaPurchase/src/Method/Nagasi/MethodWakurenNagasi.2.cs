@@ -20,7 +20,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
             // than horse numbers.
             _methodString = "１枠ながし";
             _housikiCode = PurchaseCode.Housiki.Nagasi1;
-            _nagasiType = NagasiType.State0;
+            _nagasiType = NagasiType.first;
             _canMulti = false;
         }
 

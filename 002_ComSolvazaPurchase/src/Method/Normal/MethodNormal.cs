@@ -18,7 +18,7 @@ namespace Com.Solvaza.Purchase.Method.Normal
             _methodString = "通常";
 
             // 方式タイプ
-            _housikiType = ClassConst.HousikiType.Normal;
+            _housikiType = ClassConst.HousikiType.normal;
 
             // 方式コード
             _housikiCode = PurchaseCode.Housiki.Normal;

@@ -93,13 +93,13 @@ namespace Licensing.Ui
 
             // This is called right after the white fill and before any text, so the names drawn
             // next sit on top of whatever it paints.
-            this.y(stRunHorse.iHorseMKCD, ref this.graphics);
+            this.DrawImageIndices(stRunHorse.iHorseMKCD, ref this.graphics);
 
             // Anti-aliasing is turned on only for this text. It is set back to SystemDefault at
             // the end because the same Graphics is reused on the next call.
             this.graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
             this.graphics.DrawString(stRunHorse.strHorseMName, ClassConst.FontMS8, eumBrush, 3, 10 + 5, this.stringFormatUp);
-            this.y(stRunHorse.iHorseAshiCD, ref this.graphics);
+            this.DrawBar(stRunHorse.iHorseAshiCD, ref this.graphics);
 
             // Only the horse name changes colour, based on strHorseKetto. The dam and sire names
             // always stay grey.

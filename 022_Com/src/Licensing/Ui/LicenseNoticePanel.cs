@@ -66,7 +66,7 @@ namespace Licensing.Ui
         {
             // Contents are loaded on each click, so the page follows whatever the licence reports
             // at that moment.
-            alertWindow.InitContents(totalControl.License.UserYosoAlertPage);   //案内ページを表示
+            alertWindow.InitContents((int)totalControl.License.UserYosoAlertPage);   //案内ページを表示
             alertWindow.StartPosition = FormStartPosition.CenterScreen;
             alertWindow.ShowDialog(this);
         }

@@ -263,7 +263,7 @@ namespace Licensing.Ui
         /// </summary>
         public void DrawJockeyChangeMark()
         {
-            y(ref this.graphics);
+            DrawMarkBox(ref this.graphics);
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace Licensing.Ui
         /// <param name="mark">騎手印</param>
         public void DrawJockeyMark(string mark)
         {
-            y(mark, ref this.graphics);
+            DrawText(mark, ref this.graphics);
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace Licensing.Ui
         /// <param name="iCD">印コード</param>
         public void DrawAshiMark(int iCD)
         {
-            y(iCD, ref this.graphics);
+            DrawBar(iCD, ref this.graphics);
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace Licensing.Ui
         /// <param name="strBelong">所属</param>
         public void DrawBelongMark(string strBelong)
         {
-            z(strBelong, ref this.graphics);
+            DrawLabel(strBelong, ref this.graphics);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace Licensing.Ui
         /// <param name="iCD">印コード</param>
         public void DrawHorseMark(int[] iCD)
         {
-            y(iCD, ref this.graphics);
+            DrawImageIndices(iCD, ref this.graphics);
         }
 
 

@@ -161,7 +161,7 @@ namespace Com.Solvaza.RunHorse
                     {
                         case Common.ClassConst.KisyaGroupType.East:
                             // A tipster with no mark for this horse leaves the cell blank.
-                            if (!stDrawKisya.KisyaInfo.ContainsKey(SetUp.data.KisyaListEast[j].KisyaID))
+                            if (!stDrawKisya.KisyaInfo.ContainsKey(Common.SetUp.data.KisyaListEast[j].KisyaID))
                             {
                                 continue;
                             }
@@ -169,16 +169,16 @@ namespace Com.Solvaza.RunHorse
                             {
                                 // "＠" is shown as a red ◎. The brush turns red, and the stored
                                 // text is replaced before drawing.
-                                if (stDrawKisya.KisyaInfo[SetUp.data.KisyaListEast[j].KisyaID].Equals("＠"))
+                                if (stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListEast[j].KisyaID].Equals("＠"))
                                 {
                                     this._brush = ClassConst.RedBrush;
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListEast[j].KisyaID] = "◎";
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListEast[j].KisyaID] = "◎";
                                 }
 
                                 // The cell for row j starts at y = j*15 + 2 and is 53x15. For
                                 // example, row 3 starts at y 47.
                                 _g.DrawString(
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListEast[j].KisyaID],
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListEast[j].KisyaID],
                                     ClassConst.FontMS9,
                                     this._brush,
                                     new Rectangle(
@@ -193,21 +193,21 @@ namespace Com.Solvaza.RunHorse
                             continue;
 
                         case Common.ClassConst.KisyaGroupType.West:
-                            if (!stDrawKisya.KisyaInfo.ContainsKey(SetUp.data.KisyaListWest[j].KisyaID))
+                            if (!stDrawKisya.KisyaInfo.ContainsKey(Common.SetUp.data.KisyaListWest[j].KisyaID))
                             {
                                 continue;
                             }
                             else
                             {
                                 // The red ◎ rule is the same as for the East group.
-                                if (stDrawKisya.KisyaInfo[SetUp.data.KisyaListWest[j].KisyaID].Equals("＠"))
+                                if (stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListWest[j].KisyaID].Equals("＠"))
                                 {
                                     this._brush = ClassConst.RedBrush;
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListWest[j].KisyaID] = "◎";
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListWest[j].KisyaID] = "◎";
                                 }
 
                                 _g.DrawString(
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListWest[j].KisyaID],
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListWest[j].KisyaID],
                                     ClassConst.FontMS9,
                                     this._brush,
                                     new Rectangle(
@@ -220,20 +220,20 @@ namespace Com.Solvaza.RunHorse
                             continue;
                         case Common.ClassConst.KisyaGroupType.Local:
                             //以下処理を実行
-                            if (!stDrawKisya.KisyaInfo.ContainsKey(SetUp.data.KisyaListLocal[j].KisyaID))
+                            if (!stDrawKisya.KisyaInfo.ContainsKey(Common.SetUp.data.KisyaListLocal[j].KisyaID))
                             {
                                 continue;
                             }
                             else
                             {
-                                if (stDrawKisya.KisyaInfo[SetUp.data.KisyaListLocal[j].KisyaID].Equals("＠"))
+                                if (stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListLocal[j].KisyaID].Equals("＠"))
                                 {
                                     this._brush = ClassConst.RedBrush;
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListLocal[j].KisyaID] = "◎";
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListLocal[j].KisyaID] = "◎";
                                 }
 
                                 _g.DrawString(
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListLocal[j].KisyaID],
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListLocal[j].KisyaID],
                                     ClassConst.FontMS9,
                                     this._brush,
                                     new Rectangle(
@@ -308,22 +308,22 @@ namespace Com.Solvaza.RunHorse
                     switch (CMN.GmemKisyaGroup)
                     {
                         case Common.ClassConst.KisyaGroupType.East:
-                            if (!stDrawKisya.KisyaInfo.ContainsKey(SetUp.data.KisyaListEast[j].KisyaID))
+                            if (!stDrawKisya.KisyaInfo.ContainsKey(Common.SetUp.data.KisyaListEast[j].KisyaID))
                             {
                                 continue;
                             }
                             else
                             {
-                                if (stDrawKisya.KisyaInfo[SetUp.data.KisyaListEast[j].KisyaID].Equals("＠"))
+                                if (stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListEast[j].KisyaID].Equals("＠"))
                                 {
                                     this._brush = ClassConst.RedBrush;
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListEast[j].KisyaID] = "◎";
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListEast[j].KisyaID] = "◎";
                                 }
 
                                 // The cell for tipster j starts at x = j*18 + 1, y = 32*i + 2 and
                                 // is 18x32. For example, tipster 2 of horse 3 starts at (37, 66).
                                 _g.DrawString(
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListEast[j].KisyaID],
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListEast[j].KisyaID],
                                     ClassConst.FontMS9,
                                     this._brush,
                                     new Rectangle(
@@ -336,19 +336,19 @@ namespace Com.Solvaza.RunHorse
                             continue;
 
                         case Common.ClassConst.KisyaGroupType.West:
-                            if (!stDrawKisya.KisyaInfo.ContainsKey(SetUp.data.KisyaListWest[j].KisyaID))
+                            if (!stDrawKisya.KisyaInfo.ContainsKey(Common.SetUp.data.KisyaListWest[j].KisyaID))
                             {
                                 continue;
                             }
                             else
                             {
-                                if (stDrawKisya.KisyaInfo[SetUp.data.KisyaListWest[j].KisyaID].Equals("＠"))
+                                if (stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListWest[j].KisyaID].Equals("＠"))
                                 {
                                     this._brush = ClassConst.RedBrush;
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListWest[j].KisyaID] = "◎";
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListWest[j].KisyaID] = "◎";
                                 }
                                 _g.DrawString(
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListWest[j].KisyaID],
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListWest[j].KisyaID],
                                     ClassConst.FontMS9,
                                     this._brush,
                                     new Rectangle(
@@ -360,20 +360,20 @@ namespace Com.Solvaza.RunHorse
                             }
                             continue;
                         case Common.ClassConst.KisyaGroupType.Local:
-                            if (!stDrawKisya.KisyaInfo.ContainsKey(SetUp.data.KisyaListLocal[j].KisyaID))
+                            if (!stDrawKisya.KisyaInfo.ContainsKey(Common.SetUp.data.KisyaListLocal[j].KisyaID))
                             {
                                 continue;
                             }
                             else
                             {
-                                if (stDrawKisya.KisyaInfo[SetUp.data.KisyaListLocal[j].KisyaID].Equals("＠"))
+                                if (stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListLocal[j].KisyaID].Equals("＠"))
                                 {
                                     this._brush = ClassConst.RedBrush;
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListLocal[j].KisyaID] = "◎";
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListLocal[j].KisyaID] = "◎";
                                 }
 
                                 _g.DrawString(
-                                    stDrawKisya.KisyaInfo[SetUp.data.KisyaListLocal[j].KisyaID],
+                                    stDrawKisya.KisyaInfo[Common.SetUp.data.KisyaListLocal[j].KisyaID],
                                     ClassConst.FontMS9,
                                     this._brush,
                                     new Rectangle(

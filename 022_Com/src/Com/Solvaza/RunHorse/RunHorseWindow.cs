@@ -182,7 +182,7 @@ namespace Com.Solvaza.RunHorse
 			g.DrawLine(pen, 0, 193, bmpTitle.Width, 193);
 
 			// 2008/09/12 最終登録騎手を表示する
-			if (CMN.GetRaceState(CMN.GmemRaceId) == ClassConst.RaceStateType.PreviousRace)
+			if (CMN.GetRaceState(CMN.GmemRaceId) == ClassConst.RaceStateType.SpecialRegistration)
 			{
 				str = "前走騎手";
 			}
@@ -233,7 +233,7 @@ namespace Com.Solvaza.RunHorse
 
 
 			//3.6.3.0対応
-			if (this.cTeians != 0 && CMN.GmemCurrentMainDisplayType == DisplayType.Special)
+			if (this.cTeians != 0 && CMN.GmemCurrentMainDisplayType == DisplayType.HorsePillar)
 			{
 				for (int i = 1; i < this.cTeians; i++)
 				{
@@ -286,7 +286,7 @@ namespace Com.Solvaza.RunHorse
 
 			//3.6.3.0対応
 			//特殊開催の場合のみ描画する
-			if (this.cTeians != 0 && CMN.GmemCurrentMainDisplayType == DisplayType.Special)
+			if (this.cTeians != 0 && CMN.GmemCurrentMainDisplayType == DisplayType.HorsePillar)
 			{
 				for (int i = 0; i < this.cTeians; i++)
 				{
@@ -325,7 +325,7 @@ namespace Com.Solvaza.RunHorse
 			g.DrawLine(pen, 186 + _iChangeWindowSize, 0, 186 + _iChangeWindowSize, bmpTitle.Height);
 
 			// 2009/09/11 画面幅変更対応
-			if (CMN.GetRaceState(CMN.GmemRaceId) == ClassConst.RaceStateType.PreviousRace)
+			if (CMN.GetRaceState(CMN.GmemRaceId) == ClassConst.RaceStateType.SpecialRegistration)
 			{
 				str = "前走騎手";
 			}
@@ -472,7 +472,7 @@ namespace Com.Solvaza.RunHorse
 								// i is used as an index into the selected group's list, so that
 								// list must hold at least j entries. A name is drawn only when its
 								// ID is found in the list.
-								if (CMN.KisyaList[cnt].KisyaID.Equals(SetUp.data.KisyaListEast[i].KisyaID) == true)
+								if (CMN.KisyaList[cnt].KisyaID.Equals(Common.SetUp.data.KisyaListEast[i].KisyaID) == true)
 								{
 									g.DrawString(displayBuffer, ClassConst.FontMSP8, this.bs, rect, this.strFormatVertical);
 								}
@@ -481,7 +481,7 @@ namespace Com.Solvaza.RunHorse
 
 							case ClassConst.KisyaGroupType.West:
 
-								if (CMN.KisyaList[cnt].KisyaID.Equals(SetUp.data.KisyaListWest[i].KisyaID) == true)
+								if (CMN.KisyaList[cnt].KisyaID.Equals(Common.SetUp.data.KisyaListWest[i].KisyaID) == true)
 								{
 									g.DrawString(displayBuffer, ClassConst.FontMSP8, this.bs, rect, this.strFormatVertical);
 								}
@@ -489,7 +489,7 @@ namespace Com.Solvaza.RunHorse
 
 							case ClassConst.KisyaGroupType.Local:
 
-								if (CMN.KisyaList[cnt].KisyaID.Equals(SetUp.data.KisyaListLocal[i].KisyaID) == true)
+								if (CMN.KisyaList[cnt].KisyaID.Equals(Common.SetUp.data.KisyaListLocal[i].KisyaID) == true)
 								{
 									g.DrawString(displayBuffer, ClassConst.FontMSP8, this.bs, rect, this.strFormatVertical);
 								}
@@ -523,7 +523,7 @@ namespace Com.Solvaza.RunHorse
 
 							case ClassConst.KisyaGroupType.East:
 
-								if (CMN.KisyaList[cnt].KisyaID.Equals(SetUp.data.KisyaListEast[i].KisyaID) == true)
+								if (CMN.KisyaList[cnt].KisyaID.Equals(Common.SetUp.data.KisyaListEast[i].KisyaID) == true)
 								{
 
 									// A leading "SP" is drawn apart at the top of the column in
@@ -541,7 +541,7 @@ namespace Com.Solvaza.RunHorse
 
 							case ClassConst.KisyaGroupType.West:
 
-								if (CMN.KisyaList[cnt].KisyaID.Equals(SetUp.data.KisyaListWest[i].KisyaID) == true)
+								if (CMN.KisyaList[cnt].KisyaID.Equals(Common.SetUp.data.KisyaListWest[i].KisyaID) == true)
 								{
 									if (displayBuffer.StartsWith("SP"))
 									{
@@ -554,7 +554,7 @@ namespace Com.Solvaza.RunHorse
 
 							case ClassConst.KisyaGroupType.Local:
 
-								if (CMN.KisyaList[cnt].KisyaID.Equals(SetUp.data.KisyaListLocal[i].KisyaID) == true)
+								if (CMN.KisyaList[cnt].KisyaID.Equals(Common.SetUp.data.KisyaListLocal[i].KisyaID) == true)
 								{
 									if (displayBuffer.StartsWith("SP"))
 									{
@@ -1120,7 +1120,7 @@ namespace Com.Solvaza.RunHorse
             int workChangeWindowSize = 0;
 
 			// 2013/2/24 スペシャル拡張出走表対応START -->
-			if (CMN.GmemCurrentMainDisplayType == DisplayType.Special)
+			if (CMN.GmemCurrentMainDisplayType == DisplayType.HorsePillar)
 			{
 				// フリー以外の場合
 				if (this.totalControl.License.CanKisyaYoso(CMN.GmemSpecialFlg) == false)
@@ -1170,7 +1170,7 @@ namespace Com.Solvaza.RunHorse
 			int iWorkChangeWindowSize = 0;
 
 			// 2013/2/24 スペシャル拡張出走表対応START -->
-			if (CMN.GmemCurrentMainDisplayType == DisplayType.Special)
+			if (CMN.GmemCurrentMainDisplayType == DisplayType.HorsePillar)
 			{
 				if (this.totalControl.License.CanKisyaYoso(CMN.GmemSpecialFlg) == false)
 				{

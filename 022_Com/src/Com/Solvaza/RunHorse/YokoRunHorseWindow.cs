@@ -182,7 +182,7 @@ namespace Com.Solvaza.RunHorse
             this.pnlShirushi.Location = new System.Drawing.Point(18, 34);
 
             //騎手予想パネル
-            if (CMN.GetDispExpectCount() != 0 && CMN.GmemCurrentMainDisplayType == Common.DisplayType.Horse_0520)
+            if (CMN.GetDispExpectCount() != 0 && CMN.GmemCurrentMainDisplayType == Common.DisplayType.HorsePillar)
             {
                 this.pnlExpect.Location = new System.Drawing.Point(36, 34);
 
@@ -272,7 +272,7 @@ namespace Com.Solvaza.RunHorse
             this.m_pnlGridFront.Location = this.dgvRunHorse.Location;
 
             //騎手予想パネル
-            if (CMN.GetDispExpectCount() != 0 && CMN.GmemCurrentMainDisplayType == Common.DisplayType.Horse_0520)
+            if (CMN.GetDispExpectCount() != 0 && CMN.GmemCurrentMainDisplayType == Common.DisplayType.HorsePillar)
             {
                 this.pnlExpect.Location = new System.Drawing.Point(36, 34);
                 this.pnlExpect.Size = new System.Drawing.Size(this.m_iChangeWidth, 577);
@@ -412,7 +412,7 @@ namespace Com.Solvaza.RunHorse
             }
 
             //騎手予想情報
-            if (CMN.GetDispExpectCount() != 0 && CMN.GmemCurrentMainDisplayType == Common.DisplayType.Horse_0520)
+            if (CMN.GetDispExpectCount() != 0 && CMN.GmemCurrentMainDisplayType == Common.DisplayType.HorsePillar)
             {
                 // When the license cannot show the expert forecast, the web page is shown in the
                 // panel instead. A blank background is still created because the scratch overlay
@@ -468,9 +468,9 @@ namespace Com.Solvaza.RunHorse
                 // The overlay for scratched or withdrawn horses is drawn onto the snapshot after
                 // it is copied, so the grid copy cannot cover it. The expect panel gets the same
                 // row overlay only when that panel is in use.
-                if (this.m_Data.StHorseList[i].ijyoCD == CMN.IjyoCD.Jogai
-                    || this.m_Data.StHorseList[i].ijyoCD == CMN.IjyoCD.Syusso_Torikeshi
-                    || this.m_Data.StHorseList[i].ijyoCD == CMN.IjyoCD.Jiyu_Syusso_kaijo)
+                if (this.m_Data.StHorseList[i].ijyoCD == CMN.IjyoCD.KyosoJyogai
+                    || this.m_Data.StHorseList[i].ijyoCD == CMN.IjyoCD.Torikesi
+                    || this.m_Data.StHorseList[i].ijyoCD == CMN.IjyoCD.HasoJyogai)
                 {
                     using (Graphics g = Graphics.FromImage(this.m_pnlGridFront.BackgroundImage))
                     {
@@ -478,7 +478,7 @@ namespace Com.Solvaza.RunHorse
                         Rectangle reRectangle = MarkInstance.DrawIjyoInfo(i, this.m_Data.StHorseList[i].ijyoCD, g);
                         this.m_pnlGridFront.Invalidate(reRectangle);
                     }
-                    if (CMN.GetDispExpectCount() != 0 && CMN.GmemCurrentMainDisplayType == Common.DisplayType.Horse_0520)
+                    if (CMN.GetDispExpectCount() != 0 && CMN.GmemCurrentMainDisplayType == Common.DisplayType.HorsePillar)
                     {
                         using (Graphics g = Graphics.FromImage(this.pnlExpect.BackgroundImage))
                         {
@@ -534,7 +534,7 @@ namespace Com.Solvaza.RunHorse
             this.picTitle.Image = m_TitleDrawInstance.DrawTitle(this.m_iChangeWidth);
            
             //騎手予想情報
-            if (CMN.GetDispExpectCount() != 0 && CMN.GmemCurrentMainDisplayType == Common.DisplayType.Horse_0520)
+            if (CMN.GetDispExpectCount() != 0 && CMN.GmemCurrentMainDisplayType == Common.DisplayType.HorsePillar)
             {
                 using (Graphics g = Graphics.FromImage(this.picTitle.Image))
                 {
@@ -589,9 +589,9 @@ namespace Com.Solvaza.RunHorse
                 return;
             }
             // 1行目から 18行目の場合で、表示しているセルが 1行目より少ない場合はメニューを表示しない
-            if (m_Data.StHorseList.Count <= posY || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.Jogai
-                || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.Syusso_Torikeshi
-                || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.Jiyu_Syusso_kaijo
+            if (m_Data.StHorseList.Count <= posY || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.KyosoJyogai
+                || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.Torikesi
+                || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.HasoJyogai
                 || this.dgvRunHorse.Rows[posY].Cells[1].Tag == null
                 || String.IsNullOrEmpty(this.dgvRunHorse.Rows[posY].Cells[1].Tag.ToString()))
             {
@@ -606,9 +606,9 @@ namespace Com.Solvaza.RunHorse
                 this.cmnuItemCheckHorse.Visible = true;
             }
             // 1行目から 18行目の場合で、表示しているセルが 1行目より少ない場合は処理を抜ける
-            if (m_Data.StHorseList.Count <= posY || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.Jogai
-                || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.Syusso_Torikeshi
-                || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.Jiyu_Syusso_kaijo
+            if (m_Data.StHorseList.Count <= posY || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.KyosoJyogai
+                || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.Torikesi
+                || m_Data.StHorseList[posY].ijyoCD == CMN.IjyoCD.HasoJyogai
                 || this.dgvRunHorse.Rows[posY].Cells[posX].Tag == null
                 || String.IsNullOrEmpty(this.dgvRunHorse.Rows[posY].Cells[posX].Tag.ToString())
                 || !(posX == 1 || posX == 2 || posX == 3))
@@ -899,7 +899,7 @@ namespace Com.Solvaza.RunHorse
         /// <param name="horseno"></param>
         /// <param name="enkijoho"></param>
         /// <returns></returns>
-        private Int32 UpdateUserYoso(Int32 horseno, MarkDataEditor.MarkKind enkijoho)
+        private Int32 UpdateUserYoso(Int32 horseno, DataFetch.EditDataFetcher.EditType enkijoho)
         {
             String postData;
             Int32 updateShirushi;
@@ -916,8 +916,8 @@ namespace Com.Solvaza.RunHorse
                                        updateShirushi);                        //ユーザ印状態
 
             //ユーザ印の書き込み
-            MarkDataEditor DataManager = new MarkDataEditor();
-            return DataManager.NKEditData(MarkDataEditor.EditKind.Mark, enkijoho, postData);
+            DataFetch.EditDataFetcher DataManager = new DataFetch.EditDataFetcher();
+            return DataManager.NKEditData(DataFetch.EditDataFetcher.EditKind.YosoMark, enkijoho, postData);
         }
 
         /// <summary>
@@ -970,20 +970,20 @@ namespace Com.Solvaza.RunHorse
 
             }
             //選択された印から更新種別を判断
-            MarkDataEditor.MarkKind mark_val;
+            DataFetch.EditDataFetcher.EditType mark_val;
             // Index 0 means the mark is removed, indices above 7 are posted as a reference mark,
             // and 1 to 7 are posted as a normal mark.
             if (m_pMarkTateCBox[currentindex].SelectedIndex == 0)    //削除
             {
-                mark_val = MarkDataEditor.MarkKind.Delete;
+                mark_val = DataFetch.EditDataFetcher.EditType.Delete;
             }
             else if (m_pMarkTateCBox[currentindex].SelectedIndex > 7)
             {
-                mark_val = MarkDataEditor.MarkKind.Reference;
+                mark_val = DataFetch.EditDataFetcher.EditType.None;
             }
             else
             {
-                mark_val = MarkDataEditor.MarkKind.Normal;
+                mark_val = DataFetch.EditDataFetcher.EditType.Regist;
             }
 
             //◎○▲は他の馬で使用している印を解除

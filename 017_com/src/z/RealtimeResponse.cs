@@ -1,0 +1,50 @@
+using System.Text;
+
+namespace z
+{
+    /// <summary>
+    /// リアルタイムデータのオープンのレスポンス。データ（Data要素のBase64文字列）は1ファイル分。
+    /// </summary>
+    internal class RealtimeResponse : ServiceKeyResponse
+    {
+        private string fileName;                        // 未読のキャッシュファイル名
+        private string data = "";                       // 受信データ
+
+        public RealtimeResponse(string fileName)
+        {
+            this.fileName = fileName;
+        }
+
+        public override void SetDecryptString(byte[] buff)
+        {
+            base.SetDecryptString(buff);
+            data = Field("Data");
+        }
+
+        /// <summary>
+        /// 受信データ（Base64文字列のバイト列）
+        /// </summary>
+        public byte[] GetData()
+        {
+            return Encoding.ASCII.GetBytes(data);
+        }
+
+        /// <summary>
+        /// 受信データの破棄
+        /// </summary>
+        public void ResClear()
+        {
+            data = "";
+        }
+
+        /// <summary>
+        /// 読込むファイル名。1回目はキャッシュファイル名、以降は空文字（読込終了）。
+        /// </summary>
+        public string ReadFileName()
+        {
+            string name = fileName;
+            fileName = "";
+            return name;
+        }
+    }
+}

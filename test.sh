@@ -1,0 +1,14 @@
+#!/bin/bash
+# Builds the solution and runs the tests under Mono inside Xvfb (see README.md).
+set -uo pipefail
+cd "$(dirname "$0")"
+dotnet build Solvaza.slnx -nologo -v:q || exit 1
+export MONO_IOMAP=all
+runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+cd tests/Solvaza.Tests/bin/Debug/net48
+xvfb-run -a mono "$runner" Solvaza.Tests.dll -noshadow "$@" | tee /tmp/solvaza-tests.log
+rc=${PIPESTATUS[0]}
+# The plain closing line: N passed, N failed
+grep -oP 'Total: \K\d+, Errors: \d+, Failed: \d+, Skipped: \d+' /tmp/solvaza-tests.log | tail -1 |
+  awk -F', ' '{split($2,e," ");split($3,f," ");split($4,s," "); printf "%d passed, %d failed, %d skipped\n", $1-e[2]-f[2]-s[2], e[2]+f[2], s[2]}'
+exit $rc

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using Com.Solvaza.Common;
+using Com.Solvaza.Common.Forms;
+using Com.Solvaza.DataClass;
+using Com.Solvaza.ExpectColumn;
+using Com.Solvaza.JockeyDetail;
+using Com.Solvaza.Print;
+using Com.Solvaza.TorrelinInterface;
+using Xunit;
+
+namespace Solvaza.Tests
+{
+    /// <summary>Rules of the column, result, jockey/trainer and print screens (issue 8).</summary>
+    public class DetailScreenTests
+    {
+        static T F<T>(object o, string name) => InfoScreenTests.F<T>(o, name);
+
+        static object Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+
+        /// <summary>ITotalControl with a live full licence; every other call is only recorded.</summary>
+        internal class Control : RealProxy
+        {
+            public readonly List<string> Calls = new List<string>();
+            readonly ITorrelin36License license = new License.FullLicense(DateTime.Now.AddDays(7));
+            public Control() : base(typeof(ITotalControl)) { }
+            public ITotalControl It => (ITotalControl)GetTransparentProxy();
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                Calls.Add(call.MethodName);
+                return new ReturnMessage(call.MethodName == "get_License" ? license : null, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Theory]
+        [InlineData("0101", "4", "", "", "win/normal/none:04|-|-")]
+        [InlineData("0501", "6-4,1-4", "", "", "quinella/normal/none:04|06|- quinella/normal/none:01|04|-")]
+        [InlineData("0610", "4", "6,1,10", "", "exacta/nagasi/first:04|01,06,10|-")]
+        [InlineData("0702", "4,6", "1,2,8,10", "", "trio/nagasi/axisTwo:04,06|01,02,08,10|")]
+        [InlineData("0404", "6,4,1", "", "", "quiPlace/box/none:01,04,06|-|-")]
+        [InlineData("0814", "4,6", "1,2", "", "trifecta/nagasi/place1_2:04|06|01,02")]
+        public void ExpectColumn_BetCodesBecomeThePurchaseTickets(string housiki, string k1, string k2, string k3, string expected)
+        {
+            using (var w = new ExpectColumnWindow(null))
+            {
+                var kaime = (List<CommonKaimeData>)Call(w, "SetCommonKaimeData", housiki, k1, k2, k3);
+                Assert.Equal(expected, string.Join(" ", kaime.Select(k => k.Sikibetu + "/" + k.Housiki + "/" + k.Nagasi + ":" +
+                    string.Join("|", k.Umakumi.Select(u => u == null ? "-" : string.Join(",", u))))));
+            }
+        }
+
+        [Fact]
+        public void PrintWindow_ListsMeetingsAndKeepsPrintedRacesInRaceOrder()
+        {
+            var data = new PrintDataClass();
+            var day = new PrintDataClass.StKaisaiDate();
+            day.SetData("R9D1\t2026/12/13\t5\t8\t中山");
+            var races = new PrintDataClass.StPrintRaceInfo();
+            races.SetData("R9D2\t202606050801\t２歳未勝利\t202606050805\t5R一般\t202606050811\t冬至ステークス\t");
+            data.StKaisaiDateList.Add(day);
+            data.StPrintRaceInfoList.Add(races);
+            CMN.GmemRaceId = "202606050811";
+            using (var w = new PrintWindow(new Control().It))
+            {
+                w.SetData(data);
+                var all = F<TreeView>(w, "treeView1");
+                var chosen = F<TreeView>(w, "treeView2");
+                Assert.Equal("2026/12/13 5回中山8日目", all.Nodes[0].Text);
+                Assert.Equal(new[] { "01Ｒ ２歳未勝利", "05Ｒ 5R一般", "11Ｒ 冬至ステークス" }, all.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "202606050811" }, chosen.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Name));
+
+                foreach (int i in new[] { 1, 0, 1 })
+                {
+                    all.SelectedNode = all.Nodes[0].Nodes[i];
+                    Call(w, "addButton_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal(new[] { "202606050801", "202606050805", "202606050811" }, chosen.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Name));
+            }
+        }
+
+        [Fact]
+        public void JockeyDetailWindow_FirstPageOfEachGroupFillsItsTab()
+        {
+            var head = new JockeyDetailDataClass.StHeder();
+            head.SetData("A2RH\t2026年12月13日\t高橋誠\tタカハシマコト\t1988年4月13日\t美浦");
+            var pages = new[] { "JockeySeiseki1", "JockeySeiseki2", "JockeyDetailYear", "JockeyDetailKyori" };
+            var data = new JockeyDetailDataClass
+            {
+                StHeader = head,
+                HtmlList = pages.Select(p => new CMN.StHtml { PageInfo = p, HtmlText = "<p>" + p + "</p>" }).ToList()
+            };
+            using (var w = new JockeyDetailWindow(new Control().It))
+            {
+                w.SetData(data);
+                var tabs = F<CustomTabHeader>(w, "tabHeader");
+                Assert.Equal("高橋誠  タカハシマコト  1988年4月13日  ［美浦］", F<Label>(w, "lblTitle").Text);
+                Assert.Equal(new[] { "<p>JockeySeiseki1</p>", "<p>JockeyDetailYear</p>" }, new[] { tabs.GetPageTag(0), tabs.GetPageTag(1) });
+                w.DispOtherJyokenPage("JockeyDetailKyori");
+                Assert.Equal("<p>JockeyDetailKyori</p>", F<CustomWebBrowser>(w, "windowBrowser").CustomDocument);
+            }
+        }
+    }
+}
