@@ -6,6 +6,8 @@ dotnet build Solvaza.slnx -nologo -v:q || exit 1
 export MONO_IOMAP=all
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 cd tests/Solvaza.Tests/bin/Debug/net48
+# The tests write HKCU (Mono keeps it under $HOME/.mono/registry): give them a home of their own.
+export HOME=$(mktemp -d)
 xvfb-run -a mono "$runner" Solvaza.Tests.dll -noshadow "$@" | tee /tmp/solvaza-tests.log
 rc=${PIPESTATUS[0]}
 # The plain closing line: N passed, N failed

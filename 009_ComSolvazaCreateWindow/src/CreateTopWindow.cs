@@ -86,6 +86,8 @@ namespace Com.Solvaza.CreateWindow
                 // Only the window is built; SetData below then receives topData from an earlier
                 // load, or null.
                 this.CreateWindows(control);
+                // 受信しない場合も起動の進捗を完了にする（CheckLicenseが受信しない時と同じ）
+                CMN.startProgress = 100;
             }
             control.FormSizeReset();
             int num = this.result;

@@ -47,7 +47,11 @@ namespace Solvaza.Tests
             var pil = new Com.Solvaza.HorsePillar.HorsePillarWindow(c.It); pil.SetData(hp);
             var name = new Com.Solvaza.RaceName.RaceNameWindow(c.It); name.SetData(rn);
             var nav = new Com.Solvaza.GlobalNavi.GlobalNavi(c.It); nav.SetData(nv);
-            var bmp = new System.Drawing.Bitmap(run.Width, run.Height); run.DrawToBitmap(bmp, new System.Drawing.Rectangle(0,0,run.Width,run.Height)); bmp.Save("/tmp/card-run-" + vertical + ".png");
+            var inner = (System.Windows.Forms.Control)InfoScreenTests.F<object>(run, vertical ? "tateClass" : "yokoClass");
+            ((System.Drawing.Image)InfoScreenTests.F<System.Windows.Forms.Panel>(inner, "m_pnlGridFront").BackgroundImage).Save("/tmp/card-run-" + vertical + ".png");
+            InfoScreenTests.F<System.Windows.Forms.PictureBox>(inner, "picTitle").Image.Save("/tmp/card-title-" + vertical + ".png");
+            var wk = InfoScreenTests.F<System.Windows.Forms.Panel>(inner, "pnlWaku"); wk.Controls[0].BackgroundImage.Save("/tmp/card-waku-" + vertical + ".png");
+            pil.Visible = true; foreach (System.Windows.Forms.Control cc in pil.Controls) cc.Visible = true;
             var bmp2 = new System.Drawing.Bitmap(pil.Width, pil.Height); pil.DrawToBitmap(bmp2, new System.Drawing.Rectangle(0,0,pil.Width,pil.Height)); bmp2.Save("/tmp/card-pil-" + vertical + ".png");
             o.WriteLine(string.Join(",", c.Calls));
         }

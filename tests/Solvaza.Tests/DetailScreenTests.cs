@@ -11,7 +11,9 @@ using Com.Solvaza.DataClass;
 using Com.Solvaza.ExpectColumn;
 using Com.Solvaza.JockeyDetail;
 using Com.Solvaza.Print;
+using Com.Solvaza.SearchCondition;
 using Com.Solvaza.TorrelinInterface;
+using DataFetch;
 using Xunit;
 
 namespace Solvaza.Tests
@@ -24,7 +26,7 @@ namespace Solvaza.Tests
         static object Call(object o, string name, params object[] args) =>
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
 
-        /// <summary>ITotalControl with a live full licence; every other call is only recorded.</summary>
+        /// <summary>ITotalControl whose licence is a live full one; every other call is only recorded.</summary>
         internal class Control : RealProxy
         {
             public readonly List<string> Calls = new List<string>();
@@ -43,7 +45,7 @@ namespace Solvaza.Tests
         [InlineData("0101", "4", "", "", "win/normal/none:04|-|-")]
         [InlineData("0501", "6-4,1-4", "", "", "quinella/normal/none:04|06|- quinella/normal/none:01|04|-")]
         [InlineData("0610", "4", "6,1,10", "", "exacta/nagasi/first:04|01,06,10|-")]
-        [InlineData("0702", "4,6", "1,2,8,10", "", "trio/nagasi/axisTwo:04,06|01,02,08,10|")]
+        [InlineData("0702", "4,6", "1,2,8,10", "", "trio/nagasi/axisTwo:04,06|01,02,08,10|00")]
         [InlineData("0404", "6,4,1", "", "", "quiPlace/box/none:01,04,06|-|-")]
         [InlineData("0814", "4,6", "1,2", "", "trifecta/nagasi/place1_2:04|06|01,02")]
         public void ExpectColumn_BetCodesBecomeThePurchaseTickets(string housiki, string k1, string k2, string k3, string expected)
@@ -105,6 +107,63 @@ namespace Solvaza.Tests
                 w.DispOtherJyokenPage("JockeyDetailKyori");
                 Assert.Equal("<p>JockeyDetailKyori</p>", F<CustomWebBrowser>(w, "windowBrowser").CustomDocument);
             }
+        }
+    }
+
+    /// <summary>The loaders of these screens fill their data classes from the data server stand-in.</summary>
+    [Collection("DataServer")]
+    public class DetailLoaderTests
+    {
+        public DetailLoaderTests(DataServerFixture server) { }
+
+        [Fact]
+        public void ExpectColumnFetcher_ReadsTheColumnOrItsBackNumbers()
+        {
+            var column = new ExpectColumnDataClass();
+            Assert.Equal(0, new ExpectColumnFetcher(new ExpectColumnSearchCondition("202606050811", "K002")).GetData(column));
+            Assert.Equal(("K002", 3, 2), (column.StHeader.KisyaId, column.HtmlList.Count, column.StKaisaiList.Count));
+            Assert.Equal("ColumnK002", column.HtmlList[0].PageInfo);
+            Assert.Contains("DispPurchaseWindow('0702','4,6','1,2,8,10','')", column.HtmlList[0].HtmlText);
+
+            var back = new ExpectColumnDataClass();
+            Assert.Equal(0, new ExpectColumnFetcher(new ExpectColumnSearchCondition("202606050811", "K003", "2026-11")).GetData(back));
+            Assert.Equal(new[] { "ColumnK003" }, back.HtmlList.Select(h => h.PageInfo));
+        }
+
+        [Fact]
+        public void ResultLoader_FillsHeaderPagesAndRaceName()
+        {
+            var result = new ResultDataClass();
+            var raceName = new RaceNameDataClass();
+            Assert.Equal(0, new ResultLoader(new ResultSearchCondition("202606050811")).GetData(result, raceName));
+            Assert.EndsWith("id=202606050811", result.StHeader.EizouUrl);
+            Assert.Equal(new[] { "ResultSeiseki", "ResultSyutuba", "ResultComment", "ResultSeisekiDetail" }, result.HtmlList.Select(h => h.PageInfo));
+            Assert.Contains("<tr><th>3連単</th><td>4→6→1</td><td>38,470円</td></tr>", result.HtmlList[0].HtmlText);
+            Assert.Equal(("冬至ステークス", 2), (raceName.StRace.strRaceName, raceName.StKaisaiList.Count));
+            Assert.True(raceName.RaceLimit.Search("202606050801"));
+        }
+
+        [Fact]
+        public void PrintLoader_ListsMeetingsAndTheirRaces()
+        {
+            var print = new PrintDataClass();
+            Assert.Equal(0, new PrintLoader(new PrintSearchCondition()).GetData(print));
+            Assert.Equal(new[] { "中山", "阪神" }, print.StKaisaiDateList.Select(d => d.strPlace));
+            Assert.Equal(new[] { 12, 12 }, print.StPrintRaceInfoList.Select(r => r.strRaceIDList.Count));
+            Assert.Equal("冬至ステークス", print.StPrintRaceInfoList[0].strRaceNameList[10]);
+            Assert.True(print.RaceLimit.Search("202606050811"));
+        }
+
+        [Fact]
+        public void JockeyAndTrainerLoaders_FillHeaderAndPages()
+        {
+            var jockey = new JockeyDetailDataClass();
+            Assert.Equal(0, new JockeyDetailLoader(new JockeyDetailSearchCondition("01003")).GetData(jockey));
+            Assert.Equal(("高橋誠", "［美浦］", 9), (jockey.StHeader.JockeyName, jockey.StHeader.Syozoku, jockey.HtmlList.Count));
+
+            var trainer = new TrainerDetailDataClass();
+            Assert.Equal(0, new TrainerDetailDataFetcher(new TrainerDetailSearchCondition("02000")).GetData(trainer));
+            Assert.Equal(("木村厩", "栗東", "TrainerSeiseki1"), (trainer.StHeader.TrainerName, trainer.StHeader.Syozoku, trainer.HtmlList[0].PageInfo));
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Solvaza.Tests
             var data = new PurchaseDataClass();
             var name = new RaceNameDataClass();
             var culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = CMN.MyCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
             Assert.Equal(0, new PurchaseLoader(new PurchaseSearchCondition(Race)).GetData(data, name));
             Thread.CurrentThread.CurrentCulture = culture;
             data.RaceNameData = name;
@@ -77,6 +77,7 @@ namespace Solvaza.Tests
                     foreach (Form f in Application.OpenForms)
                         if (f.GetType().Name == "MessageBoxForm")
                         {
+                            foreach (var fi in f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)) Console.WriteLine("FIELD " + fi.Name + "=" + fi.GetValue(f));
                             text = F<string>(f, "msgbox_text");
                             f.Close();
                             return;
@@ -135,22 +136,19 @@ namespace Solvaza.Tests
         [Fact]
         public void Explore()
         {
+            Console.WriteLine("plain=" + Answer(() => MessageBox.Show("hello", "cap")));
             using (var w = Open(d => d.OddData.UmarenOdds[0].Odds = "000000"))
             {
                 var uc = F<PurchaseUserControl>(w, "_purchaseUserControl");
-                var kind = F<CustomComboBox>(uc, "sikibetuComboBox");
-                Console.WriteLine(string.Join(",", kind.Items.Cast<object>()));
-                Console.WriteLine(F<string>(uc, "_happyoTime") + " " + F<int>(uc, "_tosu") + " " + w.Text);
-                string msg = Answer(() => Set(uc, "馬連", 2, "1,2,3", "100", "allocateByPayback"));
-                Console.WriteLine("msg=" + msg);
-                Set(uc, "馬連", 2, "2,3,4", "100", "allocateByPayback");
-                Set(uc, "馬連", 2, "2,3,4", "100", "allocateByProfit");
-                Set(uc, "3連複", 2, "1,2|3,4", "1");
-                foreach (BetData b in F<BindingSource>(uc, "bs")) Console.WriteLine(b.ColSikibetu + " " + b.ColHousiki + " " + b.ColUmakumi + " " + b.ColOdds + " " + b.Kingaku + " " + b.Goukei);
-                F<List<int>>(uc, "sendIPATList").AddRange(new[] { 0, 1, 6 });
-                var args = new object[1];
-                var rec = (string[])uc.GetType().GetMethod("MakeSendIPATData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(uc, args);
-                Console.WriteLine(args[0] + " " + rec[0].Substring(0, 90) + " " + rec[1].Substring(0, 20) + " " + rec[0].Length);
+                var bs = F<BindingSource>(uc, "bs");
+                Console.WriteLine("odds0=" + F<PurchaseDataClass>(uc, "_purchaseData").OddData.UmarenOdds[0].Odds + " rel=" + F<bool>(uc, "isOddsRelease"));
+                void Walk(Control c, string ind) { foreach (Control k in c.Controls) { if (k is Label l) { try { using (var bmp = new System.Drawing.Bitmap(Math.Max(1,l.Width), Math.Max(1,l.Height))) l.DrawToBitmap(bmp, new System.Drawing.Rectangle(0,0,bmp.Width,bmp.Height)); } catch (Exception e) { Console.WriteLine("BAD " + l.Name + " " + l.Text + " img=" + l.Image + " il=" + l.ImageList + " back=" + l.BackColor + " parent=" + l.Parent.Name + " pbg=" + l.Parent.BackgroundImage + " " + e.GetType().Name); } } Walk(k, ind + " "); } }
+                Walk(w, "");
+                uc.BackgroundImage = new System.Drawing.Bitmap(1024, 256); Console.WriteLine("fresh bitmap:"); Walk(w, "");
+                uc.BackgroundImage = null; Console.WriteLine("no bg:"); Walk(w, "");
+                try { Console.WriteLine("msg=" + Answer(() => Set(uc, "馬連", 2, "1,2,3", "100", "allocateByPayback"))); } catch (Exception e) { Console.WriteLine("E1 " + e.InnerException?.GetType() + e.InnerException?.StackTrace?.Split('\n')[0]); }
+                Console.WriteLine("bs=" + bs.Count + " rows=" + uc.BetDataGridView.Rows.Count + " kumi=" + F<int>(uc, "_kumiCount"));
+                foreach (BetData b in bs) Console.WriteLine(b.ColSikibetu + " " + b.ColHousiki + " " + b.ColUmakumi + " " + b.ColOdds + " " + b.Kingaku + " " + b.Goukei);
             }
         }
     }

@@ -35,8 +35,6 @@ namespace Com.Solvaza.Common.Forms
 		/// </summary>
 		public CustomTabHeader(int maxPageCount, ImageType type)
 		{
-			InitializeComponent();
-
 			pictures = new PictureBox[maxPageCount];
 			pageTitles = new string[maxPageCount];
 			pageTags = new string[maxPageCount];
@@ -65,6 +63,10 @@ namespace Com.Solvaza.Common.Forms
 					disableImage = TorrelinResource.tub_80_3 ;
 					break;
 			}
+
+			// Called after the arrays and images exist: Mono auto-scales in ResumeLayout and so
+			// raises Resize (MyTabControl_SizeChanged) inside InitializeComponent.
+			InitializeComponent();
 
 			// The lines are stacked up from the bottom: lblLine3 is docked at the bottom, lblLine1
 			// sits on it and lblLine2 sits on lblLine1. With the designer height of 29 and line

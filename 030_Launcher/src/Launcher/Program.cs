@@ -89,9 +89,13 @@ namespace Launcher
                 }
                 else
                 {
+                    // ClickOnce(System.Deployment)が使えない環境では、ネットワーク配置されていないものとして続行する
+                    try {
                     ProcessLink();
                     // 更新確認 (更新があれば、アプリケーション再起動を促して、処理を終了する。）
                     checkForUpdate();
+                    } catch (TypeLoadException) {
+                    }
                     // スプラッシュ表示
                     SplashForm.ShowSplashScreen();
                     // 初期起動

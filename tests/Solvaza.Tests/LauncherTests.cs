@@ -1,0 +1,60 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Reflection;
+using System.Windows.Forms;
+using Com.Solvaza;
+using Com.Solvaza.Common;
+using Com.Solvaza.CreateWindow;
+using Com.Solvaza.SearchCondition;
+using Launcher;
+using License;
+using Xunit;
+
+namespace Solvaza.Tests
+{
+    /// <summary>
+    /// 030 の起動：Program.Main が組み立てる MainForm と TotalControl をスタンドインに対して動かす
+    /// </summary>
+    [Collection("DataServer")]
+    public class LauncherTests
+    {
+        public LauncherTests(DataServerFixture fixture)
+        {
+            // Program.Main が MainForm の前に設定するカルチャ
+            CMN.MyCulture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
+        }
+
+        [Fact]
+        public void MainForm_StartsWithoutLicenceType_AndPlacesTheHomeScreen()
+        {
+            using (MainForm form = new MainForm())
+            {
+                // スタンドインはライセンス種別を与えない：制限モードのまま、起動の進捗は完了する
+                Assert.IsType<RestrictedLicense>(form.CurrentLicense);
+                Assert.Equal(100, CMN.startProgress);
+                Assert.Contains(form.Controls.Cast<Control>(), c => c is Com.Solvaza.Top.TopWindow);
+            }
+        }
+
+        [Fact]
+        public void RaceCard_OpensBehindTheLicenceCheck_WhenTheTestGivesALicence()
+        {
+            using (MainForm form = new MainForm())
+            {
+                TotalControl control = new TotalControl(form);
+                // テスト自身の呼び出しでライセンスオブジェクトを与える（スタンドインは与えない）
+                typeof(MainForm).GetField("m_licenseBase", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(form, new LicensePlan2(DateTime.Now.AddDays(30)) { LicenseKey = CMN.GmemLicenseKey });
+
+                control.CreateWindow(CreateHorsePillarWindow.GetInstance(new HorsePillarSearchCondition("202606050811")));
+
+                Assert.IsType<LicensePlan2>(control.License);
+                Assert.Equal(DisplayType.HorsePillar, CMN.GmemCurrentMainDisplayType);
+                Assert.Equal("202606050811", CMN.GmemRaceId);
+                Assert.Contains(form.Controls.Cast<Control>(), c => c is Com.Solvaza.HorsePillar.HorsePillarWindow && c.Visible);
+            }
+        }
+    }
+}
