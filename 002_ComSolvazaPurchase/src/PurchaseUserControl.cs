@@ -1272,7 +1272,6 @@ namespace Com.Solvaza.Purchase
                     this.lblUserMarkLink.Visible = true;
                 }
             }
-            graphics.Dispose();
         }
 
         private void MultiCheckBoxCheckedChangedEventHandler(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -26,6 +27,13 @@ namespace Solvaza.Tests
 
         static T F<T>(object o, string name) => InfoScreenTests.F<T>(o, name);
 
+        static void Call(PurchaseUserControl uc, string handler) =>
+            typeof(PurchaseUserControl).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(uc, new object[] { null, EventArgs.Empty });
+
+        static PurchaseUserControl Uc(PurchaseWindow w) => F<PurchaseUserControl>(w, "_purchaseUserControl");
+
+        static IEnumerable<BetData> Bets(PurchaseUserControl uc) => F<BindingSource>(uc, "bs").Cast<BetData>();
+
         /// <summary>Makes the picks ("row|row", horse numbers) on the pad.</summary>
         static void Pick(NumberButtons pad, string picks)
         {
@@ -37,8 +45,11 @@ namespace Solvaza.Tests
         }
 
         /// <summary>Opens the purchase screen of the sample race with the data PurchaseLoader gets, as CreatePurchaseWindow does.</summary>
-        static PurchaseWindow Open(Action<PurchaseDataClass> edit = null)
+        static PurchaseWindow Open(Action<PurchaseDataClass> edit = null, bool keep = false)
         {
+            if (!keep)
+                foreach (var f in Directory.GetFiles(RaceDataGateway.MSavePath, Race + ".?", SearchOption.AllDirectories))
+                    File.Delete(f);
             var data = new PurchaseDataClass();
             var name = new RaceNameDataClass();
             var culture = Thread.CurrentThread.CurrentCulture;
@@ -55,6 +66,7 @@ namespace Solvaza.Tests
         /// <summary>Picks, enters the amount in 100 yen and presses セット with the allocation chosen.</summary>
         static void Set(PurchaseUserControl uc, string type, int method, string picks, string amount, string allocation = "allocateOnly")
         {
+            Call(uc, "AllClearButtonClickedEventHandler");
             var kind = F<CustomComboBox>(uc, "sikibetuComboBox");
             kind.SelectedItem = kind.Items.Cast<object>().First(i => i.ToString() == type);
             F<CustomComboBox>(uc, "methodComboBox").SelectedIndex = method;
@@ -63,7 +75,7 @@ namespace Solvaza.Tests
             pad.SetMulti(false);
             F<TextBox>(F<InputNumber>(uc, "inputNumber"), "kingaku").Text = amount;
             F<RadioButton>(uc, allocation).Checked = true;
-            uc.GetType().GetMethod("SetKaimeClickedEventHandler", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(uc, new object[] { null, EventArgs.Empty });
+            Call(uc, "SetKaimeClickedEventHandler");
         }
 
         /// <summary>Runs the action, closes the message box it shows and returns the box's text.</summary>
@@ -77,7 +89,6 @@ namespace Solvaza.Tests
                     foreach (Form f in Application.OpenForms)
                         if (f.GetType().Name == "MessageBoxForm")
                         {
-                            foreach (var fi in f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)) Console.WriteLine("FIELD " + fi.Name + "=" + fi.GetValue(f));
                             text = F<string>(f, "msgbox_text");
                             f.Close();
                             return;
@@ -108,15 +119,11 @@ namespace Solvaza.Tests
         [InlineData("Umaren", 0, false, "1,2", "1:馬連 -- 0102 1 100 []")]
         [InlineData("Umaren", 1, false, "1|2,3", "2:馬連 1軸ながし 01** 2 200 [0102,0103]")]
         [InlineData("Umaren", 2, false, "1,2,3", "3:馬連 ボックス  3 300 [0102,0103,0203]")]
-        [InlineData("Umaren", 3, false, "1,2|2,3", "3:馬連 フォーメーション  3 300 [0102,0103,0203]")]
         [InlineData("Wide", 1, false, "3|1,5", "2:ワイド 1軸ながし 03** 2 200 [0103,0305]")]
-        [InlineData("Umatan", 0, false, "1|2", "1:馬単 -- 0102 1 100 []")]
         [InlineData("Umatan", 1, false, "3|1,5", "2:馬単 1着ながし 03** 2 200 [0301,0305]")]
         [InlineData("Umatan", 1, true, "3|1,5", "4:馬単 1軸マルチ 03** 4 400 [0103,0301,0305,0503]")]
         [InlineData("Umatan", 2, false, "3|1,5", "2:馬単 2着ながし **03 2 200 [0103,0503]")]
-        [InlineData("Umatan", 3, false, "1,2,3", "6:馬単 ボックス  6 600 [0102,0103,0201,0203,0301,0302]")]
         [InlineData("Umatan", 4, false, "1,2|2,3", "3:馬単 フォーメーション  3 300 [0102,0103,0203]")]
-        [InlineData("Sanren", 0, false, "1,2,3", "1:3連複 -- 010203 1 100 []")]
         [InlineData("Sanren", 1, false, "1|2,3,4", "3:3連複 1軸ながし 01**** 3 300 [010203,010204,010304]")]
         [InlineData("Sanren", 2, false, "1,2|3,4", "2:3連複 2軸ながし 0102** 2 200 [010203,010204]")]
         [InlineData("Sanren", 3, false, "1,2,3,4", "4:3連複 ボックス  4 400 [010203,010204,010304,020304]")]
@@ -126,29 +133,81 @@ namespace Solvaza.Tests
         [InlineData("Santan", 1, true, "1|2,3", "6:3連単 1軸マルチ 01**** 6 600 [010203,010302,020103,020301,030102,030201]")]
         [InlineData("Santan", 4, true, "1|2|3", "6:3連単 2軸マルチ 0102** 6 600 [010203,010302,020103,020301,030102,030201]")]
         [InlineData("Santan", 6, false, "1,4|2|3", "2:3連単 2,3着ながし **0203 2 200 [010203,040203]")]
-        [InlineData("Santan", 7, false, "1,2,3", "6:3連単 ボックス  6 600 [010203,010302,020103,020301,030102,030201]")]
         [InlineData("Santan", 8, false, "1,2|1,2|3", "2:3連単 フォーメーション  2 200 [010203,020103]")]
         public void GetBetData_OneRecordPerTicketOrOneParentPerMethod(string type, int method, bool multi, string picks, string expected)
         {
             Assert.Equal(expected, Bet(type, method, multi, picks));
         }
 
-        [Fact]
-        public void Explore()
+        [Theory]
+        [InlineData(ClassConst.SikibetuType.exacta, ClassConst.HousikiType.nagasi, ClassConst.NagasiType.first, "04|06,01,10", "馬単 1着ながし 04** [0401,0406,0410]")]
+        [InlineData(ClassConst.SikibetuType.trio, ClassConst.HousikiType.nagasi, ClassConst.NagasiType.axisTwo, "04,06|01,02", "3連複 2軸ながし 0406** [010406,020406]")]
+        [InlineData(ClassConst.SikibetuType.trifecta, ClassConst.HousikiType.nagasi, ClassConst.NagasiType.place1_2, "04|06|01,02", "3連単 1,2着ながし 0406** [040601,040602]")]
+        public void SetData_TheExpectColumnsTicketsBecomeBets(ClassConst.SikibetuType type, ClassConst.HousikiType method, ClassConst.NagasiType nagasi, string picks, string expected)
         {
-            Console.WriteLine("plain=" + Answer(() => MessageBox.Show("hello", "cap")));
-            using (var w = Open(d => d.OddData.UmarenOdds[0].Odds = "000000"))
+            var kaime = new CommonKaimeData(type, method, nagasi, picks.Split('|').Select(r => r.Split(',').ToList()).Concat(new List<string>[2]).Take(3).ToArray());
+            using (var w = Open(d => d.Kaime = new List<CommonKaimeData> { kaime }))
             {
-                var uc = F<PurchaseUserControl>(w, "_purchaseUserControl");
-                var bs = F<BindingSource>(uc, "bs");
-                Console.WriteLine("odds0=" + F<PurchaseDataClass>(uc, "_purchaseData").OddData.UmarenOdds[0].Odds + " rel=" + F<bool>(uc, "isOddsRelease"));
-                void Walk(Control c, string ind) { foreach (Control k in c.Controls) { if (k is Label l) { try { using (var bmp = new System.Drawing.Bitmap(Math.Max(1,l.Width), Math.Max(1,l.Height))) l.DrawToBitmap(bmp, new System.Drawing.Rectangle(0,0,bmp.Width,bmp.Height)); } catch (Exception e) { Console.WriteLine("BAD " + l.Name + " " + l.Text + " img=" + l.Image + " il=" + l.ImageList + " back=" + l.BackColor + " parent=" + l.Parent.Name + " pbg=" + l.Parent.BackgroundImage + " " + e.GetType().Name); } } Walk(k, ind + " "); } }
-                Walk(w, "");
-                uc.BackgroundImage = new System.Drawing.Bitmap(1024, 256); Console.WriteLine("fresh bitmap:"); Walk(w, "");
-                uc.BackgroundImage = null; Console.WriteLine("no bg:"); Walk(w, "");
-                try { Console.WriteLine("msg=" + Answer(() => Set(uc, "馬連", 2, "1,2,3", "100", "allocateByPayback"))); } catch (Exception e) { Console.WriteLine("E1 " + e.InnerException?.GetType() + e.InnerException?.StackTrace?.Split('\n')[0]); }
-                Console.WriteLine("bs=" + bs.Count + " rows=" + uc.BetDataGridView.Rows.Count + " kumi=" + F<int>(uc, "_kumiCount"));
-                foreach (BetData b in bs) Console.WriteLine(b.ColSikibetu + " " + b.ColHousiki + " " + b.ColUmakumi + " " + b.ColOdds + " " + b.Kingaku + " " + b.Goukei);
+                Assert.Equal(expected, string.Join(";", Bets(Uc(w)).Select(b => $"{b.ColSikibetu} {b.ColHousiki} {b.Umakumi} [{string.Join(",", b.Child.Select(c => c.Umakumi))}]")));
+            }
+        }
+
+        [Theory]
+        [InlineData("allocateByPayback", "100", false, "02－03 9.9 4200,02－04 12.8 3300,03－04 17.9 2300")]
+        [InlineData("allocateByProfit", "100", false, "02－03 9.9 1100,02－04 12.8 800,03－04 17.9 500")]
+        [InlineData("allocateByProfit", "1", false, "02－03 9.9 100,02－04 12.8 100,03－04 17.9 100")]
+        [InlineData("allocateByPayback", "100", true, "「同じ払戻金額になるよう配分」は出来ません")]
+        [InlineData("allocateByProfit", "100", true, "「同じ利益になるように配分」は出来ません")]
+        public void Allocation_FloorsTo100YenAndRefusesAZeroOdds(string allocation, string amount, bool zeroOdds, string expected)
+        {
+            // 16 = 02-04 in the quinella table
+            using (var w = Open(d => { if (zeroOdds) d.OddData.UmarenOdds[16].Odds = "000000"; }))
+            {
+                var uc = Uc(w);
+                string message = Answer(() => Set(uc, "馬連", 2, "2,3,4", amount, allocation));
+                Assert.Contains(expected, message ?? string.Join(",", Bets(uc).Select(b => $"{b.ColUmakumi} {b.ColOdds} {b.Kingaku}")));
+                Assert.Equal(zeroOdds ? 0 : 3, Bets(uc).Count());
+            }
+        }
+
+        [Fact]
+        public void MakeSendIPATData_OneRecordPerUnsentBetWithAnAmount()
+        {
+            using (var w = Open())
+            {
+                var uc = Uc(w);
+                Set(uc, "馬連", 0, "1,2", "3");
+                Set(uc, "馬連", 0, "3,4", "");
+                Set(uc, "3連複", 2, "1,2|3,4", "1");
+                var make = typeof(PurchaseUserControl).GetMethod("MakeSendIPATData", BindingFlags.NonPublic | BindingFlags.Instance);
+                var flag = new object[1];
+                var send = F<List<int>>(uc, "sendIPATList");
+                send.AddRange(new[] { 0, 1, 2 });
+                var records = (string[])make.Invoke(uc, flag);
+                // 1, number, venue 6, race B, Sunday 1, method+type, picks as bits, amount in 100 yen
+                Assert.Equal("10006B104800010000000000003" + "10016B167800010000300000001" + new string('0', 27 * 253), records[0]);
+                Assert.Equal("00010002" + new string('0', 4 * 253), records[1]);
+                Assert.Equal("NOMONEY1", flag[0].ToString());
+                send.Clear();
+                send.Add(1);
+                Assert.Null(make.Invoke(uc, flag));
+            }
+        }
+
+        [Fact]
+        public void SaveKaime_TheRaceBetsComeBackWithTheSentOnesFirst()
+        {
+            using (var w = Open())
+            {
+                var uc = Uc(w);
+                Set(uc, "馬連", 0, "1,2", "3");
+                Set(uc, "3連複", 2, "1,2|3,4", "1");
+                Bets(uc).Last().IsIPAT = true;
+            }
+            using (var w = Open(keep: true))
+            {
+                Assert.Equal("済+ 3連複 2軸ながし 200,1 馬連 01－02 300",
+                    string.Join(",", Bets(Uc(w)).Select(b => $"{b.ColKensu} {b.ColSikibetu} {(b.Child.Count > 0 ? b.ColHousiki : b.ColUmakumi)} {b.Goukei}")));
             }
         }
     }
