@@ -26,5 +26,5 @@ fi
 mkdir -p "$savepath"
 
 cd bin/Debug
-export MONO_IOMAP=all
+export MONO_IOMAP=all LANG=${LANG:-C.UTF-8}
 if [ -n "${DISPLAY:-}" ]; then mono Solvaza.exe; else xvfb-run -a mono Solvaza.exe; fi

@@ -7,6 +7,7 @@ using Com.Solvaza.CreateWindow;
 using Com.Solvaza.DataClass;
 using Com.Solvaza.GlobalNavi;
 using Com.Solvaza.SearchCondition;
+using DataFetch;
 using Xunit;
 
 namespace Solvaza.Tests
@@ -84,6 +85,32 @@ namespace Solvaza.Tests
                 Assert.Contains("&PageIndex=0", CreateHorsePillarWindow.GetCurrentCondition().getCondition());
                 Assert.Contains("CreateWindow", control.Calls);
             }
+        }
+    }
+
+    [Collection("DataServer")]
+    public class RaceCardLoaderTests
+    {
+        public RaceCardLoaderTests(DataServerFixture server) { }
+
+        [Fact]
+        public void HorsePillarLoader_FillsTheFourPanesFromTheServer()
+        {
+            var navi = new GlobalNaviDataClass();
+            var name = new RaceNameDataClass();
+            var runners = new RunHorseDataClass();
+            var pillar = new HorsePillarDataClass();
+            Assert.Equal(0, new HorsePillarLoader(new HorsePillarSearchCondition("202606050811")).GetData(navi, name, runners, pillar));
+
+            Assert.Equal((16, 0), (navi.StHeader.EntryHorseCount, navi.StHeader.DisplayIndex));
+            Assert.Equal(("202606050811", "06"), (name.StRace.strRaceId, name.StRace.strJyoId));
+            Assert.Equal(new[] { "中山", "阪神" }, name.StKaisaiList.Select(k => k.JyoName));
+            Assert.True(name.RaceLimit.Search("202606050801"));
+            Assert.Equal((16, "11,12", 8), (runners.StHorseList.Count, runners.WakuUmaban["6"], runners.StKisyaList.Count));
+            Assert.Equal(CMN.IjyoCD.Torikesi, runners.StHorseList[11].ijyoCD);
+            Assert.Equal((1, "10"), (runners.StSpecial.iSpecial, runners.StSpecial.sState));
+            Assert.Equal(16, pillar.StHorseList.Count);
+            Assert.Equal(CMN.LayoutType.Kyuyou, pillar.StHorseList[1].sensekiList[0].typeLayout);
         }
     }
 }
