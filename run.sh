@@ -7,9 +7,8 @@ root=$(pwd)
 port=${SOLVAZA_PORT:-8931}
 dotnet build Solvaza.slnx -nologo -v:q
 
-mono bin/Debug/DataServer/DataServer.exe "$port" "$root/stubs/DataServer/data" &
-server=$!
-trap 'kill $server 2>/dev/null' EXIT
+# The stand-in ends with this script (third argument: the process to outlive).
+mono bin/Debug/DataServer/DataServer.exe "$port" "$root/stubs/DataServer/data" $$ &
 
 # The registry defaults MainForm.GetFileContents writes on a first start, with
 # server_info/hostname pointing at the stand-in (Mono keeps HKCU under ~/.mono/registry).

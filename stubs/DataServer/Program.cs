@@ -4,9 +4,11 @@
 // It is also the licence authority's stand-in: it refuses every licence key with the
 // invalid-key status (2301 → -301), accepts only the no-licence placeholder
 // ClassConst.LICENSE_NOLICENSE, and never grants a licence type.
-// Usage: DataServer.exe <port> <data dir>   (listens on http://127.0.0.1:<port>/)
+// Usage: DataServer.exe <port> <data dir> [<parent pid>]   (listens on http://127.0.0.1:<port>/;
+// with a parent pid it ends when that process has ended)
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -33,7 +35,7 @@ namespace DataServer
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: DataServer.exe <port> <data dir>");
+                Console.Error.WriteLine("usage: DataServer.exe <port> <data dir> [<parent pid>]");
                 return 2;
             }
             dataDir = Path.GetFullPath(args[1]);
@@ -41,6 +43,10 @@ namespace DataServer
             listener.Prefixes.Add("http://127.0.0.1:" + int.Parse(args[0]) + "/");
             listener.Start();
             Console.WriteLine("listening on http://127.0.0.1:{0}/ data {1}", args[0], dataDir);
+            if (args.Length > 2)
+            {
+                new Thread(() => WatchParent(int.Parse(args[2]))) { IsBackground = true }.Start();
+            }
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();
@@ -158,6 +164,21 @@ namespace DataServer
                     return aes.IV.Concat(encryptor.TransformFinalBlock(plain, 0, plain.Length)).ToArray();
                 }
             }
+        }
+
+        private static void WatchParent(int pid)
+        {
+            try
+            {
+                while (!Process.GetProcessById(pid).HasExited)
+                {
+                    Thread.Sleep(1000);
+                }
+            }
+            catch (ArgumentException)
+            {
+            }
+            Environment.Exit(0);
         }
 
         private static Dictionary<string, string> ParseForm(string body)

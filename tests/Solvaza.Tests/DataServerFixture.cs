@@ -40,7 +40,7 @@ namespace Solvaza.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             bool mono = Type.GetType("Mono.Runtime") != null;
-            string args = string.Format("{0}{1} \"{2}\"", mono ? "\"" + exe + "\" " : "", port, data);
+            string args = string.Format("{0}{1} \"{2}\" {3}", mono ? "\"" + exe + "\" " : "", port, data, Process.GetCurrentProcess().Id);
             server = new Process { StartInfo = new ProcessStartInfo(mono ? "mono" : exe, args) { UseShellExecute = false, RedirectStandardOutput = true } };
             ManualResetEvent listening = new ManualResetEvent(false);
             server.OutputDataReceived += (s, e) => listening.Set();

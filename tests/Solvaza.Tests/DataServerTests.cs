@@ -51,7 +51,7 @@ namespace Solvaza.Tests
         public void SecondOpenOfSameKeyReadFromCache()
         {
             Assert.Equal(0, new TopDataFetcher(new TopSearchCondition()).GetData(new TopDataClass()));
-            string cache = Path.Combine(server.SavePath, "cache", "G1RC20060101.nkr");
+            string cache = Path.Combine(RaceDataGateway.MSavePath, "cache", "G1RC20060101.nkr");
             DateTime written = DateTime.Now.AddHours(-1);
             File.SetLastWriteTime(cache, written);
 
