@@ -39,6 +39,17 @@ namespace Solvaza.Tests
         }
 
         [Fact]
+        public void ResultWindow_OpensAsItsOwnWindow_WithoutWin32HotKeys()
+        {
+            using (MainForm form = new MainForm())
+            {
+                TotalControl control = new TotalControl(form);
+                control.CreateWindow(CreateResultWindow.GetInstance(new ResultSearchCondition("202606050811")));
+                Assert.True(control.isAnotherWindowAlive("Result"));
+            }
+        }
+
+        [Fact]
         public void RaceCard_OpensBehindTheLicenceCheck_WhenTheTestGivesALicence()
         {
             using (MainForm form = new MainForm())
