@@ -2,6 +2,9 @@ using Com.Solvaza.Common;
 using Com.Solvaza.SearchCondition;
 using Xunit;
 
+// Windows Forms under Mono (one X11 driver) is not safe for controls built on several threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Solvaza.Tests
 {
     /// <summary>
