@@ -33,7 +33,6 @@ namespace Com.Solvaza.Common
 			this.alertContentLabel.SetBounds(12, 44, 376, 110);
 
 			this.lblCourseLink.Text = "詳しい案内はこちら";
-			this.lblCourseLink.Tag = ClassConst.LICENSE_LINK_URL;
 			this.lblCourseLink.SetBounds(12, 160, 200, 20);
 			this.lblCourseLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lblCourseLink_LinkClicked);
 
@@ -75,7 +74,7 @@ namespace Com.Solvaza.Common
 
 		private void lblCourseLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			DispInfomationWindow(this.lblCourseLink.Tag.ToString());
+			DispInfomationWindow(ClassConst.LICENSE_LINK_URL);
 			this.Close();
 		}
 

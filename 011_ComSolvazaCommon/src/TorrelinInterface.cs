@@ -46,10 +46,8 @@ namespace Com.Solvaza.TorrelinInterface
         bool isIPATSendForm();
         bool isAnotherWindowAlive(string key);
         void FormBringToFront(string key);
-        bool IsBringToFront { get; set; }
         ITorrelin36License License { get; }
         void InstanceLicenseClass();
-        void CacheFileRemove();
     }
 
     /// <summary>
@@ -98,13 +96,11 @@ namespace Com.Solvaza.TorrelinInterface
         bool IsConstrictiveTitleBar();
         bool CanGetTopWindowData();
         bool IsInvalidLicenseStatus(int aCode);
-        bool IsDisplayInvalidUserWindow();
         bool IsUseUserYoso();
         bool IsUseCheckHorse();
         bool IsRaceLimit();
         bool CanSettingSendServer();
         bool CanIPATSendServer();
-        SettingModeEnum IsSettingMode();
         bool CanKisyaYoso(int MainRaceFlg);
         bool CanChokyoSokuhoDisplay();
         bool CanHorseDetailDisplay();
@@ -112,7 +108,6 @@ namespace Com.Solvaza.TorrelinInterface
         bool CanTrainerDetailDisplay();
         bool CanSyushiDisplay();
         bool CanSyushiDetailSelect();
-        bool CanChokyoSokuhoAlart();
         bool CanRaceMoveDisplay();
         bool CanTrainingFirstDisplay();
         bool CanYosoDataDisplay();
@@ -122,11 +117,8 @@ namespace Com.Solvaza.TorrelinInterface
         bool IsOddslimit();
         bool IsPrintCheck();
         bool CanResultCommentDisplay();
-        bool IsMessageLink();
         string PrintMessage { get; }
         bool CanHorseDetailAlertDisplay();
-        alertPage TopAlert { get; }
-        alertCoursePage TopAlertPage { get; }
         string TopCheckHorseURL { get; }
         string MyPageCheckHorseURL { get; }
         alertPage CheckHorseAlert { get; }
@@ -135,10 +127,6 @@ namespace Com.Solvaza.TorrelinInterface
         alertCoursePage RaceMoveAlertPage { get; }
         alertCoursePage UserYosoAlertPage { get; }
         string TopAllURL { get; }
-        alertPage MyPageSyushiAlert { get; }
-        alertCoursePage MyPageSyushiAlertPage { get; }
-        string PurchaseUserYosoURL { get; }
-        alertCoursePage TopTorrelinYosoPage { get; }
         string TrainingFirstURL { get; }
         string YosoDataURL { get; }
         string YosoColumnURL { get; }
@@ -149,14 +137,9 @@ namespace Com.Solvaza.TorrelinInterface
         alertPage OddsLimitAlert { get; }
         string KisyaYosoTateURL { get; }
         string KisyaYosoYokoURL { get; }
-        string DataPageURL { get; }
         alertCoursePage DataPadockAlertPage { get; }
         alertCoursePage DataSpeedAlertPage { get; }
-        alertPage TopUserMessageAlert { get; }
-        string TopUserMessageURL { get; }
         alertPage PurchaseSyushiAlert { get; }
-        alertPage TopTorrelinYosoAlert { get; }
-        alertPage TopUserYosoAlert { get; }
         alertPage HorseDetailTrainingAlert { get; }
         alertCoursePage HorsePillarAlertPage { get; }
         alertPage TrainingSokuhoAlert { get; }

@@ -309,7 +309,6 @@ namespace Com.Solvaza.SetUp{
 			this.AcceptButton = this.okButton;
 			this.AutoScaleDimensions = new SizeF(6F, 12F);
 			this.AutoScaleMode = AutoScaleMode.Font;
-			this.BackgroundImage = TorrelinResource.bg_b1024_head;
 			this.CancelButton = this.cancelButton;
 			this.ClientSize = new Size(640, 420);
 			this.Controls.Add(this.menuListBox);

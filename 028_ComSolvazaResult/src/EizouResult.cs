@@ -28,7 +28,7 @@ namespace Com.Solvaza.Result
         /// <param name="m">メッセージ</param>
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == WM_PARENTNOTIFY)
+            if (m.Msg == WM_PARENTNOTIFY && WebClick != null)
             {
                 MouseButtons button = MouseButtons.None;
                 switch (m.WParam.ToInt32() & 0xFFFF)
@@ -41,23 +41,10 @@ namespace Com.Solvaza.Result
                 {
                     // lParam の下位がX座標、上位がY座標(クライアント座標)
                     int lp = m.LParam.ToInt32();
-                    OnWebClick(new MouseEventArgs(button, 1, (short)(lp & 0xFFFF), (short)((lp >> 16) & 0xFFFF), 0));
+                    WebClick(this, new MouseEventArgs(button, 1, (short)(lp & 0xFFFF), (short)((lp >> 16) & 0xFFFF), 0));
                 }
             }
             base.WndProc(ref m);
-        }
-
-        /// <summary>
-        /// WebClick イベントを発生させます。
-        /// </summary>
-        /// <param name="e">マウスイベント引数</param>
-        protected virtual void OnWebClick(MouseEventArgs e)
-        {
-            MouseEventHandler handler = WebClick;
-            if (handler != null)
-            {
-                handler(this, e);
-            }
         }
     }
 }

@@ -17,24 +17,22 @@ namespace Solvaza.Tests
 
     /// <summary>
     /// Starts the data server stand-in (stubs/DataServer) on a free loopback port, writes the registry
-    /// values MainForm.GetFileContents writes on a first run (server_info/hostname pointing at the
-    /// stand-in, a temporary save path) and initialises the client as MainForm does: InitDorreNix,
-    /// DACInit, the no-licence placeholder registration and the login (NKDefaultData).
+    /// values the client reads (server_info/hostname pointing at the stand-in, a temporary save path,
+    /// no key yet) and initialises the client as MainForm does: InitDorreNix, DACInit, the no-licence
+    /// placeholder registration and the login (NKDefaultData).
     /// </summary>
     public class DataServerFixture : IDisposable
     {
-        public string RepoDir { get; }
-        public string SavePath { get; }
-        public string HostName { get; }
         public bool LoginOk { get; }
         private readonly Process server;
+        private readonly string savePath;
 
         public DataServerFixture()
         {
-            RepoDir = FindRepo(Path.GetDirectoryName(typeof(DataServerFixture).Assembly.Location)) ?? FindRepo(SourceDir());
+            string repo = FindRepo();
             string dir = Environment.GetEnvironmentVariable("SOLVAZA_DATASERVER_DIR");
-            string exe = Path.Combine(string.IsNullOrEmpty(dir) ? Path.Combine(RepoDir, "bin", "Debug", "DataServer") : dir, "DataServer.exe");
-            string data = Path.Combine(RepoDir, "stubs", "DataServer", "data");
+            string exe = Path.Combine(string.IsNullOrEmpty(dir) ? Path.Combine(repo, "bin", "Debug", "DataServer") : dir, "DataServer.exe");
+            string data = Path.Combine(repo, "stubs", "DataServer", "data");
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -51,23 +49,18 @@ namespace Solvaza.Tests
                 throw new InvalidOperationException("DataServer did not start: " + exe);
             }
 
-            HostName = "http://127.0.0.1:" + port;
-            SavePath = Path.Combine(Path.GetTempPath(), "solvaza-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(SavePath);
+            savePath = Path.Combine(Path.GetTempPath(), "solvaza-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(savePath);
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Solvaza\server_info"))
             {
-                key.SetValue("datapath", "/datafile/");
-                key.SetValue("hostname", HostName);
+                key.SetValue("hostname", "http://127.0.0.1:" + port);
                 key.SetValue("rootpath", "");
-                key.SetValue("serverpath", "/index.php");
                 key.SetValue("toppage", "/index.php");
             }
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Solvaza\uid_pass"))
             {
-                key.SetValue("installdate", DateTime.Now.ToString(@"MM\/dd\/yy HH:mm"));
-                key.SetValue("installpath", "");
                 key.SetValue("saveflag", "1");
-                key.SetValue("savepath", SavePath);
+                key.SetValue("savepath", savePath);
                 key.SetValue("servicekey", "");
                 key.SetValue("ukey", "");
             }
@@ -95,10 +88,13 @@ namespace Solvaza.Tests
                 server.Kill();
                 server.WaitForExit();
             }
-            Directory.Delete(SavePath, true);
+            Directory.Delete(savePath, true);
         }
 
-        private static string FindRepo(string dir)
+        /// <summary>
+        /// The folder holding Solvaza.slnx above this source file.
+        /// </summary>
+        private static string FindRepo([CallerFilePath] string dir = "")
         {
             for (; dir != null; dir = Path.GetDirectoryName(dir))
             {
@@ -108,11 +104,6 @@ namespace Solvaza.Tests
                 }
             }
             return null;
-        }
-
-        private static string SourceDir([CallerFilePath] string file = "")
-        {
-            return Path.GetDirectoryName(file);
         }
     }
 }

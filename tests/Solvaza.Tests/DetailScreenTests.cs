@@ -114,8 +114,6 @@ namespace Solvaza.Tests
     [Collection("DataServer")]
     public class DetailLoaderTests
     {
-        public DetailLoaderTests(DataServerFixture server) { }
-
         [Fact]
         public void ExpectColumnFetcher_ReadsTheColumnOrItsBackNumbers()
         {

@@ -18,13 +18,6 @@ namespace Solvaza.Tests
     [Collection("DataServer")]
     public class SetUpTests
     {
-        private readonly DataServerFixture server;
-
-        public SetUpTests(DataServerFixture server)
-        {
-            this.server = server;
-        }
-
         /// <summary>ITotalControl and its licence: CanSettingSendServer answers <c>send</c>, other bools false, the rest null.</summary>
         class Stub : RealProxy
         {
@@ -41,8 +34,7 @@ namespace Solvaza.Tests
 
         static ITotalControl Control(bool send) => (ITotalControl)new Stub(typeof(ITotalControl), send).GetTransparentProxy();
 
-        static T F<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        static T F<T>(object o, string name) => InfoScreenTests.F<T>(o, name);
 
         /// <summary>Presses OK; a message box it shows is answered with <c>answer</c> and its text returned ("" when none).</summary>
         static string Ok(Form w, DialogResult answer = DialogResult.OK)

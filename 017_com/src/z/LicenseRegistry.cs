@@ -15,8 +15,7 @@ namespace z
     {
         private const string Section = "uid_pass";                 // 利用者情報のサブキー
         private const string WindowsKey = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion";
-        // Windows以外ではOSのプロダクトID・インストール日時の代わりにマシンIDを使う
-        private static readonly string[] MachineIdFiles = { "/etc/machine-id", "/var/lib/dbus/machine-id" };
+        private const string MachineIdFile = "/etc/machine-id";     // Windows以外ではOSのプロダクトID・インストール日時の代わりに使う
 
         private RegistryAccessor registry;
 
@@ -60,12 +59,11 @@ namespace z
         public string GetProductID()
         {
             string id = GetWindowsValue("ProductId") as string;
-            if (!string.IsNullOrEmpty(id))
+            if (string.IsNullOrEmpty(id) && File.Exists(MachineIdFile))
             {
-                return id;
+                id = File.ReadAllText(MachineIdFile).Trim();
             }
-            string file = FindMachineIdFile();
-            return (file == null) ? "" : File.ReadAllText(file).Trim();
+            return id ?? "";
         }
 
         /// <summary>
@@ -74,12 +72,11 @@ namespace z
         public int GetInstallDate()
         {
             object date = GetWindowsValue("InstallDate");
-            if (date is int)
+            if (!(date is int) && File.Exists(MachineIdFile))
             {
-                return (int)date;
+                date = (int)(File.GetLastWriteTimeUtc(MachineIdFile) - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
             }
-            string file = FindMachineIdFile();
-            return (file == null) ? 0 : (int)(File.GetLastWriteTimeUtc(file) - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+            return (date is int) ? (int)date : 0;
         }
 
         /// <summary>
@@ -90,11 +87,8 @@ namespace z
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 uint serial, maxLength, flags;
-                if (GetVolumeInformation(Path.GetPathRoot(Environment.SystemDirectory), null, 0, out serial, out maxLength, out flags, null, 0))
-                {
-                    return serial.ToString("X8");
-                }
-                return "";
+                bool ok = GetVolumeInformation(Path.GetPathRoot(Environment.SystemDirectory), null, 0, out serial, out maxLength, out flags, null, 0);
+                return ok ? serial.ToString("X8") : "";
             }
             string id = GetProductID();
             return (id.Length < 8) ? "" : id.Substring(0, 8).ToUpperInvariant();
@@ -133,18 +127,6 @@ namespace z
             {
                 return (key == null) ? null : key.GetValue(name);
             }
-        }
-
-        private static string FindMachineIdFile()
-        {
-            foreach (string file in MachineIdFiles)
-            {
-                if (File.Exists(file))
-                {
-                    return file;
-                }
-            }
-            return null;
         }
 
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]

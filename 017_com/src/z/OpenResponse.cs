@@ -8,8 +8,8 @@ namespace z
     /// </summary>
     internal class OpenResponse : ServiceKeyResponse
     {
-        private List<XmlElement> files = new List<XmlElement>();     // ファイル一覧
-        private List<bool> dlFlags = new List<bool>();              // ダウンロード対象フラグ
+        private XmlNodeList files;                                  // ファイル一覧
+        private List<int> dlFiles = new List<int>();                // ダウンロード対象（一覧の位置）
         private int fileCursor = 0;                                 // ReadFileName の位置
         private int dlCursor = 0;                                   // ReadDLName の位置
 
@@ -20,13 +20,8 @@ namespace z
         public override void SetDecryptString(byte[] buff)
         {
             base.SetDecryptString(buff);
-            files.Clear();
-            dlFlags.Clear();
-            foreach (XmlElement file in Root.GetElementsByTagName("File"))
-            {
-                files.Add(file);
-                dlFlags.Add(false);
-            }
+            files = Root.GetElementsByTagName("File");
+            dlFiles.Clear();
             ResetCounter();
         }
 
@@ -35,11 +30,7 @@ namespace z
         /// </summary>
         public string ReadFileName()
         {
-            if (fileCursor >= files.Count)
-            {
-                return "";
-            }
-            return files[fileCursor++].GetAttribute("name");
+            return (fileCursor < files.Count) ? FileAttribute(fileCursor++, "name") : "";
         }
 
         /// <summary>
@@ -47,7 +38,7 @@ namespace z
         /// </summary>
         public string ReadFileSize()
         {
-            return files[fileCursor - 1].GetAttribute("size");
+            return FileAttribute(fileCursor - 1, "size");
         }
 
         /// <summary>
@@ -55,7 +46,7 @@ namespace z
         /// </summary>
         public void SetDLFlg()
         {
-            dlFlags[fileCursor - 1] = true;
+            dlFiles.Add(fileCursor - 1);
         }
 
         /// <summary>
@@ -63,22 +54,23 @@ namespace z
         /// </summary>
         public string ReadDLName()
         {
-            while (dlCursor < files.Count && !dlFlags[dlCursor])
-            {
-                dlCursor++;
-            }
-            if (dlCursor >= files.Count)
+            if (dlCursor >= dlFiles.Count)
             {
                 return "";
             }
-            fileCursor = dlCursor;
-            return files[dlCursor++].GetAttribute("path");
+            fileCursor = dlFiles[dlCursor++];
+            return FileAttribute(fileCursor, "path");
         }
 
         public void ResetCounter()
         {
             fileCursor = 0;
             dlCursor = 0;
+        }
+
+        private string FileAttribute(int index, string name)
+        {
+            return ((XmlElement)files[index]).GetAttribute(name);
         }
     }
 }

@@ -8,17 +8,10 @@ namespace z
     internal class RealtimeResponse : ServiceKeyResponse
     {
         private string fileName;                        // 未読のキャッシュファイル名
-        private string data = "";                       // 受信データ
 
         public RealtimeResponse(string fileName)
         {
             this.fileName = fileName;
-        }
-
-        public override void SetDecryptString(byte[] buff)
-        {
-            base.SetDecryptString(buff);
-            data = Field("Data");
         }
 
         /// <summary>
@@ -26,7 +19,7 @@ namespace z
         /// </summary>
         public byte[] GetData()
         {
-            return Encoding.ASCII.GetBytes(data);
+            return Encoding.ASCII.GetBytes(Field("Data"));
         }
 
         /// <summary>
@@ -34,7 +27,7 @@ namespace z
         /// </summary>
         public void ResClear()
         {
-            data = "";
+            Root = null;
         }
 
         /// <summary>

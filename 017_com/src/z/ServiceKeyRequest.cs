@@ -27,7 +27,7 @@ namespace z
 
         protected static void AddPost(Hashtable post, string key, string value)
         {
-            post[key] = HttpUtility.UrlEncode(value ?? "", Encoding.UTF8);
+            post[key] = HttpUtility.UrlEncode(value, Encoding.UTF8);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
             : base()
         {
             // ながしタイプ１
-            _nagasiType = ClassConst.NagasiType.first;
+            _nagasiType = ClassConst.NagasiType.Type1;
         }
         #region IBetMethod メンバ
 

@@ -20,7 +20,7 @@ namespace Com.Solvaza.Purchase.Method.Nagasi
             _housikiCode = PurchaseCode.Housiki.Nagasi1;
 
             // ながしタイプ
-            _nagasiType = ClassConst.NagasiType.first;
+            _nagasiType = ClassConst.NagasiType.Type1;
         }
         #region IBetMethod メンバ
 
