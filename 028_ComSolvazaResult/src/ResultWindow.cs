@@ -252,14 +252,17 @@ namespace Com.Solvaza.Result
             this.webBrowser.ObjectForScripting = this;
 
             //ホットキー登録（Dllの関係で例外が発生する場合はホットキーなしで表示する）
-            try {
-            this.g_atm = GlobalAddAtom("GlobalHotKey " + this.GetHashCode());
-            // The atom from GlobalAddAtom serves as the hotkey id, and WndProc receives the key
-            // through WM_HOTKEY. The name includes this instance's hash code so each window gets
-            // its own atom. A modifier of 0 means Escape alone triggers it. The same id must be
-            // passed to UnregisterHotKey when the form closes.
-            RegisterHotKey(base.Handle, this.g_atm, (int)0, Keys.Escape);
-            } catch {
+            try
+            {
+                this.g_atm = GlobalAddAtom("GlobalHotKey " + this.GetHashCode());
+                // The atom from GlobalAddAtom serves as the hotkey id, and WndProc receives the key
+                // through WM_HOTKEY. The name includes this instance's hash code so each window gets
+                // its own atom. A modifier of 0 means Escape alone triggers it. The same id must be
+                // passed to UnregisterHotKey when the form closes.
+                RegisterHotKey(base.Handle, this.g_atm, (int)0, Keys.Escape);
+            }
+            catch
+            {
             }
 
             // When post-race comments are not allowed, page 2 is flagged as limited and shows the
@@ -293,12 +296,15 @@ namespace Com.Solvaza.Result
         private void ResultWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
             //ホットキー解放
-            try {
-            UnregisterHotKey(base.Handle ,(int)this.g_atm);
-            // Unregister before deleting the atom, because the atom value is the id the hotkey was
-            // registered under.
-            GlobalDeleteAtom(this.g_atm);
-            } catch {
+            try
+            {
+                UnregisterHotKey(base.Handle ,(int)this.g_atm);
+                // Unregister before deleting the atom, because the atom value is the id the hotkey was
+                // registered under.
+                GlobalDeleteAtom(this.g_atm);
+            }
+            catch
+            {
             }
         }
 

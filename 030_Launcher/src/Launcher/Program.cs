@@ -90,11 +90,14 @@ namespace Launcher
                 else
                 {
                     // ClickOnce(System.Deployment)が使えない環境では、ネットワーク配置されていないものとして続行する
-                    try {
-                    ProcessLink();
-                    // 更新確認 (更新があれば、アプリケーション再起動を促して、処理を終了する。）
-                    checkForUpdate();
-                    } catch (TypeLoadException) {
+                    try
+                    {
+                        ProcessLink();
+                        // 更新確認 (更新があれば、アプリケーション再起動を促して、処理を終了する。）
+                        checkForUpdate();
+                    }
+                    catch (TypeLoadException)
+                    {
                     }
                     // スプラッシュ表示
                     SplashForm.ShowSplashScreen();
