@@ -25,5 +25,5 @@ fi
 mkdir -p "$savepath"
 
 cd bin/Debug
-export MONO_IOMAP=all LANG=${LANG:-C.UTF-8}
+export MONO_IOMAP=all LANG=ja_JP.UTF-8 LC_ALL=ja_JP.UTF-8
 if [ -n "${DISPLAY:-}" ]; then mono Solvaza.exe; else xvfb-run -a mono Solvaza.exe; fi

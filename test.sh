@@ -3,7 +3,7 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 dotnet build Solvaza.slnx -nologo -v:q || exit 1
-export MONO_IOMAP=all LANG=${LANG:-C.UTF-8}
+export MONO_IOMAP=all LANG=ja_JP.UTF-8 LC_ALL=ja_JP.UTF-8
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 cd tests/Solvaza.Tests/bin/Debug/net48
 # The tests write HKCU (Mono keeps it under $HOME/.mono/registry): give them a home of their own.

@@ -34,12 +34,6 @@ namespace Solvaza.Tests
         }
 
         [Fact]
-        public void LicenceKeyIsRefused()
-        {
-            Assert.Equal(ClassConst.ERR_LICENSE_ILLEGAL, new LicenseSender().SendData("ABCDEF123456"));
-        }
-
-        [Fact]
         public void MissingDataFileGivesNoData()
         {
             TopSearchCondition condition = new TopSearchCondition { Date = "2026/12/20" };

@@ -10,6 +10,7 @@ using Com.Solvaza.CreateWindow;
 using Com.Solvaza.SearchCondition;
 using Launcher;
 using License;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Solvaza.Tests
@@ -39,6 +40,20 @@ namespace Solvaza.Tests
         }
 
         [Fact]
+        public void MainForm_StaysRestricted_WhenTheRegistryHoldsAHandSetLicenceType()
+        {
+            // 利用者が手で書いたライセンス種別はライセンスを与えない
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Solvaza\uid_pass"))
+            {
+                key.SetValue("licensetype", "0");
+            }
+            using (MainForm form = new MainForm())
+            {
+                Assert.IsType<RestrictedLicense>(form.CurrentLicense);
+            }
+        }
+
+        [Fact]
         public void ResultWindow_OpensAsItsOwnWindow_WithoutWin32HotKeys()
         {
             using (MainForm form = new MainForm())
@@ -61,7 +76,6 @@ namespace Solvaza.Tests
 
                 control.CreateWindow(CreateHorsePillarWindow.GetInstance(new HorsePillarSearchCondition("202606050811")));
 
-                Assert.IsType<LicensePlan2>(control.License);
                 Assert.Equal(DisplayType.HorsePillar, CMN.GmemCurrentMainDisplayType);
                 Assert.Equal("202606050811", CMN.GmemRaceId);
                 Assert.Contains(form.Controls.Cast<Control>(), c => c is Com.Solvaza.HorsePillar.HorsePillarWindow && c.Visible);

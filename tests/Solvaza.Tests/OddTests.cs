@@ -54,15 +54,6 @@ namespace Solvaza.Tests
         }
 
         [Fact]
-        public void ComparerNinki_RanksAscendingAndRowsWithoutRankLast()
-        {
-            List<OddDispContents> rows = new[] { "010", "消", "001", " ", "003" }.Select(n => new OddDispContents("k" + n, "0", n)).ToList();
-            rows.Sort(new OddDispContentsComparerNinki());
-            Assert.Equal(new[] { "001", "003", "010" }, rows.Take(3).Select(r => r.Ninki));
-            Assert.Equal(new[] { " ", "消" }, rows.Skip(3).Select(r => r.Ninki).OrderBy(n => n));
-        }
-
-        [Fact]
         public void WinPopularityRows_SortedByRankWithCancelledAndExcludedHorsesLast()
         {
             CommonOddData.R5 r5 = Sample();

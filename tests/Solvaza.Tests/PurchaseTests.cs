@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Com.Solvaza.Common;
 using Com.Solvaza.Common.Forms;
@@ -52,10 +51,7 @@ namespace Solvaza.Tests
                     File.Delete(f);
             var data = new PurchaseDataClass();
             var name = new RaceNameDataClass();
-            var culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
             Assert.Equal(0, new PurchaseLoader(new PurchaseSearchCondition(Race)).GetData(data, name));
-            Thread.CurrentThread.CurrentCulture = culture;
             data.RaceNameData = name;
             edit?.Invoke(data);
             var w = new PurchaseWindow(new DetailScreenTests.Control().It);

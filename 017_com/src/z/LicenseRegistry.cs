@@ -29,7 +29,8 @@ namespace z
         public bool SetRegLicenseKey(string key) { return registry.SetRegStr(Section, "servicekey", key); }
         public string GetRegSaveFlag() { return registry.GetRegStr(Section, "saveflag"); }
         public string GetRegSavePath() { return registry.GetRegStr(Section, "savepath"); }
-        public string GetRegLicenseType() { return registry.GetRegStr(Section, "licensetype"); }
+        // ライセンス種別はサーバーの応答（Ltype）からのみ得る：利用者が書き換えられるレジストリ値は読まない
+        public string GetRegLicenseType() { return ""; }
         public string GetRegRegistDate() { return registry.GetRegStr(Section, "installdate"); }
         public string GetRegOriginalCode() { return registry.GetRegStr(Section, "ukey"); }
         public string GetRegProductName() { return registry.GetRegStr(Section, "productname"); }

@@ -48,6 +48,16 @@ namespace Launcher
             if (instance != null || splashThread != null)
                 return;
 
+            // Mono's WinForms (libgdiplus/pango) crashes when two UI threads draw text at once: off
+            // Windows the splash lives on the calling thread, its timer runs in the main form's loop.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                instance = new SplashForm();
+                instance.TransparencyKey = Color.Green;
+                instance.Show();
+                return;
+            }
+
             // A separate thread with its own Application.Run keeps the bar moving while the main
             // thread builds MainForm.
             splashThread = new Thread(new ThreadStart(RunSplash));
