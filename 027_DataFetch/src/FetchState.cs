@@ -17,10 +17,12 @@ namespace DataFetch {
 
         /// <summary>
         /// Creates the engine (CMN.dbManager), which reads the server settings from the registry,
-        /// and keeps the application version as the version sent to the server.
+        /// and keeps the application version as the version sent to the server. Pages of the host
+        /// (e.g. the race-state RSS) are asked of the registry's server_info\hostname too.
         /// </summary>
         public static void InitDorreNix(string version) {
             CMN.dbManager = new DorreNix();
+            CMN.HOST_NAME = ServerHostName;
             ShareVersion = version;
         }
     }
