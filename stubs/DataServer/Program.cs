@@ -4,6 +4,8 @@
 // It is also the licence authority's stand-in: it refuses every licence key with the
 // invalid-key status (2301 → -301), accepts only the no-licence placeholder
 // ClassConst.LICENSE_NOLICENSE, and never grants a licence type.
+// A GET of one of the host's pages (the race-state RSS /Torrelin36RSS.php?RaceId=… that
+// CMN.GetRaceState reads) is answered with a data file of the folder named for the page.
 // Usage: DataServer.exe <port> <data dir> [<parent pid>]   (listens on http://127.0.0.1:<port>/;
 // with a parent pid it ends when that process has ended)
 using System;
@@ -58,6 +60,11 @@ namespace DataServer
         {
             try
             {
+                if (context.Request.HttpMethod == "GET")
+                {
+                    AnswerPage(context);
+                    return;
+                }
                 string body;
                 using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                 {
@@ -73,10 +80,7 @@ namespace DataServer
                     new XElement("Rscd", status),
                     new XElement("Time", DateTime.Now.ToString("yyyyMMddHHmmss")),
                     (data == null) ? null : new XElement("Data", data));
-                byte[] bytes = Encoding.UTF8.GetBytes(new XDeclaration("1.0", "utf-8", null) + "\n" + response);
-                context.Response.ContentType = "text/xml; charset=utf-8";
-                context.Response.ContentLength64 = bytes.Length;
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                Send(context, "text/xml; charset=utf-8", Encoding.UTF8.GetBytes(new XDeclaration("1.0", "utf-8", null) + "\n" + response));
             }
             catch (Exception e)
             {
@@ -87,6 +91,31 @@ namespace DataServer
             {
                 context.Response.Close();
             }
+        }
+
+        /// <summary>
+        /// A GET of a page of the host: the file of data/&lt;page name&gt;/ that FindFile picks for the
+        /// query string, as it is (its XML declaration names its encoding); 404 when there is none.
+        /// </summary>
+        private static void AnswerPage(HttpListenerContext context)
+        {
+            Uri url = context.Request.Url;
+            string query = Uri.UnescapeDataString(url.Query.TrimStart('?'));
+            string file = FindFile(Path.Combine(dataDir, Path.GetFileNameWithoutExtension(url.AbsolutePath)), query);
+            Console.WriteLine("GET {0} [{1}] -> {2}", url.AbsolutePath, query, (file == null) ? "404" : Path.GetFileName(file));
+            if (file == null)
+            {
+                context.Response.StatusCode = 404;
+                return;
+            }
+            Send(context, "text/xml", File.ReadAllBytes(file));
+        }
+
+        private static void Send(HttpListenerContext context, string contentType, byte[] bytes)
+        {
+            context.Response.ContentType = contentType;
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
         }
 
         /// <summary>
