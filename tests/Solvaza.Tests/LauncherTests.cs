@@ -7,10 +7,12 @@ using System.Windows.Forms;
 using Com.Solvaza;
 using Com.Solvaza.Common;
 using Com.Solvaza.CreateWindow;
+using Com.Solvaza.GlobalNavi;
 using Com.Solvaza.SearchCondition;
 using Launcher;
 using License;
 using Xunit;
+using GlobalNaviType = Com.Solvaza.GlobalNavi.GlobalNaviConst.GlobalNaviType;
 
 namespace Solvaza.Tests
 {
@@ -54,11 +56,7 @@ namespace Solvaza.Tests
         {
             using (MainForm form = new MainForm())
             {
-                TotalControl control = new TotalControl(form);
-                // テスト自身の呼び出しでライセンスオブジェクトを与える（スタンドインは与えない）
-                typeof(MainForm).GetField("m_licenseBase", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(form, new LicensePlan2(DateTime.Now.AddDays(30)) { LicenseKey = CMN.GmemLicenseKey });
-
+                TotalControl control = Licensed(form);
                 control.CreateWindow(CreateHorsePillarWindow.GetInstance(new HorsePillarSearchCondition("202606050811")));
 
                 Assert.IsType<LicensePlan2>(control.License);
@@ -66,6 +64,29 @@ namespace Solvaza.Tests
                 Assert.Equal("202606050811", CMN.GmemRaceId);
                 Assert.Contains(form.Controls.Cast<Control>(), c => c is Com.Solvaza.HorsePillar.HorsePillarWindow && c.Visible);
             }
+        }
+
+        [Fact]
+        public void RaceCard_NaviUnlocksByTheRaceStateFeed_OddsBeforeTheRace_ResultAfterIt()
+        {
+            using (MainForm form = new MainForm())
+            {
+                TotalControl control = Licensed(form);
+                GlobalNavi navi = (GlobalNavi)control.CreateGlobalNavi();
+                // スタンドインの Torrelin36RSS：811 は出馬表確定(40)、801 は結果確定(50)
+                control.CreateWindow(CreateHorsePillarWindow.GetInstance(new HorsePillarSearchCondition("202606050811")));
+                Assert.Equal(GlobalNaviType.none, InfoScreenTests.F<GlobalNaviType[]>(navi, "ButtonLockFlag")[(int)GlobalNaviType.oddsImage]);
+                control.CreateWindow(CreateHorsePillarWindow.GetInstance(new HorsePillarSearchCondition("202606050801")));
+                Assert.Equal(GlobalNaviType.none, InfoScreenTests.F<GlobalNaviType[]>(navi, "ButtonLockFlag")[(int)GlobalNaviType.resultImage]);
+            }
+        }
+
+        /// <summary>テスト自身の呼び出しでライセンスオブジェクトを与える（スタンドインは与えない）</summary>
+        static TotalControl Licensed(MainForm form)
+        {
+            typeof(MainForm).GetField("m_licenseBase", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(form, new LicensePlan2(DateTime.Now.AddDays(30)) { LicenseKey = CMN.GmemLicenseKey });
+            return new TotalControl(form);
         }
     }
 }
