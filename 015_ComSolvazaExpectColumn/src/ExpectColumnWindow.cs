@@ -296,6 +296,8 @@ namespace Com.Solvaza.ExpectColumn
 						}
 					}
 				}
+				// Shown here as well: Mono's WebBrowser never raises DocumentCompleted.
+				Visible = true;
 			}
 				// RaceIDが2011/01/31指定なのに、KaisaiListも同じ日付で構成されていた場合
 			catch(ArgumentOutOfRangeException)

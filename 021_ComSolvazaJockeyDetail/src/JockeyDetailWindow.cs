@@ -214,6 +214,8 @@ namespace Com.Solvaza.JockeyDetail
                 }
             }
             windowBrowser.CustomDocument = tabHeader.GetSelectedPageTag();
+            // Shown here as well: Mono's WebBrowser never raises DocumentCompleted.
+            this.Visible = true;
         }
 
         public void OwnClose()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
@@ -7,6 +8,7 @@ using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using Com.Solvaza.Common;
 using Com.Solvaza.Common.Forms;
+using Com.Solvaza.CreateWindow;
 using Com.Solvaza.DataClass;
 using Com.Solvaza.ExpectColumn;
 using Com.Solvaza.JockeyDetail;
@@ -114,6 +116,20 @@ namespace Solvaza.Tests
     [Collection("DataServer")]
     public class DetailLoaderTests
     {
+        [Fact]
+        public void JockeyAndExpectColumnWindows_ShowOnceTheirBuildersRan()
+        {
+            CMN.MyCulture = CMN.MyCulture ?? CultureInfo.InvariantCulture;
+            var panes = new FourWindowsTests.Panes();
+            panes.Window = new JockeyDetailWindow(panes.It);
+            panes.It.CreateWindow(CreateJockeyDetailWindow.GetInstance(new JockeyDetailSearchCondition("01003")));
+            var column = new FourWindowsTests.Panes();
+            column.Window = new ExpectColumnWindow(column.It);
+            column.It.CreateWindow(CreateExpectColumnWindow.GetInstance(new ExpectColumnSearchCondition("202606050811", "K002")));
+            using (Form jockey = (Form)panes.Window, expect = (Form)column.Window)
+                Assert.Equal((true, true), (jockey.Visible, expect.Visible));
+        }
+
         [Fact]
         public void ExpectColumnFetcher_ReadsTheColumnOrItsBackNumbers()
         {

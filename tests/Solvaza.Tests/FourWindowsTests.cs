@@ -28,7 +28,7 @@ namespace Solvaza.Tests
         public FourWindowsTests() { CMN.MyCulture = CMN.MyCulture ?? CultureInfo.InvariantCulture; }
 
         /// <summary>Hands out one window per Create call and runs the builders given to CreateWindow.</summary>
-        class Panes : DetailScreenTests.Control
+        internal class Panes : DetailScreenTests.Control
         {
             public BaseInterface Window;
             public ITorrelin36License License;
