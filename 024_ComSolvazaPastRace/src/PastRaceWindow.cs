@@ -114,6 +114,8 @@ namespace Com.Solvaza.PastRace
                     cmbYear.SelectedIndex = 0;
                 }
             }
+            // Mono keeps the selection at index 0 through Items.Insert(0, ...): select on the filled list.
+            cmbYear.SelectedIndex = int.TryParse(CurrCondition.DisplayYear, out int year) ? cmbYear.Items.IndexOf(year) : -1;
 
             //0以下の場合は初期に戻す
             if (cmbYear.SelectedIndex < 0)

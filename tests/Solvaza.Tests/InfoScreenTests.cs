@@ -90,11 +90,11 @@ namespace Solvaza.Tests
         }
 
         [Fact]
-        public void PastRaceWindow_ListsYearsSince2007AndSelectsTheRememberedVenue()
+        public void PastRaceWindow_ListsYearsSince2007AndSelectsTheRememberedYearAndVenue()
         {
             CreatePastRaceWindow.GetInstance(new PastRaceSearchCondition());
             var remembered = CreatePastRaceWindow.GetCurrentCondition();
-            remembered.SaveCondition(new PastRaceSearchCondition("2026", "06"), remembered);
+            remembered.SaveCondition(new PastRaceSearchCondition("2025", "06"), remembered);
             var data = new PastRaceDataClass { HtmlList = Page("PastRaceList", "<p>中山</p>") };
             var server = new PastRaceDataClass.StServerInfo();
             server.SetData("0000\t2026/12/13");
@@ -103,7 +103,7 @@ namespace Solvaza.Tests
             {
                 w.SetData(data);
                 var years = F<CustomComboBox>(w, "cmbYear");
-                Assert.Equal((20, 2026, 2007), (years.Items.Count, (int)years.Items[0], (int)years.Items[19]));
+                Assert.Equal((20, 2026, 2007, 2025), (years.Items.Count, (int)years.Items[0], (int)years.Items[19], (int)years.SelectedItem));
                 Assert.Equal("中山", F<CustomComboBox>(w, "cmbPlace").SelectedItem);
                 Assert.Equal("<p>中山</p>", F<CustomWebBrowser>(w, "webBrowser1").CustomDocument);
             }
