@@ -213,11 +213,15 @@ namespace Com.Solvaza.SetUp{
 			if (windowDataChangeCheck()) {
 				// Pending repaints are flushed before the values are copied out and written.
 				Update();
+				bool isVertical = CMN.isVertical;
 				setData();
 				int ret = saveData();
 				if (ret != 0) {
 					Com.Solvaza.Common.CommonDialog.MSG_RegServErr(ret);
 				}
+				// 走法・馬柱・オッズ・予想・データ fix portrait/landscape when built: after a change
+				// they are freed (the rest kept as they are) so that the refresh builds them anew.
+				if (CMN.isVertical != isVertical) MyControl.DisposeWindows(new bool[] { true, true, true, true, true, false, false, true, false, false, false, true, true });
 				// The open main screen is rebuilt so it shows the new settings.
 				CreateCurrentWindow currentWindow = new CreateCurrentWindow(MyControl);
 				currentWindow.RefreshWindow();

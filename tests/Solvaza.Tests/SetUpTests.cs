@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,10 +23,12 @@ namespace Solvaza.Tests
         class Stub : RealProxy
         {
             readonly bool send;
+            internal static readonly List<string> Calls = new List<string>();
             public Stub(Type t, bool send) : base(t) { this.send = send; }
             public override IMessage Invoke(IMessage msg)
             {
                 var call = (IMethodCallMessage)msg;
+                Calls.Add(call.MethodName);
                 object ret = call.MethodName == "get_License" ? new Stub(typeof(ITorrelin36License), send).GetTransparentProxy()
                     : ((MethodInfo)call.MethodBase).ReturnType == typeof(bool) ? (object)(send && call.MethodName == "CanSettingSendServer") : null;
                 return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
@@ -65,9 +68,12 @@ namespace Solvaza.Tests
             {
                 F<ComboBox>(F<SetUpSearch>(w, "setUpSearch"), "searchComboBox").SelectedIndex = 2;
                 F<RadioButton>(F<SetUpBachu01>(w, "setUpBachu01"), "bachuVHRadioButton02").Checked = true;
+                Stub.Calls.Clear();
                 Assert.Equal("", Ok(w));
             }
             Assert.False(CMN.isVertical);
+            // The panes built portrait are freed before the open screen is rebuilt.
+            Assert.Equal(new[] { "DisposeWindows", "CreateWindow" }, Stub.Calls.Where(c => c == "DisposeWindows" || c == "CreateWindow"));
             Com.Solvaza.Common.SetUp.data.setDefault();
             CMN.SettingLoad(File.ReadAllText(SettingFile));
             Assert.Equal(100, Com.Solvaza.Common.SetUp.data.searchResultCount);
