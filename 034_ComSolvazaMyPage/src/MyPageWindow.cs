@@ -254,6 +254,16 @@ namespace Com.Solvaza.MyPage
 			this.totalControl.CreateWindow(window);
 		}
 
+		/// <summary>
+		/// レースの収支追加
+		/// </summary>
+		/// <param name="raceId">レースID</param>
+		public void DispMyPageAddWindow(string raceId)
+		{
+			ICreateWindow window = CreateMyPageAddWindow.GetInstance(new PurchaseSearchCondition(raceId));
+			this.totalControl.CreateWindow(window);
+		}
+
 		private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
 		{
 			if (this.pageHeader.GetSelectedPageTagLimitFlg() == false && this.webBrowser.CheckDisplayPage())
