@@ -66,6 +66,16 @@ namespace Solvaza.Tests
         }
 
         [Fact]
+        public void TopWindow_TheChosenMeetingDayLoadsItsOwnPage()
+        {
+            var panes = new Panes();
+            CreateTopWindow.GetInstance().DispWindow(panes.It);
+            F<CustomComboBox>(panes.Window, "cmbKaisaiDate").SelectedIndex = 0;
+            Assert.Equal("2026年12月12日　出馬表", F<Label>(panes.Window, "lblTitle").Text);
+            Assert.Contains("12月12日（土）", Shown(panes.Window));
+        }
+
+        [Fact]
         public void ExpectWindow_ShowsThePredictionOfTheRaceAndItsState()
         {
             var builder = CreateExpectWindow.GetInstance(new ExpectSearchCondition("202606050811"));

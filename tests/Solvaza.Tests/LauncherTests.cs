@@ -3,9 +3,11 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Com.Solvaza;
 using Com.Solvaza.Common;
+using Com.Solvaza.Common.Forms;
 using Com.Solvaza.CreateWindow;
 using Com.Solvaza.SearchCondition;
 using Launcher;
@@ -49,15 +51,20 @@ namespace Solvaza.Tests
             }
         }
 
+        /// <summary>テスト自身の呼び出しでライセンスオブジェクトを与える（スタンドインは与えない）</summary>
+        static TotalControl Licensed(MainForm form)
+        {
+            typeof(MainForm).GetField("m_licenseBase", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(form, new LicensePlan2(DateTime.Now.AddDays(30)) { LicenseKey = CMN.GmemLicenseKey });
+            return new TotalControl(form);
+        }
+
         [Fact]
         public void RaceCard_OpensBehindTheLicenceCheck_WhenTheTestGivesALicence()
         {
             using (MainForm form = new MainForm())
             {
-                TotalControl control = new TotalControl(form);
-                // テスト自身の呼び出しでライセンスオブジェクトを与える（スタンドインは与えない）
-                typeof(MainForm).GetField("m_licenseBase", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(form, new LicensePlan2(DateTime.Now.AddDays(30)) { LicenseKey = CMN.GmemLicenseKey });
+                TotalControl control = Licensed(form);
 
                 control.CreateWindow(CreateHorsePillarWindow.GetInstance(new HorsePillarSearchCondition("202606050811")));
 
@@ -65,6 +72,24 @@ namespace Solvaza.Tests
                 Assert.Equal(DisplayType.HorsePillar, CMN.GmemCurrentMainDisplayType);
                 Assert.Equal("202606050811", CMN.GmemRaceId);
                 Assert.Contains(form.Controls.Cast<Control>(), c => c is Com.Solvaza.HorsePillar.HorsePillarWindow && c.Visible);
+            }
+        }
+
+        [Fact]
+        public void HomeRaceLink_OpensTheRaceCardOfThatRace()
+        {
+            using (MainForm form = new MainForm())
+            {
+                TotalControl control = Licensed(form);
+                control.CreateWindow(CreateTopWindow.GetInstance());
+                var top = (Com.Solvaza.Top.TopWindow)control.CreateTopWindow();
+                string page = InfoScreenTests.F<CustomTabHeader>(top, "customTabHeader1").GetPageTag(1);
+                string race = Regex.Match(page, @"DispHorsePillerWindow\('(\d+)'\)").Groups[1].Value;
+                Assert.Equal("202606050801", race);
+
+                top.DispHorsePillerWindow(race);
+
+                Assert.Equal((race, DisplayType.HorsePillar), (CMN.GmemRaceId, CMN.GmemCurrentMainDisplayType));
             }
         }
     }
