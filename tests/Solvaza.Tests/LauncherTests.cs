@@ -3,9 +3,11 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Com.Solvaza;
 using Com.Solvaza.Common;
+using Com.Solvaza.Common.Forms;
 using Com.Solvaza.CreateWindow;
 using Com.Solvaza.GlobalNavi;
 using Com.Solvaza.SearchCondition;
@@ -92,6 +94,24 @@ namespace Solvaza.Tests
                 Assert.Equal(GlobalNaviType.none, InfoScreenTests.F<GlobalNaviType[]>(navi, "ButtonLockFlag")[(int)GlobalNaviType.oddsImage]);
                 control.CreateWindow(CreateHorsePillarWindow.GetInstance(new HorsePillarSearchCondition("202606050801")));
                 Assert.Equal(GlobalNaviType.none, InfoScreenTests.F<GlobalNaviType[]>(navi, "ButtonLockFlag")[(int)GlobalNaviType.resultImage]);
+            }
+        }
+
+        [Fact]
+        public void HomeRaceLink_OpensTheRaceCardOfThatRace()
+        {
+            using (MainForm form = new MainForm())
+            {
+                TotalControl control = Licensed(form);
+                control.CreateWindow(CreateTopWindow.GetInstance());
+                var top = (Com.Solvaza.Top.TopWindow)control.CreateTopWindow();
+                string page = InfoScreenTests.F<CustomTabHeader>(top, "customTabHeader1").GetPageTag(1);
+                string race = Regex.Match(page, @"DispHorsePillerWindow\('(\d+)'\)").Groups[1].Value;
+                Assert.Equal("202606050801", race);
+
+                top.DispHorsePillerWindow(race);
+
+                Assert.Equal((race, DisplayType.HorsePillar), (CMN.GmemRaceId, CMN.GmemCurrentMainDisplayType));
             }
         }
 
