@@ -10,7 +10,8 @@ using Launcher;
 namespace Launcher
 {
     /// <summary>
-    /// Splash window with its own message loop on a separate thread; its bar follows
+    /// Splash window with its own message loop on a separate thread (on Windows; elsewhere on the
+    /// calling thread, see ShowSplash); its bar follows
     /// CMN.startProgress until the bar is full or the value turns negative.
     /// </summary>
     public class SplashForm : Form
