@@ -284,6 +284,7 @@ namespace Com.Solvaza.Purchase
             // グリッドビュー
             this.BetDataGridView.AutoGenerateColumns = false;
             this.BetDataGridView.AutoSize = false;
+            this.bs.DataSource = typeof(BetData);
             this.BetDataGridView.DataSource = this.bs;
             this.BetDataGridView.RowHeadersVisible = false;
             this.BetDataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;

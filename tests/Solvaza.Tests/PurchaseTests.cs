@@ -167,6 +167,18 @@ namespace Solvaza.Tests
         }
 
         [Fact]
+        public void SetBet_TheGridShowsItsCombinationOddsAndAmount()
+        {
+            using (var w = Open())
+            {
+                var uc = Uc(w);
+                Set(uc, "馬連", 0, "2,3", "3");
+                var cells = uc.BetDataGridView.Rows[0].Cells;
+                Assert.Equal("02－03 9.9 300円", $"{cells["umakumi"].Value} {cells["odds"].Value} {cells["kingaku"].Value}");
+            }
+        }
+
+        [Fact]
         public void MakeSendIPATData_OneRecordPerUnsentBetWithAnAmount()
         {
             using (var w = Open())
