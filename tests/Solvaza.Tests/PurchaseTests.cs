@@ -167,14 +167,23 @@ namespace Solvaza.Tests
         }
 
         [Fact]
-        public void SetBet_TheGridShowsItsCombinationOddsAndAmount()
+        public void SetBet_APadClickUnderAHorsesNumberShowsItsBetInTheGrid()
         {
             using (var w = Open())
             {
                 var uc = Uc(w);
-                Set(uc, "馬連", 0, "2,3", "3");
+                var kind = F<CustomComboBox>(uc, "sikibetuComboBox");
+                kind.SelectedItem = kind.Items.Cast<object>().First(i => i.ToString() == "単勝");
+                F<CustomComboBox>(uc, "methodComboBox").SelectedIndex = 0;
+                // the middle of horse 3's cell in the number header (x 184 + 30 * 2), on the pad's first row
+                var pad = F<NumberButtons>(uc, "umakumiControl");
+                var press = new MouseEventArgs(MouseButtons.Left, 1, 184 + 30 * 2 + 15 - pad.Left, 10, 0);
+                foreach (var handler in new[] { "NumberButtons_MouseDown", "NumberButtons_MouseUp" })
+                    typeof(NumberButtons).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pad, new object[] { pad, press });
+                F<TextBox>(F<InputNumber>(uc, "inputNumber"), "kingaku").Text = "3";
+                Call(uc, "SetKaimeClickedEventHandler");
                 var cells = uc.BetDataGridView.Rows[0].Cells;
-                Assert.Equal("02－03 9.9 300円", $"{cells["umakumi"].Value} {cells["odds"].Value} {cells["kingaku"].Value}");
+                Assert.Equal("単勝 03 5.9 300円", $"{cells["sikibetu"].Value} {cells["umakumi"].Value} {cells["odds"].Value} {cells["kingaku"].Value}");
             }
         }
 
