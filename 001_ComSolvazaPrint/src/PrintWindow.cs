@@ -412,6 +412,11 @@ namespace Com.Solvaza.Print
             kList = new List<string>(strList);
             jList = new List<string>(strList);          //copy
             nList = new List<string>(strList);          //copy
+            if (mList.Count == 0)
+            {
+                Com.Solvaza.Common.CommonDialog.MSG_Default(message[0]);
+                return;
+            }
             this.Cursor = Cursors.WaitCursor;
 
             printLoadPage();
@@ -538,6 +543,7 @@ namespace Com.Solvaza.Print
                 // at the top-left of the bitmap.
                 hpWindow.Location = new Point(0,0);
                 hpWindow.DrawToBitmap(HorsePillarPageCapture, hpWindow.Bounds);
+                hpWindow.Dispose();
                 // Horse pillars always run first when chosen, so this makes the header for every
                 // race in mList.
                 RaceNameSpecialCount(raceNameDataCl, runHorseDataCl.StSpecial.iSpecial);
@@ -767,9 +773,9 @@ namespace Com.Solvaza.Print
             g.DrawLine(new Pen(ClassConst.RunHorseBorderColor), 0, 0, runHorseCapture.Width, 0);
 
             // The marks row has 18 cells of 53 px starting at y 253, and horses are right-aligned
-            // with the highest index in the rightmost cell. For example, 16 horses fill cells
-            // 2–17, with index 15 in cell 17 and index 0 in cell 2. With more than 18 horses, only
-            // the last 18 get a cell.
+            // as in the runner strip, with index 0 in the rightmost cell. For example, 16 horses
+            // fill cells 2–17, with index 15 in cell 2 and index 0 in cell 17. With more than 18
+            // horses, only the last 18 get a cell.
             int horseIndex = runHorseData.StHorseList.Count - 1;          //右端の枠から馬番の大きい順に印を記入
             for (int column = 0; column < 18; column++)
             {
