@@ -89,6 +89,11 @@ namespace Com.Solvaza.Training
         /// </summary>
         String currentPageInfo = "";
 
+        /// <summary>
+        /// 調教タイムタブに格納した絞込ページ
+        /// </summary>
+        String tab0PageInfo = "";
+
         //**********************************************************************************
 
         /// <summary>
@@ -166,6 +171,7 @@ namespace Com.Solvaza.Training
             // 調教タイム
             if (TabHeader.SelectedIdx == 0)
             {
+                currentPageInfo = tab0PageInfo;
                 // 無料の人は無料用ビューワの方を表示する
                 if (CMN.LightUser && CMN.GmemSpecialFlg == 0)
                 {
@@ -190,9 +196,9 @@ namespace Com.Solvaza.Training
             }
             else //　今週の一番時計
             {
-                // This is cleared so DocumentCompleted does not apply the previous tab's
-                // filter-page rules to this tab.
-                currentPageInfo = "";
+                // This is set so DocumentCompleted applies this tab's rules instead of the
+                // previous tab's filter-page rules.
+                currentPageInfo = "ChokyoThisWeekBest";
 
                 // リニューアル初回専用サービス
                 if (!TotalControl.License.CanTrainingFirstDisplay())
@@ -238,6 +244,7 @@ namespace Com.Solvaza.Training
 
             // ページ情報初期化
             TabHeader.SetPageTag(0, "");
+            tab0PageInfo = "";
             // Both tags are emptied first because the loop below fills tab 0 only while its tag is
             // empty, so stale HTML from an earlier call would block the new page.
             TabHeader.SetPageTag(1, "");
@@ -273,6 +280,7 @@ namespace Com.Solvaza.Training
                         {
                             TabHeader.SetPageTag(0, this.Data.HtmlList[i].HtmlText);
                             currentPageInfo = this.Data.HtmlList[i].PageInfo;
+                            tab0PageInfo = currentPageInfo;
                         }
 
                         // Each of these PageInfo values may appear only once in HtmlList; Add
