@@ -157,7 +157,7 @@ namespace Com.Solvaza.DataClass
                         // A series index that does not match jj moves on to the next slot without
                         // consuming a field. TryParse failures leave ii and dSyusi at 0, so a bad
                         // index is read as slot 0 and a bad value stores 0.
-                        for (int jj = 0; jj < 9; jj++)
+                        for (int jj = 0; jj < 9 && idx < fields.Length; jj++)
                         {
                             int.TryParse(fields[idx], out ii);
                             if (jj == ii)
@@ -165,12 +165,13 @@ namespace Com.Solvaza.DataClass
                                 idx++;
                                 double.TryParse(fields[idx], out dSyusi);
                                 Cdat.Syusi[jj] = dSyusi;
-                                // After slot 8, idx stays on the value field, and the outer loop's
+                                // idx is stepped back after the loop, and the outer loop's
                                 // increment moves it onto the next entry's date.
-                                if (jj == 8) break;
+                                if (jj == 8) { idx++; break; }
                                 idx++;
                             }
                         }
+                        idx--;
                         dailyList.Add(Cdat);
                     }
                 }
@@ -216,7 +217,7 @@ namespace Com.Solvaza.DataClass
                             Cdat.Date = fields[idx].Substring(5, 2);
                         }
                         idx++;
-                        for (int jj = 0; jj < 9; jj++)
+                        for (int jj = 0; jj < 9 && idx < fields.Length; jj++)
                         {
                             int.TryParse(fields[idx], out ii);
                             if (jj == ii)
@@ -224,10 +225,11 @@ namespace Com.Solvaza.DataClass
                                 idx++;
                                 double.TryParse(fields[idx], out dSyusi);
                                 Cdat.Syusi[jj] = dSyusi;
-                                if (jj == 8) break;
+                                if (jj == 8) { idx++; break; }
                                 idx++;
                             }
                         }
+                        idx--;
                         monthlyList.Add(Cdat);
                     }
                     
@@ -273,7 +275,7 @@ namespace Com.Solvaza.DataClass
                             Cdat.Date = fields[idx].Substring(5, 5);
                         }
                         idx++;
-                        for (int jj = 0; jj < 9; jj++)
+                        for (int jj = 0; jj < 9 && idx < fields.Length; jj++)
                         {
                             int.TryParse(fields[idx], out ii);
                             if (jj == ii)
@@ -281,10 +283,11 @@ namespace Com.Solvaza.DataClass
                                 idx++;
                                 double.TryParse(fields[idx], out dSyusi);
                                 Cdat.Syusi[jj] = dSyusi;
-                                if (jj == 8) break;
+                                if (jj == 8) { idx++; break; }
                                 idx++;
                             }
                         }
+                        idx--;
                         dailyListTotal.Add(Cdat);
                     }
                 }
@@ -330,7 +333,7 @@ namespace Com.Solvaza.DataClass
                             Cdat.Date = fields[idx].Substring(5, 2);
                         }
                         idx++;
-                        for (int jj = 0; jj < 9; jj++)
+                        for (int jj = 0; jj < 9 && idx < fields.Length; jj++)
                         {
                             int.TryParse(fields[idx], out ii);
                             if (jj == ii)
@@ -338,10 +341,11 @@ namespace Com.Solvaza.DataClass
                                 idx++;
                                 double.TryParse(fields[idx], out dSyusi);
                                 Cdat.Syusi[jj] = dSyusi;
-                                if (jj == 8) break;
+                                if (jj == 8) { idx++; break; }
                                 idx++;
                             }
                         }
+                        idx--;
                         monthlyListTotal.Add(Cdat);
                     }
                 }
