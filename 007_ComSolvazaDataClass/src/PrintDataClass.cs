@@ -122,8 +122,8 @@ namespace Com.Solvaza.DataClass
 
             /// <summary>
             /// Field 0 is skipped. Fields are read as pairs of race ID and race name, so the two
-            /// lists always stay the same length. The guard "idx + 2 &lt; Length" requires one more
-            /// field beyond each pair before that pair is read.
+            /// lists always stay the same length. The guard "idx + 1 &lt; Length" requires both
+            /// fields of a pair to be present before that pair is read.
             /// </summary>
             public void SetData(string value)
             {
@@ -132,7 +132,7 @@ namespace Com.Solvaza.DataClass
                 {
                     strRaceIDList = new List<string>();
                     strRaceNameList = new List<string>();
-                    for (int idx = 1; idx+2 < fields.Length; idx++)
+                    for (int idx = 1; idx+1 < fields.Length; idx++)
                     {
                         strRaceIDList.Add(fields[idx]);
                         idx++;
