@@ -893,7 +893,7 @@ namespace Com.Solvaza.HorsePillar
 		/// </summary>
 		public void DrawImagedata(string strJyuni, string strBabaState)
 		{
-			SolidBrush brush = m_brushClass;
+			SolidBrush brush = new SolidBrush(m_brushClass.Color);
 			if (m_isVertical)
 			{
 				if (!string.IsNullOrEmpty(strBabaState) && strBabaState.Length > 0)
@@ -911,6 +911,7 @@ namespace Com.Solvaza.HorsePillar
 
 				m_dispGraphics.DrawString(strJyuni, ClassConst.FontMS9B, brush, new RectangleF(m_dispBitmap.Width - 21, 3, 18, 16), m_stringCenter);
 			}
+			brush.Dispose();
 		}
 
 		/// <summary>
