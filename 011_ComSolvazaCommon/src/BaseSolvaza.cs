@@ -262,6 +262,8 @@ namespace Com.Solvaza.Common
                 titleTimer.Start();
             }
 
+            this.Disposed += new EventHandler(this.BaseSolvaza_Disposed);
+
             ResumeLayout();
 
             // ウインドウアニメーションを消す
@@ -510,7 +512,7 @@ namespace Com.Solvaza.Common
             if (m.Msg == TorrelinWndMsgConst.WM_NCHITTEST && (int)m.Result == TorrelinWndMsgConst.HTCLIENT)
             {
                 // The low 16 bits of LParam hold the screen x, the high 16 bits the y.
-                int x = m.LParam.ToInt32() & 0xFFFF;
+                int x = (short)(m.LParam.ToInt32() & 0xFFFF);
                 int y = m.LParam.ToInt32() >> 16;
                 clientPoint = PointToClient(new Point(x, y));
 
@@ -721,8 +723,8 @@ namespace Com.Solvaza.Common
         }
 
         /// <summary>
-        /// Closing a modeless form disposes it, which runs the Disposed handler when the first
-        /// Initialize set it.
+        /// Closing a modeless form disposes it, which runs the Disposed handler that Initialize
+        /// set.
         /// </summary>
         private void closeLabel_MouseClick(object sender, MouseEventArgs e)
         {
