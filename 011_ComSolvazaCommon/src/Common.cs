@@ -643,7 +643,7 @@ namespace Com.Solvaza.Common
 					// cannot declare entities or fetch external resources while it is read.
 					settings.DtdProcessing = DtdProcessing.Prohibit;
 					settings.XmlResolver = null;
-					using (FileStream fs = new FileStream(path, FileMode.Open))
+					using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
 					using (XmlReader reader = XmlReader.Create(fs, settings))
 					{
 						// Replaces the shared static instance, not this object; the fields of the
