@@ -116,6 +116,7 @@ namespace Com.Solvaza.Common.Forms
 				// title.
 				for (int i = 0; i < pictures.Length; i++)
 				{
+					if (pictures[i] == null) continue;
 					if (visibleButton && !string.IsNullOrEmpty(pageTitles[i]))
 					{
 						pictures[i].Visible = true;
@@ -294,6 +295,7 @@ namespace Com.Solvaza.Common.Forms
 			// are left as they are.
 			for(int i = 0; i < pictures.Length; i++)
 			{
+				if (pictures[i] == null) continue;
 				if (i < text.Length)
 				{
 					pageTitles[i] = text[i];
@@ -316,6 +318,7 @@ namespace Com.Solvaza.Common.Forms
 			// tag must be at least as long as text.
 			for(int i = 0; i < pictures.Length; i++)
 			{
+				if (pictures[i] == null) continue;
 				if (i < text.Length)
 				{
 					pageTitles[i] = text[i];
