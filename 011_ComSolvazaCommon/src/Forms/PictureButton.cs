@@ -159,6 +159,10 @@ namespace Com.Solvaza.Common.Forms
         /// <param name="e">イベント データを格納している MouseEventArgs。</param>
 		protected override void OnMouseClick(MouseEventArgs e)
         {
+            if (disabled == true)
+            {
+                return;
+            }
             Image = pressedImage;
             this.Selected = true;
             // Runs after Selected is set, so MouseClick handlers see the button already selected.
@@ -170,8 +174,8 @@ namespace Com.Solvaza.Common.Forms
         protected override void OnMouseEnter(EventArgs e)
         {
 			this.Cursor = CMN.curHand;
-			// A selected button keeps its current image while hovered.
-			if (selected == false)
+			// A selected or disabled button keeps its current image while hovered.
+			if (selected == false && disabled == false)
 			{
 				Image = hoverImage;
 			}
@@ -183,7 +187,7 @@ namespace Com.Solvaza.Common.Forms
         protected override void OnMouseLeave(EventArgs e)
         {
 			this.Cursor = System.Windows.Forms.Cursors.Default;
-			if (selected == false)
+			if (selected == false && disabled == false)
 			{
 				Image = normalImage;
 			}
