@@ -1013,7 +1013,7 @@ namespace Com.Solvaza.Common
                     // Both rows are read at each bracket in turn, so the pair comes out smallest
                     // first whichever row held it. Row 1 = 5 and row 2 = 3 give "35"; the same
                     // bracket in both rows gives "33".
-                    String combination = null;
+                    String combination = String.Empty;
                     for (int i = 0; i < 8; i++)
                     {
                         if (buttonStates[0, i] == ButtonStatesType.active)
@@ -1140,7 +1140,7 @@ namespace Com.Solvaza.Common
             {
                 if (housikiType == ClassConst.HousikiType.normal)
                 {
-                    String combination = null;
+                    String combination = String.Empty;
                     for (int i = 0; i < NUMBERBUTTON_NUM; i++)
                     {
                         if (buttonStates[0, i] == ButtonStatesType.active)
@@ -1242,7 +1242,7 @@ namespace Com.Solvaza.Common
             {
                 if (housikiType == ClassConst.HousikiType.normal)
                 {
-                    String combination = null;
+                    String combination = String.Empty;
                     for (int i = 0; i < NUMBERBUTTON_NUM; i++)
                     {
                         if (buttonStates[0, i] == ButtonStatesType.active)
@@ -1354,7 +1354,7 @@ namespace Com.Solvaza.Common
             {
                 if (housikiType == ClassConst.HousikiType.normal)
                 {
-                    String combination = null;
+                    String combination = String.Empty;
                     for (int i = 0; i < NUMBERBUTTON_NUM; i++)
                     {
                         if (buttonStates[0, i] == ButtonStatesType.active)
@@ -1559,7 +1559,7 @@ namespace Com.Solvaza.Common
             {
                 if (housikiType == ClassConst.HousikiType.normal)
                 {
-                    String combination = null;
+                    String combination = String.Empty;
                     for (int i = 0; i < 3; i++)
                     {
                         for (int j = 0; j < NUMBERBUTTON_NUM; j++)
