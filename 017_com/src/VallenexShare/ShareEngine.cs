@@ -769,17 +769,23 @@ namespace VallenexShare
                     apy1.Open(apy1.DataURL + OpenResult.ReadDLName());
                     byte[] buff = apy1.GetBytes();
                     apy1.Close();
-                    // A failed save is not counted. DownloadedCount then never reaches
-                    // DownloadState, so NKGets keeps returning -3.
+                    // A failed save marks the session as failed, so NKGets reports -502.
                     if (apy3.SaveFile(OpenResult.ReadFileName(), buff))
                     {
+                        // The worker rewinds the response cursor before the last file is counted,
+                        // so NKGets starts reading from the first file.
+                        if (i == DownloadState - 1)
+                        {
+                            OpenResult.ResetCounter();
+                        }
                         DownloadedCount++;
                     }
+                    else
+                    {
+                        DownloadState = -3;
+                        return;
+                    }
                 }
-
-                // The worker rewinds the response cursor again, so NKGets starts reading from the
-                // first file.
-                OpenResult.ResetCounter();
             }
             catch
             {
