@@ -35,10 +35,9 @@ namespace Com.Solvaza.SokuhoSetUp{
 			IsChangeValue = false;
 		}
 		public void LoadData(List<SetUpData.StTimeColorList> tempList) {
-			// The loop runs to the list's Capacity, not its Count. Each list must hold at least
-			// Capacity items, and Capacity must not exceed this panel's count, or the loop reaches
-			// a missing item or a control that was never created.
-			for (int i = 0; i < tempList.Capacity; ++i) {
+			// The loop runs to the list's Count. Count must not exceed this panel's count, or
+			// the loop reaches a control that was never created.
+			for (int i = 0; i < tempList.Count; ++i) {
 				time[i].Value = tempList[i].HalonTime;
 				// ColorID is the combo item index: 0 is white, meaning no colour, and 1 to 3 are
 				// the HorseNo colours in setItemValue order.
