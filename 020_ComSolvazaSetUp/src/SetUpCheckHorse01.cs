@@ -57,7 +57,7 @@ namespace Com.Solvaza.SetUp
       StCheckHorseStampColor item = new StCheckHorseStampColor();
 
       data.CheckHorseStampColorList.Clear();
-      for( i=0; i<data.CheckHorseStampColorList.Capacity; i++)
+      for( i=0; i<this.checkColorGridView01.RowCount; i++)
       {
         if( this.checkColorGridView01.Rows[i].Cells[0].Value == null )
         {
