@@ -241,7 +241,6 @@ namespace Com.Solvaza.SetUp
             //--------------------------------------
             // 描画領域 解放
             //--------------------------------------
-            g.Dispose();
             // Both pens are created on every paint and released here.
             p1.Dispose();
             p2.Dispose();
