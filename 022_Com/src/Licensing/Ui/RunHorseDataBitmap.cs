@@ -344,18 +344,17 @@ namespace Licensing.Ui
                     }
 
                     // Each following piece starts at the previous measured width minus 3, which
-                    // trims the padding MeasureString adds. point2 is measured from x 0, not from
-                    // point1.
+                    // trims the padding MeasureString adds. point2 is measured from point1.
                     size1 = graphics.MeasureString(strNumeral + "（", ClassConst.FontMSP8);
                     PointF point2;
                     if ((Environment.OSVersion.Version.Major > 6) ||
                          Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor >= 2)
                     {
-                        point2 = new PointF(size1.Width - 3, 1);
+                        point2 = new PointF(point1.X + size1.Width - 3, 1);
                     }
                     else
                     {
-                        point2 = new PointF(size1.Width - 3, 0);
+                        point2 = new PointF(point1.X + size1.Width - 3, 0);
                     }
 
 
