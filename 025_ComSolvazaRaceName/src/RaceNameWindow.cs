@@ -267,11 +267,15 @@ namespace Com.Solvaza.RaceName
                 {
                     // If the current race number is before the new venue's first race, this falls
                     // back to the first entry. If it is after the last race, it falls back to the
-                    // final entry. Otherwise m_iRaceSelectIndex keeps its old value unless the
-                    // loop below finds an exact match.
+                    // final entry. Otherwise m_iRaceSelectIndex keeps its old value, limited to
+                    // the new venue's last entry, unless the loop below finds an exact match.
                     m_iRaceSelectIndex = 0;
                 }
                 else if (currRaceNo.CompareTo(lastRaceNo) > 0)
+                {
+                    m_iRaceSelectIndex = iCount - 1;
+                }
+                else if (m_iRaceSelectIndex >= iCount)
                 {
                     m_iRaceSelectIndex = iCount - 1;
                 }
