@@ -214,7 +214,7 @@ namespace Com.Solvaza.Odd
 		/// <summary>定数値：現在の投票金額＋現在の点数記入位置1(単独以外)</summary>
 		public static Point YokoBetCountTotalLabel1Point2 = new Point(13, 137);
 		/// <summary>定数値：現在の投票金額＋現在の点数記入位置2(単独以外)</summary>
-		public static Point YokoBetCountTotalLabel2Point2 = new Point(13, 137);
+		public static Point YokoBetCountTotalLabel2Point2 = new Point(13, 158);
 		/// <summary>定数値：networkからUmanetへの注意表記位置1</summary>
 		public static Point YokoCautionLabelPoint1 = new Point(309, 63);
 		/// <summary>定数値：networkからUmanetへの注意表記範囲1</summary>

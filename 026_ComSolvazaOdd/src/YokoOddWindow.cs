@@ -445,7 +445,7 @@ namespace Com.Solvaza.Odd
                 int odd_height = (this.Size.Height - m_Browser.Location.Y - 3);
                 m_Browser.Height = odd_height;
                 betCountTotalLabel1.Location = OddConst.YokoBetCountTotalLabel1Point2;
-                betCountTotalLabel1.Location = OddConst.YokoBetCountTotalLabel2Point2;
+                betCountTotalLabel2.Location = OddConst.YokoBetCountTotalLabel2Point2;
                 selectNumberBox.Location = OddConst.YokoSelectNumberBoxPoint2;
                 selectNumberLabel.Location = OddConst.YokoSelectNumberLabelPoint2;
                 rad_Fuku.Location = OddConst.YokoRenewButtonPoint2;
