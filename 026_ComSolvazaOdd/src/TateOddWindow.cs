@@ -311,6 +311,10 @@ namespace Com.Solvaza.Odd
 			}
  
 			// エラーが発生した場合、中断
+			if ( e.Error != null )
+			{
+				return;
+			}
 			if ( (int)e.Result == -1 )
 			{
 				return;
@@ -346,9 +350,8 @@ namespace Com.Solvaza.Odd
 			graphic.DrawRectangle( new Pen(Color.FromArgb( 131, 131, 136 )), 862, 96, 146, 80);
 			graphic.DrawRectangle( new Pen(Color.FromArgb( 218, 219, 220 )), 863, 176, 144, 78);
 			graphic.DrawRectangle( new Pen(Color.FromArgb( 131, 131, 136 )), 862, 175, 146, 80);
-			// Disposing the Graphics from PaintEventArgs here; the pens created above are not
-			// disposed.
-			graphic.Dispose();
+			// The Graphics from PaintEventArgs belongs to the framework and is not disposed here;
+			// the pens created above are not disposed.
 		}
  
 		/// <summary>インターフェースメソッド(親からのデータ受け渡し)
