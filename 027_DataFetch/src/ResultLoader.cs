@@ -69,7 +69,7 @@ namespace DataFetch
                         _sb = new StringBuilder();
 
                         ret = ReadLine(out recData);
-                        while (ret > 0)
+                        while (ret > 0 && recData != "<!--HTML_PART_END//-->")
                         {
                             //HTML部
                             _sb.Append(recData);
