@@ -181,8 +181,6 @@ namespace Com.Solvaza.Common
 			g.DrawImage(_alertButtomBMP, 0, this.Height - _alertButtomBMP.Height);
             //切り替えボタンのバックカラーを設定
             alertColseButton.BackColor = Color.FromKnownColor(KnownColor.Control);
-
-			g.Dispose();
 		}
 		#endregion
 

@@ -96,7 +96,6 @@ namespace Com.Solvaza.SokuhoSetUp{
 				if (i<5)grfx.DrawString(frlongname + "F：", ClassConst.FontMSP9, ClassConst.BlackBrush, NodeLabelLocation.X-i*163, NodeLabelLocation.Y);
 			}
 
-			grfx.Dispose();
 			DarkPen.Dispose();
 			LightPen.Dispose();
 		}

@@ -65,8 +65,6 @@ namespace Com.Solvaza.SetUp
       g.DrawString("馬柱の縦横表示を選択します。", ClassConst.FontMSP9, ClassConst.BlackBrush, 3, 3);
       g.DrawString("縦", ClassConst.FontMSP9, ClassConst.BlackBrush, verticalPoint);
       g.DrawString("横", ClassConst.FontMSP9, ClassConst.BlackBrush, horizonPoint);
-      // The Graphics object is disposed here inside OnPaint.
-      g.Dispose();
     }
 
     private void setColor()

@@ -229,7 +229,6 @@ namespace Com.Solvaza.SetUp
 			graphic.DrawImage(Resources.arrow_blue, arrowPoint);
 			graphic.DrawString("予想記者の的中情報はこちら", ClassConst.FontMSP9, ClassConst.LinkTextBrush, linkTextPoint);
 
-			graphic.Dispose();
 			blackPen.Dispose();
 			whitePen.Dispose();
 		}

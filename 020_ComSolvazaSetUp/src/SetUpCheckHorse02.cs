@@ -76,8 +76,6 @@ namespace Com.Solvaza.SetUp
         ClassConst.BlackBrush, comMessage01);
       g.DrawString("新規コメントを登録/編集", ClassConst.FontMSP9,
         ClassConst.BlackBrush, comMessage02);
-
-      g.Dispose();
     }
 
     #endregion

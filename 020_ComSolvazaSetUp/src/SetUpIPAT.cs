@@ -66,8 +66,6 @@ namespace Com.Solvaza.SetUp
       g.DrawString("注意事項", ClassConst.FontMSP9,
         ClassConst.LinkTextBrush, ipatMessage07);
 
-
-      g.Dispose();
     }
 
     #endregion

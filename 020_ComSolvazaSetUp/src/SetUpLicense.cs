@@ -86,8 +86,6 @@ namespace Com.Solvaza.SetUp
 
       g.DrawString("有効期限：" + td, ClassConst.FontMSP9B,
         ClassConst.BlackBrush, keyMessage02);
-
-      g.Dispose();
     }
 
     #endregion

@@ -58,8 +58,6 @@ namespace Com.Solvaza.SetUp
 
       g.DrawString("検索結果の表示件数を設定します。", ClassConst.FontMSP9,
         ClassConst.BlackBrush, searchMessage01);
-
-      g.Dispose();
     }
     #endregion
 

@@ -107,11 +107,6 @@ namespace Com.Solvaza.SetUp
                 ClassConst.BlackBrush,
                 trainingLabelPoint2
                 );
-
-            //--------------------------------------
-            // 描画領域 解放
-            //--------------------------------------
-            g.Dispose();
         }
 
         /// <summary>

@@ -191,8 +191,6 @@ namespace Com.Solvaza.Odd
 
             grad.DrawRectangle(new Pen(Color.FromArgb(218, 219, 220)), 400, 5, 185, 48);
             grad.DrawRectangle(new Pen(Color.FromArgb(131, 131, 136)), 399, 4, 187, 50);
-
-            grad.Dispose();
         }
 
         public override void ReSetWindowSize()

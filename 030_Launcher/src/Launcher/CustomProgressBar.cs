@@ -67,7 +67,6 @@ namespace Launcher
                 // whatever the digit count.
                 PointF location = new PointF(195f - (graphics.MeasureString(s, ClassConst.FontMS9).Width - 20f), 4f);
                 graphics.DrawString(s, ClassConst.FontMS9, Brushes.White, location);
-                graphics.Dispose();
             }
             catch
             {
