@@ -64,7 +64,7 @@ namespace DataFetch
                         // Lines are gathered until the end marker or until a read returns zero or
                         // below; the end marker itself is not added.
                         ret = ReadLine(out recData);
-                        while (ret > 0)
+                        while (ret > 0 && recData != "<!--HTML_PART_END//-->")
                         {
                             /// HTML部
                             strHtml.Append(recData);

@@ -64,7 +64,7 @@ namespace DataFetch
                         strHtml = new StringBuilder();
 
                         ret = ReadLine(out recData);
-                        while (ret > 0)
+                        while (ret > 0 && recData != "<!--HTML_PART_END//-->")
                         {
                             /// HTML部
                             strHtml.Append(recData);

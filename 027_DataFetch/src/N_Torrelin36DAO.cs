@@ -301,7 +301,7 @@ namespace DataFetch
                         // The end marker is compared after the read, so the marker line is never
                         // appended. When the stream ends before the marker, the lines read so far
                         // are still kept as the page.
-                        while (num > 0)
+                        while (num > 0 && text != "<!--HTML_PART_END//-->")
                         {
                             stringBuilder.Append(text);
                             stringBuilder.Append(Environment.NewLine);
@@ -376,7 +376,7 @@ namespace DataFetch
                         item.PageInfo = text.Substring(text.IndexOf("=") + 1).Replace("-->", "");
                         StringBuilder stringBuilder = new StringBuilder();
                         num = ReadLine(out text);
-                        while (num > 0)
+                        while (num > 0 && text != "<!--HTML_PART_END//-->")
                         {
                             stringBuilder.Append(text);
                             stringBuilder.Append(Environment.NewLine);
@@ -615,7 +615,7 @@ namespace DataFetch
                         item.PageInfo = text.Substring(text.IndexOf("=") + 1).Replace("-->", "");
                         htmlBuilder = new StringBuilder();
                         num = ReadLine(out text);
-                        while (num > 0)
+                        while (num > 0 && text != "<!--HTML_PART_END//-->")
                         {
                             htmlBuilder.Append(text);
                             htmlBuilder.Append(Environment.NewLine);
@@ -749,7 +749,7 @@ namespace DataFetch
                         item.PageInfo = text.Substring(text.IndexOf("=") + 1).Replace("-->", "");
                         htmlBuilder = new StringBuilder();
                         num = ReadLine(out text);
-                        while (num > 0)
+                        while (num > 0 && text != "<!--HTML_PART_END//-->")
                         {
                             htmlBuilder.Append(text);
                             htmlBuilder.Append(Environment.NewLine);
@@ -868,7 +868,7 @@ namespace DataFetch
                         item.PageInfo = text.Substring(text.IndexOf("=") + 1).Replace("-->", "");
                         stringBuilder = new StringBuilder();
                         num = ReadLine(out text);
-                        while (num > 0)
+                        while (num > 0 && text != "<!--HTML_PART_END//-->")
                         {
                             stringBuilder.Append(text);
                             stringBuilder.Append(Environment.NewLine);
@@ -1043,7 +1043,7 @@ namespace DataFetch
                         stHtml.PageInfo = text.Substring(text.IndexOf("=") + 1).Replace("-->", "");
                         StringBuilder stringBuilder = new StringBuilder();
                         num = ReadLine(out text);
-                        while (num > 0)
+                        while (num > 0 && text != "<!--HTML_PART_END//-->")
                         {
                             stringBuilder.Append(text);
                             stringBuilder.Append(Environment.NewLine);

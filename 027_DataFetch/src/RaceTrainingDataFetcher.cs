@@ -64,7 +64,7 @@ namespace DataFetch {
                         stHtml.PageInfo = strData.Substring(strData.IndexOf("=") + 1).Replace("-->", "");
                         sbHtml = new StringBuilder();
                         lenght = ReadLine(out strData);
-                        while (lenght > 0) {
+                        while (lenght > 0 && strData != "<!--HTML_PART_END//-->") {
                             sbHtml.Append(strData);
                             sbHtml.Append(Environment.NewLine);
 
