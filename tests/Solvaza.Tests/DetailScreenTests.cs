@@ -32,8 +32,9 @@ namespace Solvaza.Tests
         internal class Control : RealProxy
         {
             public readonly List<string> Calls = new List<string>();
-            readonly ITorrelin36License license = new License.FullLicense(DateTime.Now.AddDays(7));
-            public Control() : base(typeof(ITotalControl)) { }
+            readonly ITorrelin36License license;
+            public Control() : this(DateTime.Now.AddDays(7)) { }
+            public Control(DateTime expiry) : base(typeof(ITotalControl)) { license = new License.FullLicense(expiry); }
             public ITotalControl It => (ITotalControl)GetTransparentProxy();
             public override IMessage Invoke(IMessage msg)
             {
@@ -60,8 +61,7 @@ namespace Solvaza.Tests
             }
         }
 
-        [Fact]
-        public void PrintWindow_ListsMeetingsAndKeepsPrintedRacesInRaceOrder()
+        static PrintDataClass PrintData()
         {
             var data = new PrintDataClass();
             var day = new PrintDataClass.StKaisaiDate();
@@ -71,6 +71,13 @@ namespace Solvaza.Tests
             data.StKaisaiDateList.Add(day);
             data.StPrintRaceInfoList.Add(races);
             CMN.GmemRaceId = "202606050811";
+            return data;
+        }
+
+        [Fact]
+        public void PrintWindow_ListsMeetingsAndKeepsPrintedRacesInRaceOrder()
+        {
+            var data = PrintData();
             using (var w = new PrintWindow(new Control().It))
             {
                 w.SetData(data);
@@ -86,6 +93,21 @@ namespace Solvaza.Tests
                     Call(w, "addButton_Click", null, EventArgs.Empty);
                 }
                 Assert.Equal(new[] { "202606050801", "202606050805", "202606050811" }, chosen.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Name));
+            }
+        }
+
+        [Fact]
+        public void PrintWindow_WhenTheRaceLimitLeavesOutEveryChosenRaceItAsksForARace()
+        {
+            var data = PrintData();
+            var limit = new CMN.StRaceLimit();
+            limit.SetData("00RL\t2026/12/01\t");
+            data.RaceLimit = limit;
+            using (var w = new PrintWindow(new Control(DateTime.Now.AddDays(-1)).It))
+            {
+                w.SetData(data);
+                F<CheckBox>(w, "dataCheckBox").Checked = true;
+                Assert.Equal("レースを選択して下さい", SetUpTests.Answered(() => Call(w, "printButton_Click", null, EventArgs.Empty)));
             }
         }
 

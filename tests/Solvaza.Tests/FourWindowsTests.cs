@@ -130,5 +130,16 @@ namespace Solvaza.Tests
             Assert.Equal(new[] { "11月", "12月" }, rows().Select(r => r[0]));
             Assert.Equal("9,900", rows()[1][1]);
         }
+
+        [Fact]
+        public void MyPageSyusi_AnEntryWithoutTheLastSeriesLeavesTheNextEntryWhole()
+        {
+            var daily = new MyPageSyusiDataClass.StSyusiDailyList();
+            daily.SetData("G5D1\t2026/12/05\t0\t-800\t4\t600\t2026/12/06\t0\t-1200\t8\t-300");
+            Assert.Equal(new[] { "12/05 -800 0", "12/06 -1200 -300" }, daily.dailyList.Select(d => d.Date + " " + d.Syusi[0] + " " + d.Syusi[8]));
+            var monthly = new MyPageSyusiDataClass.StSyusiMonghlyList();
+            monthly.SetData("G5D2\t2026/11\t0\t500\t2026/12\t0\t9900");
+            Assert.Equal(new[] { "11 500", "12 9900" }, monthly.monthlyList.Select(m => m.Date + " " + m.Syusi[0]));
+        }
     }
 }

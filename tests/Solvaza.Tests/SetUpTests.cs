@@ -40,7 +40,11 @@ namespace Solvaza.Tests
         static T F<T>(object o, string name) => InfoScreenTests.F<T>(o, name);
 
         /// <summary>Presses OK; a message box it shows is answered with <c>answer</c> and its text returned ("" when none).</summary>
-        static string Ok(Form w, DialogResult answer = DialogResult.OK)
+        static string Ok(Form w, DialogResult answer = DialogResult.OK) =>
+            Answered(() => w.GetType().GetMethod("okButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, new object[] { null, EventArgs.Empty }), answer);
+
+        /// <summary>Runs <c>act</c>; a message box it shows is answered with <c>answer</c> and its text returned ("" when none).</summary>
+        internal static string Answered(Action act, DialogResult answer = DialogResult.OK)
         {
             string text = "";
             var timer = new Timer { Interval = 100 };
@@ -53,7 +57,7 @@ namespace Solvaza.Tests
                 }
             };
             timer.Start();
-            w.GetType().GetMethod("okButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, new object[] { null, EventArgs.Empty });
+            act();
             timer.Dispose();
             return text;
         }
