@@ -176,7 +176,7 @@ namespace Com.Solvaza.Odd
             }
             // The table rows and columns are resized to match the new count whichever branch ran
             // above.
-            this.cg(combCount);
+            this.SetPageLayout(combCount);
         }
         #endregion
 
@@ -186,7 +186,7 @@ namespace Com.Solvaza.Odd
         }
 
         #region ページをめくるとき以下のスクリプトを呼び出し
-        private void cg(int count)
+        private void SetPageLayout(int count)
         {
             int raceonecomb = (int)m_Browser.webBrowser.Document.InvokeScript("GetKumiNum");
 
@@ -195,7 +195,7 @@ namespace Com.Solvaza.Odd
             if (this.m_dispShikibetu == ClassConst.SikibetuType.trio || this.m_dispShikibetu == ClassConst.SikibetuType.trifecta)
             {
                 // Sanhuku and Santan show at most one page of 120 at a time. The other rows are
-                // hidden here, and the page contents are written by cc.
+                // hidden here, and the page contents are written by SetDataSanrenHousiki.
                 count = (count > 120 ? 120 : count);
             }
             HtmlElementCollection tdList = m_Browser.webBrowser.Document.GetElementsByTagName("td");
@@ -404,7 +404,7 @@ namespace Com.Solvaza.Odd
             {
                 MakeLayoutList(true);
                 ChangeDocument();
-                cg(m_DispContentsList.Count);
+                SetPageLayout(m_DispContentsList.Count);
                 return;
             }
             if (this.m_dispShikibetu == ClassConst.SikibetuType.quinella && this.m_dispType == OddConst.OddHousikiType.list)
@@ -418,7 +418,7 @@ namespace Com.Solvaza.Odd
                 MakeLayoutList(true);
                 ChangeDocument();
                 // Umaren and Wide pairs are unordered, n(n-1)/2. With 18 runners that is 153.
-                cg(num * (num - 1) / 2);
+                SetPageLayout(num * (num - 1) / 2);
                 return;
             }
             if (this.m_dispShikibetu == ClassConst.SikibetuType.quiPlace && this.m_dispType == OddConst.OddHousikiType.list)
@@ -431,7 +431,7 @@ namespace Com.Solvaza.Odd
             {
                 MakeLayoutList(true);
                 ChangeDocument();
-                cg(num * (num - 1) / 2);
+                SetPageLayout(num * (num - 1) / 2);
                 return;
             }
             if (this.m_dispShikibetu == ClassConst.SikibetuType.exacta && this.m_dispType == OddConst.OddHousikiType.list)
@@ -445,7 +445,7 @@ namespace Com.Solvaza.Odd
                 MakeLayoutList(true);
                 ChangeDocument();
                 // Umatan pairs are ordered, n(n-1). With 18 runners that is 306.
-                cg(num * (num - 1));
+                SetPageLayout(num * (num - 1));
                 return;
             }
             if (this.m_dispShikibetu == ClassConst.SikibetuType.trio && this.m_dispType == OddConst.OddHousikiType.list)
@@ -465,8 +465,8 @@ namespace Com.Solvaza.Odd
                 });
                 int num2 = int.Parse(array[0]);
                 int num3 = int.Parse(array[1]);
-                this.cc(num2, num3);
-                cg(num * (num - 1) * (num - 2) / 6);
+                this.SetDataSanrenHousiki(num2, num3);
+                SetPageLayout(num * (num - 1) * (num - 2) / 6);
                 return;
             }
             if (this.m_dispShikibetu == ClassConst.SikibetuType.trio && (this.m_dispType == OddConst.OddHousikiType.form || this.m_dispType == OddConst.OddHousikiType.box || this.m_dispType == OddConst.OddHousikiType.nagasi))
@@ -482,16 +482,16 @@ namespace Com.Solvaza.Odd
                 if (int.TryParse(array2[0], out num4))
                 {
                     int num5 = int.Parse(array2[1]);
-                    this.cc(num4, num5);
+                    this.SetDataSanrenHousiki(num4, num5);
                 }
                 else
                 {
                     ((string)this.Cmb_NumberXY.SelectedItem).Substring(0, 2);
                     this.SetTable();
-                    this.cc(1, 1);
+                    this.SetDataSanrenHousiki(1, 1);
                 }
                 // A count of 0 hides every numbered entry cell at first.
-                cg(0);
+                SetPageLayout(0);
                 return;
             }
             if (this.m_dispShikibetu == ClassConst.SikibetuType.trifecta && this.m_dispType == OddConst.OddHousikiType.list)
@@ -504,19 +504,19 @@ namespace Com.Solvaza.Odd
             {
                 this.MakeLayoutList(true);
                 this.ChangeDocument();
-                this.cg(num * (num - 1) * (num - 2));
+                this.SetPageLayout(num * (num - 1) * (num - 2));
                 return;
             }
             if (this.m_dispShikibetu == ClassConst.SikibetuType.trifecta && (this.m_dispType == OddConst.OddHousikiType.form || this.m_dispType == OddConst.OddHousikiType.box || this.m_dispType == OddConst.OddHousikiType.nagasi))
             {
                 this.MakeLayoutList(false);
                 this.ChangeDocument();
-                this.cg(0);
+                this.SetPageLayout(0);
                 return;
             }
             this.MakeLayoutList(false);
             this.ChangeDocument();
-            this.cg(0);
+            this.SetPageLayout(0);
         }
         #endregion
 
@@ -533,50 +533,50 @@ namespace Com.Solvaza.Odd
             switch (m_dispShikibetu)
             {
                 case ClassConst.SikibetuType.win:
-                    ck();
+                    SetDataTan();
                     break;
 
                 case ClassConst.SikibetuType.bracket:
                     if (m_dispType == OddConst.OddHousikiType.list)
                     {
-                        cl();
+                        SetDataWakurenList();
                     }
                     else
                     {
-                        cm();
+                        SetDataWakurenHousiki();
                     }
                     break;
 
                 case ClassConst.SikibetuType.quinella:
                     if (m_dispType == OddConst.OddHousikiType.list)
                     {
-                        cn();
+                        SetDataUmarenList();
                     }
                     else
                     {
-                        co();
+                        SetDataUmarenHousiki();
                     }
                     break;
 
                 case ClassConst.SikibetuType.quiPlace:
                     if (m_dispType == OddConst.OddHousikiType.list)
                     {
-                        cp();
+                        SetDataWideList();
                     }
                     else
                     {
-                        cq();
+                        SetDataWideHousiki();
                     }
                     break;
 
                 case ClassConst.SikibetuType.exacta:
                     if (m_dispType == OddConst.OddHousikiType.list)
                     {
-                        cr();
+                        SetDataUmatanList();
                     }
                     else
                     {
-                        cs();
+                        SetDataUmatanHousiki();
                     }
                     break;
 
@@ -596,11 +596,11 @@ namespace Com.Solvaza.Odd
                         if (int.TryParse(array[0], out num))
                         {
                             int num2 = int.Parse(array[1]);
-                            this.cc(num, num2);
+                            this.SetDataSanrenHousiki(num, num2);
                         }
                         else
                         {
-                            this.cc(1, 1);
+                            this.SetDataSanrenHousiki(1, 1);
                         }
                     }
                     break;
@@ -621,11 +621,11 @@ namespace Com.Solvaza.Odd
                         if (int.TryParse(array[0], out num))
                         {
                             int num2 = int.Parse(array[1]);
-                            this.cc(num, num2);
+                            this.SetDataSanrenHousiki(num, num2);
                         }
                         else
                         {
-                            this.cc(1, 1);
+                            this.SetDataSanrenHousiki(1, 1);
                         }
                     }
                     break;
@@ -634,7 +634,7 @@ namespace Com.Solvaza.Odd
         #endregion
 
         #region 軸馬コンボボックスが変更されたとき以下のスクリプトを呼び出し
-        private void cc(int from, int to)
+        private void SetDataSanrenHousiki(int from, int to)
         {
             if (this.m_dispShikibetu != ClassConst.SikibetuType.trio && this.m_dispShikibetu != ClassConst.SikibetuType.trifecta)
             {
@@ -703,7 +703,7 @@ namespace Com.Solvaza.Odd
         /// <summary>
         /// 単勝
         /// </summary>
-        private void ck()
+        private void SetDataTan()
         {
             for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
@@ -781,7 +781,7 @@ namespace Com.Solvaza.Odd
         /// <summary>
         /// 枠連一覧
         /// </summary>
-        private void cl()
+        private void SetDataWakurenList()
         {
             for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
@@ -811,7 +811,7 @@ namespace Com.Solvaza.Odd
         /// <summary>
         /// 枠連方式
         /// </summary>
-        private void cm()
+        private void SetDataWakurenHousiki()
         {
             for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
@@ -839,7 +839,7 @@ namespace Com.Solvaza.Odd
         /// <summary>
         /// 馬連一覧
         /// </summary>
-        private void cn()
+        private void SetDataUmarenList()
         {
             for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
@@ -867,7 +867,7 @@ namespace Com.Solvaza.Odd
         /// <summary>
         /// 馬連方式
         /// </summary>
-        private void co()
+        private void SetDataUmarenHousiki()
         {
             for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
@@ -896,7 +896,7 @@ namespace Com.Solvaza.Odd
         /// <summary>
         /// ワイド一覧
         /// </summary>
-        private void cp()
+        private void SetDataWideList()
         {
             for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
@@ -932,7 +932,7 @@ namespace Com.Solvaza.Odd
         /// <summary>
         /// ワイド方式
         /// </summary>
-        private void cq()
+        private void SetDataWideHousiki()
         {
             for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
@@ -977,7 +977,7 @@ namespace Com.Solvaza.Odd
         /// <summary>
         /// 馬単一覧
         /// </summary>
-        private void cr()
+        private void SetDataUmatanList()
         {
             for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {
@@ -1002,7 +1002,7 @@ namespace Com.Solvaza.Odd
         /// <summary>
         /// 馬単方式
         /// </summary>
-        private void cs()
+        private void SetDataUmatanHousiki()
         {
             for (int i = 0; i < this.m_DispContentsList.Count; i++)
             {

@@ -900,7 +900,7 @@ namespace Com.Solvaza.Odd {
           int high = int.Parse(temp[1]);
 
           // The count is inclusive. For example, "1～10" gives 10 - 1 + 1 = 10.
-          this.cg(high - low + 1);
+          this.SetPageLayout(high - low + 1);
         }
       }
     }
