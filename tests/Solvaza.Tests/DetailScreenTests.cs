@@ -20,7 +20,7 @@ using Xunit;
 
 namespace Solvaza.Tests
 {
-    /// <summary>Rules of the column, result, jockey/trainer and print screens (issue 8).</summary>
+    /// <summary>Rules of the column, result, jockey/trainer and print screens.</summary>
     public class DetailScreenTests
     {
         static T F<T>(object o, string name) => InfoScreenTests.F<T>(o, name);

@@ -18,7 +18,7 @@ using Xunit;
 
 namespace Solvaza.Tests
 {
-    /// <summary>The top, prediction, horse detail and my page windows through their builders (issue 10).</summary>
+    /// <summary>The top, prediction, horse detail and my page windows through their builders.</summary>
     [Collection("DataServer")]
     public class FourWindowsTests
     {

@@ -19,7 +19,7 @@ using Xunit;
 
 namespace Solvaza.Tests
 {
-    /// <summary>Rules of the race list and race information screens (issue 7).</summary>
+    /// <summary>Rules of the race list and race information screens.</summary>
     public class InfoScreenTests
     {
         internal static T F<T>(object o, string name) =>
@@ -144,7 +144,7 @@ namespace Solvaza.Tests
         }
     }
 
-    /// <summary>The loaders of issue 7 against the data server stand-in.</summary>
+    /// <summary>The loaders of the race list and race information screens against the data server stand-in.</summary>
     [Collection("DataServer")]
     public class InfoLoaderTests
     {

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Solvaza.Tests
 {
-    /// <summary>Odds screen (issue 5): the R2RH record, the rows the screen builds from it, the R2AL load.</summary>
+    /// <summary>Odds screen: the R2RH record, the rows the screen builds from it, the R2AL load.</summary>
     public class OddTests
     {
         /// <summary>The R2RH record of the sample race as the stand-in serves it, read as OddLoader reads it.</summary>

@@ -18,7 +18,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace Solvaza.Tests
 {
-    /// <summary>Bet rules of the purchase screen (issue 6).</summary>
+    /// <summary>Bet rules of the purchase screen.</summary>
     [Collection("DataServer")]
     public class PurchaseTests
     {

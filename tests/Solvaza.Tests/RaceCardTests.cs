@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Solvaza.Tests
 {
-    /// <summary>Rules of the race card panes: horse pillar, runners, global navi (issue 4).</summary>
+    /// <summary>Rules of the race card panes: horse pillar, runners, global navi.</summary>
     public class RaceCardTests
     {
         /// <summary>One past-race block of an R1RH record (83 fields).</summary>

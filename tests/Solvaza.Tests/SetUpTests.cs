@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Solvaza.Tests
 {
-    /// <summary>The settings window and the training-time settings window (issue 9).</summary>
+    /// <summary>The settings window and the training-time settings window.</summary>
     [Collection("DataServer")]
     public class SetUpTests
     {
