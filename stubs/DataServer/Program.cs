@@ -30,7 +30,7 @@ namespace DataServer
         private const string StatusNoData = "1001";                 // → -1（処理実行可能なデータがない）
         private const string StatusInvalidDataSpec = "1111";        // → -111
         private const string StatusInvalidLicense = "2301";         // → -301（ClassConst.ERR_LICENSE_ILLEGAL）
-        private static readonly byte[] Key = Encoding.ASCII.GetBytes("VallenexShare-01");  // z.PayloadCipher と同じ鍵
+        private static readonly byte[] Key = Encoding.ASCII.GetBytes("VallenexShare-01");  // VallenexShare.PayloadCipher と同じ鍵
         private static string dataDir;
 
         private static int Main(string[] args)

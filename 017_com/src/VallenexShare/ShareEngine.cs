@@ -9,7 +9,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.Reflection;
 using Translation;
-using z;
 
 namespace VallenexShare
 {

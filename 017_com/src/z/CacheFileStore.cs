@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 
-namespace z
+namespace VallenexShare
 {
     /// <summary>
     /// キャッシュファイル（保存先\cache\*.nkr、保存モード0は保存先\cache\temp\）の操作クラス。

@@ -6,7 +6,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Microsoft.Win32;
 
-namespace z
+namespace VallenexShare
 {
     /// <summary>
     /// ライセンス情報（uid_pass）とPC固有情報の取得・設定クラス

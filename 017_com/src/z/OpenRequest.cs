@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace z
+namespace VallenexShare
 {
     /// <summary>
     /// 蓄積データのオープン（NKOpen）の送信内容

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 
-namespace z
+namespace VallenexShare
 {
     /// <summary>
     /// 蓄積データのオープンのレスポンス。File要素（name, size, path 属性）がファイル一覧。

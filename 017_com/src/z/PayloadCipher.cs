@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace z
+namespace VallenexShare
 {
     /// <summary>
     /// 受信データの復号。データは先頭16バイトがIV、続きがAES-128-CBCの暗号文（PKCS#7パディング）。

@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace z
+namespace VallenexShare
 {
     /// <summary>
     /// リアルタイムデータのオープン（NKRTOpen）の送信内容

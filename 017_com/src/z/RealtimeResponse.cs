@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace z
+namespace VallenexShare
 {
     /// <summary>
     /// リアルタイムデータのオープンのレスポンス。データ（Data要素のBase64文字列）は1ファイル分。

@@ -1,6 +1,6 @@
 using Microsoft.Win32;
 
-namespace z
+namespace VallenexShare
 {
     /// <summary>
     /// HKEY_CURRENT_USER\Software\Solvaza 以下のレジストリ操作クラス

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Text;
 using System.Web;
 
-namespace z
+namespace VallenexShare
 {
     /// <summary>
     /// サービスキー登録（NKSetServiceKey）の送信内容

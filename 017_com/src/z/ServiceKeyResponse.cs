@@ -1,7 +1,7 @@
 using System.IO;
 using System.Xml;
 
-namespace z
+namespace VallenexShare
 {
     /// <summary>
     /// サービスキー登録のレスポンス。各レスポンスの共通項目（Rscd, Ltype, Interval, Time, Version）を読む。
