@@ -1,6 +1,6 @@
 // Stands in for the newspaper's data server: the host named by the registry value
 // HKCU\Software\Solvaza\server_info\hostname (+ rootpath + toppage) to which
-// VallenexShare.ShareEngine (017_com) POSTs its NKSetServiceKey and NKRTOpen requests.
+// VallenexShare.ShareEngine POSTs its NKSetServiceKey and NKRTOpen requests.
 // It is also the licence authority's stand-in: it refuses every licence key with the
 // invalid-key status (2301 → -301), accepts only the no-licence placeholder
 // ClassConst.LICENSE_NOLICENSE, and never grants a licence type.
