@@ -29,8 +29,8 @@ namespace Com.Solvaza.SetUp
       // The stored list is cleared first, so the panel's rows fully replace whatever was saved
       // before.
       Com.Solvaza.Common.SetUp.data.CheckHorseCommentList.Clear();
-      // The loop bound is the ListBox row count; once a slot holds
-      // a blank entry, the loop stops at it.
+      // The loop bound is the ListBox row count; once a slot holds a blank entry, the loop stops
+      // at it.
       for (id = 0; id < HEIGHT; id++)
       {
         // A blank row ends the filled block, because delete shifts later rows up and new entries
