@@ -167,7 +167,6 @@ namespace Com.Solvaza.DataClass
                                 Cdat.Syusi[jj] = dSyusi;
                                 // idx is stepped back after the loop, and the outer loop's
                                 // increment moves it onto the next entry's date.
-                                if (jj == 8) { idx++; break; }
                                 idx++;
                             }
                         }
@@ -225,7 +224,6 @@ namespace Com.Solvaza.DataClass
                                 idx++;
                                 double.TryParse(fields[idx], out dSyusi);
                                 Cdat.Syusi[jj] = dSyusi;
-                                if (jj == 8) { idx++; break; }
                                 idx++;
                             }
                         }
@@ -283,7 +281,6 @@ namespace Com.Solvaza.DataClass
                                 idx++;
                                 double.TryParse(fields[idx], out dSyusi);
                                 Cdat.Syusi[jj] = dSyusi;
-                                if (jj == 8) { idx++; break; }
                                 idx++;
                             }
                         }
@@ -341,7 +338,6 @@ namespace Com.Solvaza.DataClass
                                 idx++;
                                 double.TryParse(fields[idx], out dSyusi);
                                 Cdat.Syusi[jj] = dSyusi;
-                                if (jj == 8) { idx++; break; }
                                 idx++;
                             }
                         }
