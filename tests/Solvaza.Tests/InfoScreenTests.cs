@@ -208,5 +208,13 @@ namespace Solvaza.Tests
             Assert.Equal(-1, new CommentFetcher(new CommentSearchCondition("202606050812")).GetData(none, new RaceNameDataClass()));
             Assert.Empty(none.HtmlList);
         }
+
+        [Fact]
+        public void CommentRefresh_ReloadsTheLastRaceThatLoadedAndNotOneThatFailed()
+        {
+            CreateCommentWindow.GetInstance(new CommentSearchCondition("202606050811")).GetData();
+            CreateCommentWindow.GetInstance(new CommentSearchCondition("202606050812")).GetData();
+            Assert.Equal("202606050811", CreateCommentWindow.GetCurrentCondition().RaceID);
+        }
     }
 }

@@ -37,12 +37,11 @@ namespace Com.Solvaza.CreateWindow
 		}
 
 		/// <summary>
-		/// Unlike the other screens, this returns the last requested condition, including one whose
-		/// load failed, and it throws if no instance has been created yet.
+		/// The condition of the last successful load, as the other screens return it.
 		/// </summary>
 		public static Com.Solvaza.SearchCondition.CommentSearchCondition GetCurrentCondition()
 		{
-			return CreateWindow.CreateCommentWindow.mInstance.mSearchCondition;
+			return CreateWindow.CreateCommentWindow.mBeforeCondition;
 		}
 
 		public void GetData()
