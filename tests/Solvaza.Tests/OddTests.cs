@@ -53,6 +53,14 @@ namespace Solvaza.Tests
             Assert.Equal(expected, odd.AllOddData.SyussoTosu);
         }
 
+        static TateOddWindow Window(OddDataClass odd, ClassConst.SikibetuType shikibetu, OddConst.OddHousikiType type)
+        {
+            TateOddWindow window = new TateOddWindow();
+            foreach (var f in new Dictionary<string, object> { { "m_Odd", odd }, { "m_dispShikibetu", shikibetu }, { "m_dispType", type } })
+                typeof(TateOddWindow).GetField(f.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, f.Value);
+            return window;
+        }
+
         [Fact]
         public void WinPopularityRows_SortedByRankWithCancelledAndExcludedHorsesLast()
         {
@@ -61,14 +69,21 @@ namespace Solvaza.Tests
             r5.TansyoOdds[2].Odds = "++++";
             OddDataClass odd = new OddDataClass { AllOddData = r5 };
             odd.HorseName.AddRange(Enumerable.Range(1, 16).Select(i => "馬" + i));
-            TateOddWindow window = new TateOddWindow();
-            foreach (var f in new Dictionary<string, object> { { "m_Odd", odd }, { "m_dispShikibetu", ClassConst.SikibetuType.win }, { "m_dispType", OddConst.OddHousikiType.popularity } })
-                typeof(TateOddWindow).GetField(f.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, f.Value);
+            TateOddWindow window = Window(odd, ClassConst.SikibetuType.win, OddConst.OddHousikiType.popularity);
             Call(window, "SetTable");
             List<OddDispContents> rows = InfoScreenTests.F<List<OddDispContents>>(window, "m_DispContentsList");
             Assert.Equal("01 0025 01 0011 0018 馬1", string.Join(" ", rows[0].Umakumi, rows[0].Odd, rows[0].Ninki, rows[0].LowOdd, rows[0].HighOdd, rows[0].HorseName));
             Assert.Equal(new[] { "01", "04", "05" }, rows.Take(3).Select(r => r.Umakumi));
             Assert.Equal(new[] { "02 取消 消", "03    " }, rows.Skip(14).Select(r => r.Umakumi + " " + r.Odd + " " + r.Ninki).OrderBy(s => s));
+        }
+
+        [Fact]
+        public void TrioList_WithoutARunnerCountLeavesTheAxisComboEmpty()
+        {
+            OddDataClass odd = new OddDataClass { AllOddData = new CommonOddData.R5 { SyussoTosu = "" } };
+            TateOddWindow window = Window(odd, ClassConst.SikibetuType.trio, OddConst.OddHousikiType.list);
+            Call(window, "SetAxisNumberComboBox");
+            Assert.Empty(InfoScreenTests.F<System.Windows.Forms.ComboBox>(window, "Cmb_NumberXY").Items);
         }
 
         [Theory]

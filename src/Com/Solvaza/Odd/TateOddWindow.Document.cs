@@ -103,8 +103,11 @@ namespace Com.Solvaza.Odd
                     this.Cmb_NumberXY.Visible = false;
                 }
             }
-            // The first entry is selected as the default.
-            this.Cmb_NumberXY.Text = vItems[0].ToString();
+            // The first entry is selected as the default; when none was added there is none.
+            if (vItems.Count > 0)
+            {
+                this.Cmb_NumberXY.Text = vItems[0].ToString();
+            }
             this.Cmb_NumberX.Text = this.Cmb_NumberX.Items[0].ToString();
         }
 
