@@ -355,7 +355,10 @@ namespace Com.Solvaza.RunHorse
                 this.lstDisplay.Focus();
 
                 //　フラグを設定(合図)
-                SelectedIndexChanged( this, e);
+                if (SelectedIndexChanged != null)
+                {
+                    SelectedIndexChanged( this, e);
+                }
             }
         }
         #endregion
