@@ -103,7 +103,7 @@ namespace Com.Solvaza.Odd
                     this.Cmb_NumberXY.Visible = false;
                 }
             }
-            // The first entry is selected as the default; when none was added there is none.
+            // The first entry, if any, is selected as the default.
             if (vItems.Count > 0)
             {
                 this.Cmb_NumberXY.Text = vItems[0].ToString();
